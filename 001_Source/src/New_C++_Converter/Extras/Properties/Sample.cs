@@ -1,0 +1,15 @@
+public enum Sample
+{
+	Arrays,
+	Collections,
+	ConstructorsAndDestructors,
+	DeclspecProperties,
+	DefaultParameterValues,
+	DefinesSample,
+	FunctionPointers,
+	Indexers,
+	Inheritance,
+	OperatorOverloading,
+	PureVirtualMethods,
+	TypeDefSamples
+}
