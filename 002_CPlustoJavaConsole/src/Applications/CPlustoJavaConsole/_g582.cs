@@ -1,0 +1,8 @@
+public enum _g582
+{
+	ClassStructAndNamespaceNames,
+	TypesAndStaticMembers,
+	BaseClasses,
+	Members,
+	BaseClassMembers
+}

@@ -1,0 +1,12 @@
+public enum Copyright_LorriVik_g3816
+{
+	FunctionalInterfaces,
+	GeneratedHelper,
+	VectorHelper,
+	RandomNumbersHelper,
+	RefObject,
+	StringFunctionsHelper,
+	ConsoleInput,
+	PairTuple,
+	_g3728 = GeneratedHelper
+}

@@ -1,0 +1,27 @@
+public enum _g270
+{
+	None,
+	Boolean,
+	Byte,
+	SByte,
+	Char,
+	UnsignedChar,
+	WideChar,
+	Short,
+	UnsignedShort,
+	Int,
+	UnsignedInt,
+	Long,
+	UnsignedLong,
+	Float,
+	Double,
+	Decimal,
+	String,
+	Date,
+	Object,
+	IntPtr,
+	UIntPtr,
+	UserDefined,
+	Other,
+	Unknown
+}

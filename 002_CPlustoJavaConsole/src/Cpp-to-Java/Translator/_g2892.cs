@@ -1,0 +1,13 @@
+public enum _g2892
+{
+	None,
+	STLVector,
+	STLDeque,
+	STLLinkedList,
+	STLMap,
+	STLUnorderedMap,
+	STLSet,
+	STLUnorderedSet,
+	STLQueue,
+	STLStack
+}

@@ -1,0 +1,4 @@
+public enum _g268
+{
+	UserCode
+}

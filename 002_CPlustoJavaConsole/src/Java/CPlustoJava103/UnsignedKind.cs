@@ -1,0 +1,8 @@
+public enum UnsignedKind
+{
+	NotApplicable,
+	UnsignedByte,
+	UnsignedShort,
+	UnsignedInt,
+	UnsignedLong
+}

@@ -1,0 +1,6 @@
+public enum _g4082
+{
+	None,
+	MemberNamedSameAsNestedType,
+	MethodSameNameAsChangedMethodName
+}

@@ -1,0 +1,9 @@
+public enum _g583
+{
+	FundamentalType,
+	ClassicUserDefinedType,
+	ClassType,
+	EnumType,
+	FunctionPointerType,
+	TemplateTypeParameter
+}
