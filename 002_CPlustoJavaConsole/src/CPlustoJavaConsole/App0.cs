@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using static Copyright_LorriVik_g272;
-using static Copyright_LorriVik_g414;
+using static _g272;
+using static _g414;
 using static Copyright_LorriVik_g3406;
 
 internal static partial class Copyright_LorriVik_g3406
