@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public static class Comments
+public static partial class Comments
 {
     public static void UseCodeCommentIndicator()
     {
