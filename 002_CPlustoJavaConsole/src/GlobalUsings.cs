@@ -1,1 +1,2 @@
 global using _g264 = CollectionCopyExtensions;
+global using _g278 = UserSettings;

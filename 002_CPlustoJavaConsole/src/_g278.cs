@@ -1,7 +1,7 @@
 /// <summary>
 /// This is a static class for working with persisted user settings.
 /// </summary>
-public static class UserSettings {
+public static partial class UserSettings {
 	private const string LastSaveSnippetDirKey = "last_save_snippet_dir";
 
 	/// <summary>
