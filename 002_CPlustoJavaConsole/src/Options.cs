@@ -55,11 +55,8 @@ internal static class Options
 		public static string _g310 => NOTE_MARKER;
 		public static string _g312 => WARNING_MARKER;
 		public static string _g314 => TASK_MARKER;
-
 		public static string Copyright_LorriVik_g316 => Copyright_LorriVik_g3191._g3213("defined_symbols", "");
-
 		public static string _g318 => Copyright_LorriVik_g3191._g3213("undefined_symbols", "");
-
 		public static int _g320 => Copyright_LorriVik_g3191._g3215("indent_size", 4);
 
 		public static string Copyright_LorriVik_g331(string name, string newName, bool hasConflict)
@@ -136,13 +133,9 @@ internal static class Options
 		}
 
 		public static bool _g2404 => Copyright_LorriVik_g3191._g3214("omit_helper_classes", false);
-
 		public static bool _g2410 => Copyright_LorriVik_g3191._g3214("note_packages_for_separate_files", true);
-
 		public static bool _g2412 => Copyright_LorriVik_g3191._g3214("package_folders", true);
-
 		public static bool _g2414 => Copyright_LorriVik_g3191._g3214("namespaces_to_packages", true);
-
 		public static string Copyright_LorriVik_g2416 => Copyright_LorriVik_g3191._g3213("package_name", "");
 	}
 
@@ -258,24 +251,17 @@ internal static class Options
 		}
 
 		public static bool _g804 => Copyright_LorriVik_g3191._g3214("keep_unfound_includes", false);
-
 		public static bool Copyright_LorriVik_g806 => Copyright_LorriVik_g3191._g3214("include_project_headers", false);
-
 		public static bool _g808 => Copyright_LorriVik_g3191._g3214("quoted_includes_only", false);
-
-		public static string[] _g812 => CppInput.FileExtensionStringTag.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+		public static string[] _g812 => CppInput.FileExtensionStringTag.Split(new char[] { ';', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 	}
 
 	internal static class Conversion
 	{
 		public static string[] SourceExtensions => _g780._g812;
-
 		public static bool IncludeProjectHeaders => _g780.Copyright_LorriVik_g806;
-
 		public static bool QuotedIncludesOnly => _g780._g808;
-
 		public static bool KeepUnfoundIncludes => _g780._g804;
-
 		public static bool MarkOriginalFiles => _g780.Copyright_LorriVik_g796;
 	}
 
@@ -314,9 +300,23 @@ internal static class Options
 	internal static class Instance
 	{
 		public static bool AddJavaFunctionalInterfaceAnnotations => Copyright_LorriVik_g3191._g3214("add_functional_interface_annotations", true);
-
 		public static bool copyrightRemovalForAutoTimeStamps => Copyright_LorriVik_g3191._g3214("copyright_removal_for_auto_time_stamps", false);
-
 		public static bool copyrightRemovalWarnIfNotFound => Copyright_LorriVik_g3191._g3214("copyright_removal_warn_if_not_found", false);
+	}
+
+	internal static class TypeConversion
+	{
+		public static bool ConvertCharArraysToString => CppInput.ConvertCharArraysToStrings;
+		public static bool ConvertCharPointersToString => CppInput.ConvertCharPointersToStrings;
+	}
+
+	internal static class PackageName
+	{
+		public static string ImportPackageName => Copyright_LorriVik_g2396.Copyright_LorriVik_g2416;
+	}
+
+	internal static class Output
+	{
+		public static bool CopyOtherFiles => Common.CopyNonCodeFilesInFolderConversions;
 	}
 }

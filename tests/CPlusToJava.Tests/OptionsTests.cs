@@ -93,7 +93,7 @@ public class SettingsStoreTests : IDisposable
 
 		Options.Common.ConflictRenamingTag = "_Conflict";
 		Options.Common.UseSuffixForConflictRenaming = false;
-		Options.CppInput.FileExtensionStringTag = ".cpp;.h;";
+		Options.CppInput.FileExtensionStringTag = ".cpp; .h;";
 		Options.JavaOutput.GenericTypeInference = true;
 		Reload();
 
