@@ -29,3 +29,4 @@ global using CodeSource = _g268;
 global using MemberOrigin = _g268;
 global using CodeOrigin = _g268;
 global using NameConflict = _g4082;
+global using _g278 = UserSettings;
