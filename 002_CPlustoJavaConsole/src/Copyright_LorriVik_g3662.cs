@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-public static class ConverterHelpers
+public static partial class ConverterHelpers
 {
 		private const int RegistrationCodeLength = 15;
 		public const string IgnoreKeyword = "ignore";
