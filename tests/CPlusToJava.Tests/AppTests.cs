@@ -1,6 +1,12 @@
 using System.Text;
 using Xunit;
 
+[CollectionDefinition("App run state", DisableParallelization = true)]
+public class AppRunStateCollection
+{
+}
+
+[Collection("App run state")]
 public class AppTests
 {
 	[Fact]
