@@ -1,0 +1,7 @@
+internal enum _g220
+{
+	Round,
+	Square,
+	Curly,
+	Angle
+}
