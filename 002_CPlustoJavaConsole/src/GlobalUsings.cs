@@ -30,3 +30,7 @@ global using MemberOrigin = _g268;
 global using CodeOrigin = _g268;
 global using NameConflict = _g4082;
 global using _g278 = UserSettings;
+global using BracketType = _g220;
+global using BracketKind = _g220;
+global using EnclosureType = _g220;
+global using Bracket_Type = _g220;
