@@ -585,8 +585,7 @@ internal static class _g2940
 
 	private static bool IsTemplateOpening(string text, int index)
 	{
-		int before = SkipWhitespaceBackward(text, index - 1);
-		return before >= 0 && IsIdentifierChar(text[before]) && index + 1 < text.Length && text[index + 1] != '<' && text[index + 1] != '=' && text.IndexOf('>', index + 1) > -1;
+		return index > 0 && IsIdentifierChar(text[index - 1]) && index + 1 < text.Length && text[index + 1] != '<' && text[index + 1] != '=' && text.IndexOf('>', index + 1) > -1;
 	}
 
 	private static int FindOutsideLiterals(string text, string find, int start, bool caseSensitive, bool wordStart, bool wholeWord)
