@@ -12,6 +12,7 @@ public class CodeTextTests
 		Assert.Equal(39, _g2940._g2993(line, "count", -1, true));
 		Assert.Equal(-1, _g2940.Copyright_LorriVik_g2991(line, "Max", 0, true));
 		Assert.Equal(15, _g2940.Copyright_LorriVik_g2991(line, "COUNT", 0, false));
+		Assert.Equal(8, _g2940.Copyright_LorriVik_g2991("// it's\n#include x", "#include", 0, true));
 	}
 
 	[Fact]

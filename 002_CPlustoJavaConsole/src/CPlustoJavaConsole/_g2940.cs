@@ -230,7 +230,7 @@ internal static class _g2940
 			if(c == '"' || c == '\'')
 			{
 				int end = LiteralEnd(text, index);
-				index = end == -1 ? text.Length - 1 : end;
+				index = end == -1 ? index : end;
 			}
 			else if(c == separator && depth == 0 && angleDepth == 0)
 			{
@@ -310,7 +310,7 @@ internal static class _g2940
 			if(c == '"' || c == '\'')
 			{
 				int end = LiteralEnd(text, index);
-				end = end == -1 ? text.Length - 1 : end;
+				end = end == -1 ? index : end;
 				result.Append(text, index, end + 1 - index);
 				index = end;
 			}
@@ -527,6 +527,10 @@ internal static class _g2940
 			{
 				return index;
 			}
+			else if(text[index] == '\n')
+			{
+				return -1;
+			}
 		}
 		return -1;
 	}
@@ -567,11 +571,11 @@ internal static class _g2940
 			if(text[index] == '"' || text[index] == '\'')
 			{
 				int end = LiteralEnd(text, index);
-				if(end == -1 || end >= position)
+				if(end >= position || (end == -1 && text.IndexOf('\n', index, position - index) == -1))
 				{
 					return index;
 				}
-				index = end;
+				index = end == -1 ? index : end;
 			}
 		}
 		return -1;

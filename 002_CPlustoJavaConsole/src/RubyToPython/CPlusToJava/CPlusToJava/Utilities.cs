@@ -12,7 +12,7 @@ internal static class Utilities
 
 	internal static string PrepareCommentText(string text)
 	{
-		return string.Join(" ", _g2940._g2965(text.Trim())).Replace("*/", "* /");
+		return string.Join(" ", _g2940._g2965(text.Trim()));
 	}
 
 	internal static string GetNextLexicalToken(string text, int start)
