@@ -4,7 +4,7 @@ using System.Text;
 
 namespace JavaCPlusConsole
 {
-    public static class Messages
+    public static partial class Messages
     {
         #region Fields
 

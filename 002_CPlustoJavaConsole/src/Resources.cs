@@ -2,7 +2,7 @@ using System.Diagnostics;
 
 namespace JavaCPlusConsole
 {
-    public static class Resources
+    public static partial class Resources
     {
         [DebuggerHidden]
         public static string get_text_01()

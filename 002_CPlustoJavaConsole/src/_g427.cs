@@ -1,6 +1,6 @@
 using static Options;
 
-public sealed class ConversionMessage {
+public sealed partial class ConversionMessage {
 	private readonly string text;
 
 	public _g2552 Kind {

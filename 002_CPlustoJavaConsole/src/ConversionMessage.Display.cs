@@ -1,0 +1,7 @@
+using System;
+
+public sealed partial class ConversionMessage {
+	public void Display() {
+		Console.WriteLine(ToString());
+	}
+}

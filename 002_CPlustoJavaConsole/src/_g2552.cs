@@ -1,0 +1,6 @@
+public enum _g2552
+{
+	Note,
+	Warning,
+	Task
+}
