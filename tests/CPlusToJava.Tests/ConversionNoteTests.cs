@@ -39,6 +39,7 @@ public class ConversionNoteTests
 	public void CountsGrowWithEveryNoteWarningAndTaskUntilReset()
 	{
 		ConverterSingle.Reset();
+		_g168._g169 = null;
 		ErrorReporting.StartConversionValidation();
 		Notices.Add(MESSAGE.CopyConstructor);
 		ConversionIssues.Report(MESSAGE.NoEquivalentToConstCast);
