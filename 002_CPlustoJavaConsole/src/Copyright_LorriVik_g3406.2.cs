@@ -1,6 +1,6 @@
 using System;
 
-internal static partial class CodeAnalyzer
+internal static partial class Copyright_LorriVik_g3406
 {
 		public static bool IsValueUsage(string line, int index, string name, bool flag = false)
 		{

@@ -1,0 +1,4 @@
+internal enum _g272
+{
+	None
+}

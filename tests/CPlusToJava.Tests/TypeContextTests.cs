@@ -1,0 +1,33 @@
+using Xunit;
+
+public class TypeContextTests
+{
+	[Fact]
+	public void TargetContextSpellsJavaTypeNames()
+	{
+		_g273 java = App._g159;
+		Assert.Equal("Java", java.LanguageName);
+		Assert.Equal("int", java.TypeName(_g270.Int));
+		Assert.Equal("boolean", java.TypeName(_g270.Boolean));
+		Assert.Equal("String", java.TypeName(_g270.String));
+		Assert.Equal("BigDecimal", java.TypeName(_g270.Decimal));
+		Assert.Equal("", java.TypeName(_g270.UserDefined));
+	}
+
+	[Fact]
+	public void SourceContextSpellsCPlusTypeNames()
+	{
+		_g273 cplus = App._g158;
+		Assert.Equal("C++", cplus.LanguageName);
+		Assert.Equal("bool", cplus.TypeName(_g270.Boolean));
+		Assert.Equal("std::string", cplus.TypeName(_g270.String));
+		Assert.Equal("unsigned int", cplus.TypeName(_g270.UnsignedInt));
+		Assert.Equal("wchar_t", cplus.TypeName(_g270.WideChar));
+	}
+
+	[Fact]
+	public void UnknownLanguageNamesNoType()
+	{
+		Assert.Equal("", _g273.ForLanguage("Kotlin").TypeName(_g270.Int));
+	}
+}
