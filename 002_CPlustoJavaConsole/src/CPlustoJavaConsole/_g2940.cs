@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal static class _g2940
+internal static partial class _g2940
 {
 	internal static string _g2964 = "";
 

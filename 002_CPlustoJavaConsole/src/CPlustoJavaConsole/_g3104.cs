@@ -1,0 +1,12 @@
+public enum _g3104
+{
+	None,
+	IfBlock,
+	ElseIfBlock,
+	ForBlock,
+	WhileBlock,
+	DoWhileBlock,
+	SwitchBlock,
+	NoBlock,
+	OtherBlock
+}
