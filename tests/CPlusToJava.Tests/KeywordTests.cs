@@ -12,4 +12,18 @@ public class KeywordTests
 		Assert.False(JavaKeywords.IsReservedWord("count", out string kept));
 		Assert.Equal("count", kept);
 	}
+
+	[Fact]
+	public void KeywordsAreJavaForTheTargetAndCPlusForTheSource()
+	{
+		Assert.True(Copyright_LorriVik_g2436._g2465("instanceof"));
+		Assert.False(Copyright_LorriVik_g2436._g2465("nullptr"));
+		Assert.True(Copyright_LorriVik_g2436.Copyright_LorriVik_g2466("nullptr"));
+		Assert.False(Copyright_LorriVik_g2436.Copyright_LorriVik_g2466("instanceof"));
+		Assert.Contains("synchronized", Copyright_LorriVik_g2436._g2463);
+		Assert.True(Copyright_LorriVik_g2436.Copyright_LorriVik_g2461("new"));
+		Assert.False(Copyright_LorriVik_g2436.Copyright_LorriVik_g2461("return"));
+		Assert.Equal("null", Copyright_LorriVik_g2436._g2478);
+		Assert.Equal("super", Copyright_LorriVik_g2436._g2475);
+	}
 }

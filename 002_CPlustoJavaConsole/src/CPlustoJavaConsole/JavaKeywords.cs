@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class JavaKeywords
+internal static partial class JavaKeywords
 {
 	public const string New = _g1017._g1045;
 
