@@ -43,6 +43,8 @@ public class NumericLiteralTests
 		Assert.Equal("1.5e-3f", _g2629._g2698("1.5e-3f + x"));
 		Assert.Equal("-2", _g2629._g2698("-2)"));
 		Assert.Equal("", _g2629._g2698("x"));
+		Assert.Equal("-", _g2629._g2698("-x"));
+		Assert.False(_g2629._g2632("-"));
 		Assert.Equal("2.5e+3", _g2629._g2699("x = 2.5e+3"));
 		Assert.Equal(4, _g2629.Copyright_LorriVik_g2691("0x1F)"));
 		Assert.Equal(0, _g2629.Copyright_LorriVik_g2691("0xZ"));

@@ -82,11 +82,8 @@ internal static class _g2629
 
 	public static string _g2698(string text)
 	{
-		int index = 0;
-		if(index < text.Length && (text[index] == '-' || text[index] == '+'))
-		{
-			index++;
-		}
+		int signLength = text.Length > 0 && (text[0] == '-' || text[0] == '+') ? 1 : 0;
+		int index = signLength;
 		int digits = CountDigits(text, index, "0123456789'");
 		index += digits;
 		if(index < text.Length && text[index] == '.')
@@ -94,13 +91,13 @@ internal static class _g2629
 			int fraction = CountDigits(text, index + 1, "0123456789'");
 			if(digits == 0 && fraction == 0)
 			{
-				return "";
+				return text.Substring(0, signLength);
 			}
 			index += 1 + fraction;
 		}
 		else if(digits == 0)
 		{
-			return "";
+			return text.Substring(0, signLength);
 		}
 		if(index < text.Length && (text[index] == 'e' || text[index] == 'E'))
 		{
