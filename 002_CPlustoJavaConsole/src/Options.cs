@@ -1,6 +1,6 @@
 using System;
 
-internal static class Options
+internal static partial class Options
 {
 	public const string NOTE_MARKER = "C++ TO JAVA CONVERTER NOTE: ";
 	public const string WARNING_MARKER = "C++ TO JAVA CONVERTER WARNING: ";

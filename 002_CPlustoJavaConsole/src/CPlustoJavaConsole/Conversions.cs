@@ -1,4 +1,4 @@
-internal static class Conversions
+internal static partial class Conversions
 {
 	public static void ClearBuffer()
 	{

@@ -23,12 +23,12 @@ public static partial class _g449
   var skipLines = 0;
   var processedMacros = new HashSet<string>();
   var extraVisibilityIndent = 0;
-  Copyright_LorriVik_g<_g463> namespaceInfoList = new Copyright_LorriVik_g<_g463>();
-  Copyright_LorriVik_g<_g464> enumInfoList = new Copyright_LorriVik_g<_g464>();
-  if (Options._g780.Copyright_LorriVik_g && fileName.Length > 0)
+  Copyright_LorriVik_g466<_g463> namespaceInfoList = new Copyright_LorriVik_g466<_g463>();
+  Copyright_LorriVik_g466<_g464> enumInfoList = new Copyright_LorriVik_g466<_g464>();
+  if (Options._g780.Copyright_LorriVik_g796 && fileName.Length > 0)
   {
-      lines.Insert(0, Copyright_LorriVik_g._g192 + "Tangible Original File Option Start:" + fileName);
-      lines.Add(Copyright_LorriVik_g._g192 + "Tangible Original File Option End:" + fileName);
+      lines.Insert(0, Copyright_LorriVik_g191._g192 + "Tangible Original File Option Start:" + fileName);
+      lines.Add(Copyright_LorriVik_g191._g192 + "Tangible Original File Option End:" + fileName);
   }
 
   var inDebugMode = _g1077._g1093;
@@ -36,7 +36,7 @@ public static partial class _g449
   var k = -1;
   while (k < lines.Count - 1)
   {
-      if (App.Copyright_LorriVik_g)
+      if (App.Copyright_LorriVik_g131)
           return "";
 
       _g2553._g2567(); // reset for each line being converted
@@ -51,7 +51,7 @@ public static partial class _g449
         if (line == "ignore")
             continue;
 
-        if (Copyright_LorriVik_g._g2924(line, ";;") && !_g2940.Copyright_LorriVik_g(line, line.Length-1))
+        if (Copyright_LorriVik_g2916._g2924(line, ";;") && !_g2940.Copyright_LorriVik_g2996(line, line.Length-1))
             line = line.Substring(0, line.Length-1);
 
         var carriageReturnIndex = line.IndexOf('\r');
@@ -78,9 +78,9 @@ public static partial class _g449
             skipLine = false;
         }
 
-        if (_g2940._g2968(line, 0, Copyright_LorriVik_g._g192))
+        if (_g2940._g2968(line, 0, Copyright_LorriVik_g191._g192))
         {
-            if (Copyright_LorriVik_g.Copyright_LorriVik_g(line, "\t") > -1)
+            if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, "\t") > -1)
             {
                 var firstNonWhitespaceCharIndex = line.Length - line.TrimStart().Length;
                 line = line.Substring(0, firstNonWhitespaceCharIndex).Replace("\t", _g3662._g3673) + line.Substring(firstNonWhitespaceCharIndex);
@@ -90,16 +90,16 @@ public static partial class _g449
             line = _g2940._g2983(line, "\t", _g3662._g3673, true, true);
 
         var endOfProcessOnlySection = false;
-        if (!inProcessOnlyBlock && Copyright_LorriVik_g._g2924(line, "Tangible Process Only Start"))
+        if (!inProcessOnlyBlock && Copyright_LorriVik_g2916._g2924(line, "Tangible Process Only Start"))
         {
             inProcessOnlyBlock = true;
         }
-        else if (inProcessOnlySuspendedBlock && Copyright_LorriVik_g._g2924(line, "Tangible Process Only Suspend End"))
+        else if (inProcessOnlySuspendedBlock && Copyright_LorriVik_g2916._g2924(line, "Tangible Process Only Suspend End"))
         {
             inProcessOnlySuspendedBlock = false;
             inProcessOnlyBlock = true;
         }
-        else if (inProcessOnlyBlock && Copyright_LorriVik_g._g2924(line, "Tangible Process Only End"))
+        else if (inProcessOnlyBlock && Copyright_LorriVik_g2916._g2924(line, "Tangible Process Only End"))
         {
             endOfProcessOnlySection = true;
         }
@@ -108,16 +108,16 @@ public static partial class _g449
             inProcessOnlyBlock = false;
             inProcessOnlySuspendedBlock = true;
         }
-        else if (Copyright_LorriVik_g._g2924(line, "Tangible Header File End"))
+        else if (Copyright_LorriVik_g2916._g2924(line, "Tangible Header File End"))
         {
             continue; // skip this marker at end of some headers
         }
 
-        if (_g2940._g2968(line, 0, Copyright_LorriVik_g._g192))
+        if (_g2940._g2968(line, 0, Copyright_LorriVik_g191._g192))
         {
-            if (App._g94 && _g2940._g2968(line, 0, Copyright_LorriVik_g._g193 + "#"))
+            if (App._g94 && _g2940._g2968(line, 0, Copyright_LorriVik_g191._g193 + "#"))
             {
-                line = _g2940.Copyright_LorriVik_g(line) + "/" + line.TrimStart();
+                line = _g2940.Copyright_LorriVik_g2961(line) + "/" + line.TrimStart();
             }
 
             if (inMultiLineStatement)
@@ -125,14 +125,14 @@ public static partial class _g449
         }
         else
         {
-            Copyright_LorriVik_g._g200(ref line, out convertedLineComment);
+            Copyright_LorriVik_g191._g200(ref line, out convertedLineComment);
             _g168._g169 = line;
 
             _g3105._g3188(ref line, '\'', '_');
 
             if (!skipLine) // don't need the rest when skipping a line
             {
-                Copyright_LorriVik_g(ref line, lines, k);
+                Copyright_LorriVik_g536(ref line, lines, k);
                 if (!App._g94)
                     _g2629._g2682(ref line);
 
@@ -145,16 +145,16 @@ public static partial class _g449
                   if (inTemplateConditional)
                   {
                       line = sbConditional + line;
-                      if (Copyright_LorriVik_g._g2924(line, "*/"))
+                      if (Copyright_LorriVik_g2916._g2924(line, "*/"))
                       {
                           var commentStart = _g2940._g2989(line, "/*", 0, true);
                           if (commentStart > -1)
                           {
                               line = line.Remove(line.Length - 2, 2);
-                              line = Copyright_LorriVik_g._g2918(line, commentStart, 2, "//");
+                              line = Copyright_LorriVik_g2916._g2918(line, commentStart, 2, "//");
                           }
                       }
-                      Copyright_LorriVik_g._g200(ref line, out convertedLineComment);
+                      Copyright_LorriVik_g191._g200(ref line, out convertedLineComment);
                   }
                   else
                   {
@@ -171,7 +171,7 @@ public static partial class _g449
                 }
 
                 var numParens = -1;
-                while ((numParens = _g2940.Copyright_LorriVik_g(line, "__attribute__", numParens + 1)) > -1)
+                while ((numParens = _g2940.Copyright_LorriVik_g2991(line, "__attribute__", numParens + 1)) > -1)
                 {
                     if (_g2940._g2968(line, numParens + "__attribute__".Length, "(("))
                     {
@@ -188,7 +188,7 @@ public static partial class _g449
 
                 // deal with "={;" in initializer list
                 if (line.Trim() == "{;")
-                    line = _g2940.Copyright_LorriVik_g(line) + "{";
+                    line = _g2940.Copyright_LorriVik_g2961(line) + "{";
 
                 line = line.Replace("} ;", "};");
 
@@ -221,7 +221,7 @@ public static partial class _g449
                     if (line == "ignore")
                         continue;
 
-                    if (_g2940._g2968(line, 0, Copyright_LorriVik_g._g193))
+                    if (_g2940._g2968(line, 0, Copyright_LorriVik_g191._g193))
                         goto line_false_k_23_continue;
 
                     isPreprocessorLine = true;
@@ -238,7 +238,7 @@ public static partial class _g449
                         bool foundAppliedChanges1, foundAppliedChanges2;
                         do
                         {
-                            if (App.Copyright_LorriVik_g)
+                            if (App.Copyright_LorriVik_g131)
                                 return "";
 
                             macroHandler._g2829(ref line, processedMacros, out foundAppliedChanges1);
@@ -252,14 +252,14 @@ public static partial class _g449
                         } while (foundAppliedChanges1 || foundAppliedChanges2);
                     }
 
-                    _g2795.Copyright_LorriVik_g(ref line);
+                    _g2795.Copyright_LorriVik_g2806(ref line);
                     if (anyAppliedChanges && line != tempLine)
                     {
                         if (_g2940._g2968(line, 0, "typedef "))
                           line = _g2940._g2984(line, "##", "");
 
                         if (convertedLineComment.Length > 0)
-                            lines[k] = line + " " + Copyright_LorriVik_g._g192 + convertedLineComment;
+                            lines[k] = line + " " + Copyright_LorriVik_g191._g192 + convertedLineComment;
                         else
                             lines[k] = line;
 
@@ -281,21 +281,21 @@ public static partial class _g449
                     line = _g2940._g2985(line, _g1017._g1053 + " :", _g1017._g1053 + ":", false, true);
 
                     var nextLine = "";
-                    var nextLineIndex = _g3105.Copyright_LorriVik_g(lines, k + 1, true);
+                    var nextLineIndex = _g3105.Copyright_LorriVik_g3156(lines, k + 1, true);
                     if (nextLineIndex > -1)
                     {
                       nextLine = lines[nextLineIndex].Trim();
                       string dummy;
-                      Copyright_LorriVik_g._g200(ref nextLine, out dummy);
+                      Copyright_LorriVik_g191._g200(ref nextLine, out dummy);
                     }
 
                     if (_g2940._g2968(line, 0, "template") && _g2940._g3005(line.TrimStart(), "template".Length) == '<')
                     {
-                      if (nextLineIndex > -1 && Copyright_LorriVik_g.Copyright_LorriVik_g(nextLine, "concept "))
+                      if (nextLineIndex > -1 && Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(nextLine, "concept "))
                       {
-                        _g2553.Copyright_LorriVik_g(Copyright_LorriVik_g.ConceptsNotConverted);
-                        line = Copyright_LorriVik_g._g202(line);
-                        string fullLine = Copyright_LorriVik_g._g192;
+                        _g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.ConceptsNotConverted);
+                        line = Copyright_LorriVik_g191._g202(line);
+                        string fullLine = Copyright_LorriVik_g191._g192;
                         for (int i = nextLineIndex; i < lines.Count; i++)
                         {
                             var tempLine = lines[i].TrimEnd();
@@ -305,7 +305,7 @@ public static partial class _g449
                                 fullLine += tempLine;
                             if (i > nextLineIndex)
                                 lines[i] = "ignore";
-                            if (Copyright_LorriVik_g._g2923(tempLine, ';') && !_g222.Copyright_LorriVik_g(fullLine, fullLine.Length - 1, _g220.Curly))
+                            if (Copyright_LorriVik_g2916._g2923(tempLine, ';') && !_g222.Copyright_LorriVik_g241(fullLine, fullLine.Length - 1, _g220.Curly))
                             {
                                 lines[nextLineIndex] = fullLine;
                                 goto line_false_k_23_continue;
@@ -323,13 +323,13 @@ public static partial class _g449
 
                     if (noMultiLineStatementNeeded && (k == lines.Count-1))
                     {
-                        _g2553.Copyright_LorriVik_g(Copyright_LorriVik_g.InvalidSyntax);
-                        line = Copyright_LorriVik_g._g202(line);
+                        _g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.InvalidSyntax);
+                        line = Copyright_LorriVik_g191._g202(line);
                         noMultiLineStatementNeeded = false;
                     }
 
                     if (continueLineIndex > -1)
-                      _g934.Copyright_LorriVik_g(ref line, continueLineIndex, lines, k, ref skipLines, ref convertedLineComment, namespaceLineNumbers);
+                      _g934.Copyright_LorriVik_g936(ref line, continueLineIndex, lines, k, ref skipLines, ref convertedLineComment, namespaceLineNumbers);
                     else if (lines.Count > k+1 && nextLine.Length > 0)
                     {
                         if (noMultiLineStatementNeeded)
@@ -337,10 +337,10 @@ public static partial class _g449
                             if (nextLineIndex > k + 1)
                             {
                               int fileIndex = _g3105._g3154(lines, k + 1);
-                              var fileLine = Copyright_LorriVik_g._g2917(lines[fileIndex]);
-                              if (Copyright_LorriVik_g._g2920(fileLine, '#') && !inScopeBlock)
+                              var fileLine = Copyright_LorriVik_g2916._g2917(lines[fileIndex]);
+                              if (Copyright_LorriVik_g2916._g2920(fileLine, '#') && !inScopeBlock)
                               {
-                                if (Copyright_LorriVik_g.Copyright_LorriVik_g(fileLine, "#if") || Copyright_LorriVik_g.Copyright_LorriVik_g(fileLine, "#elif") || Copyright_LorriVik_g.Copyright_LorriVik_g(fileLine, "#else") || Copyright_LorriVik_g.Copyright_LorriVik_g(fileLine, "#endif") || Copyright_LorriVik_g.Copyright_LorriVik_g(fileLine, "#define"))
+                                if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(fileLine, "#if") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(fileLine, "#elif") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(fileLine, "#else") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(fileLine, "#endif") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(fileLine, "#define"))
                                 {
                                   if (inProcessOnlyBlock)
                                   {
@@ -359,7 +359,7 @@ public static partial class _g449
                                 }
                               }
                             }
-                            if (Copyright_LorriVik_g._g2924(line, "\"") && Copyright_LorriVik_g.Copyright_LorriVik_g(nextLine, "\""))
+                            if (Copyright_LorriVik_g2916._g2924(line, "\"") && Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(nextLine, "\""))
                                 line += " + ";
                             inMultiLineStatement = true;
                             sbConditional = line;
@@ -377,7 +377,7 @@ public static partial class _g449
                     } // end of multi-line check
 
                     if (line.TrimStart() == "using namespace std;")
-                        Copyright_LorriVik_g = true;
+                        Copyright_LorriVik_g456 = true;
 
                     _g3105._g3144(ref line);
 
@@ -386,10 +386,10 @@ public static partial class _g449
                         if (line.Trim() == "};" || line.Trim() == "}")
                             inScopeBlock = false;
                     }
-                    else if (_g585.Copyright_LorriVik_g(line) && _g965._g970(line, lines, k))
+                    else if (_g585.Copyright_LorriVik_g601(line) && _g965._g970(line, lines, k))
                         inScopeBlock = true;
 
-                    if (line.Trim() == "{" || Copyright_LorriVik_g._g2920(line.TrimStart(), '}'))
+                    if (line.Trim() == "{" || Copyright_LorriVik_g2916._g2920(line.TrimStart(), '}'))
                     {
                         _g523(ref line, typedefHandler, ref extraVisibilityIndent, namespaceInfoList, enumInfoList, lines, k);
                         goto line_false_k_23_continue;
@@ -415,7 +415,7 @@ public static partial class _g449
                       if (macroHandler != null)
                       {
                           macroHandler._g2825(endConditionalLevel);
-                          macroHandler.Copyright_LorriVik_g(endConditionalLevel);
+                          macroHandler.Copyright_LorriVik_g2826(endConditionalLevel);
                       }
                   }
                   else if (_g2940._g2968(line, 0, endIfKeyword))
@@ -424,7 +424,7 @@ public static partial class _g449
                       if (macroHandler != null)
                       {
                           macroHandler._g2825(endConditionalLevel);
-                          macroHandler.Copyright_LorriVik_g(endConditionalLevel);
+                          macroHandler.Copyright_LorriVik_g2826(endConditionalLevel);
                       }
                       endConditionalLevel--; // E.g. #endif
                   }
@@ -435,12 +435,12 @@ public static partial class _g449
                     bool isBoolLiteral;
                     if (Options._g780._g784)
                     {
-                        var untabbedDefineLine = Copyright_LorriVik_g._g2917(line);
+                        var untabbedDefineLine = Copyright_LorriVik_g2916._g2917(line);
                         if (untabbedDefineLine == "#defineTRUE1" || untabbedDefineLine == "#defineFALSE0")
                             continue;  // skip "#define TRUE 1" and "#define FALSE 0" to avoid changing "TRUE" and "FALSE" in the body of functions
                     }
 
-                    var definePosition = Copyright_LorriVik_g.Copyright_LorriVik_g(line, "#define ");
+                    var definePosition = Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, "#define ");
                     var lineLessDefine = line.Substring(definePosition + "#define ".Length).Trim();
                     var defineMacroName = _g2253._g2263(lineLessDefine, 0);
                     if (_g494(lineLessDefine, defineMacroName, macroHandler, inProcessOnlyBlock, endConditionalLevel, false))
@@ -492,7 +492,7 @@ public static partial class _g449
                             else if (_g2629._g2669(defineValue))
                             {
                               goodConversion = true;
-                              var dataType = Copyright_LorriVik_g._g3473(_g2629._g2690(defineValue, out var ignoredBoolLiteral));
+                              var dataType = Copyright_LorriVik_g3406._g3473(_g2629._g2690(defineValue, out var ignoredBoolLiteral));
                               if (App._g93)
                                 convertedLine = accessLevel + " const " + dataType + " " + defineMacroName + " = " + defineValue + ";";
                               else if (App._g94)
@@ -502,7 +502,7 @@ public static partial class _g449
                             }
                             else
                             {
-                              var validNumber = _g2940.Copyright_LorriVik_g(defineValue, "+-*/%() .0123456789");
+                              var validNumber = _g2940.Copyright_LorriVik_g2976(defineValue, "+-*/%() .0123456789");
                               isBoolLiteral = false;
                               var isFloat = false;
                               var isULong = false;
@@ -515,79 +515,79 @@ public static partial class _g449
                                 isBoolLiteral = _g2629._g2633(defineValue);
                                 if (!isBoolLiteral)
                                 {
-                                    if (Copyright_LorriVik_g._g2925(defineValue, "F") && !_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
+                                    if (Copyright_LorriVik_g2916._g2925(defineValue, "F") && !_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
                                         isFloat = true;
-                                    else if (Copyright_LorriVik_g._g2925(defineValue, "ULL") && !_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 3), "-.0123456789"))
+                                    else if (Copyright_LorriVik_g2916._g2925(defineValue, "ULL") && !_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 3), "-.0123456789"))
                                     {
                                         isULong = true;
                                         defineValue = defineValue.Substring(0, defineValue.Length - 3);
                                     }
                                     else
                                     {
-                                        if ((Copyright_LorriVik_g._g2925(defineValue, "UL") || Copyright_LorriVik_g._g2925(defineValue, "LU")))
-                                            if (!_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 2), "-.0123456789"))
+                                        if ((Copyright_LorriVik_g2916._g2925(defineValue, "UL") || Copyright_LorriVik_g2916._g2925(defineValue, "LU")))
+                                            if (!_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 2), "-.0123456789"))
                                             {
                                                 isUInt = true;
                                                 defineValue = defineValue.Substring(0, defineValue.Length - 2);
                                                 goto JustPastElseIf_132;
                                             }
-                                        if (Copyright_LorriVik_g._g2925(defineValue, "U") && !_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
+                                        if (Copyright_LorriVik_g2916._g2925(defineValue, "U") && !_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
                                         {
                                             isUInt = true;
                                             defineValue = defineValue.Substring(0, defineValue.Length - 1);
                                         }
-                                        else if (Copyright_LorriVik_g._g2925(defineValue, "LL") && !_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 2), "-.0123456789"))
+                                        else if (Copyright_LorriVik_g2916._g2925(defineValue, "LL") && !_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 2), "-.0123456789"))
                                         {
                                             isLong = true;
                                             defineValue = defineValue.Substring(0, defineValue.Length - 2);
                                         }
-                                        else if (Copyright_LorriVik_g._g2925(defineValue, "L") && !_g2940.Copyright_LorriVik_g(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
+                                        else if (Copyright_LorriVik_g2916._g2925(defineValue, "L") && !_g2940.Copyright_LorriVik_g2976(defineValue.Substring(0, defineValue.Length - 1), "-.0123456789"))
                                         {
                                             isPlainLong = true;
                                             defineValue = defineValue.Substring(0, defineValue.Length - 1);
                                         }
-                                        else if (Copyright_LorriVik_g._g2920(defineValue, '('))
+                                        else if (Copyright_LorriVik_g2916._g2920(defineValue, '('))
                                         {
-                                            if (Copyright_LorriVik_g.Copyright_LorriVik_g(defineValue, "(unsigned long long)") && defineValue != "(unsigned long long)")
+                                            if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(defineValue, "(unsigned long long)") && defineValue != "(unsigned long long)")
                                             {
                                                 var tempValue = defineValue.Substring("(unsigned long long)".Length);
-                                                if (!_g2940.Copyright_LorriVik_g(tempValue, "-0123456789"))
+                                                if (!_g2940.Copyright_LorriVik_g2976(tempValue, "-0123456789"))
                                                 {
                                                     isULong = true;
                                                     defineValue = tempValue;
                                                 }
                                             }
-                                            else if (Copyright_LorriVik_g.Copyright_LorriVik_g(defineValue, "(unsigned long)") && defineValue != "(unsigned long)")
+                                            else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(defineValue, "(unsigned long)") && defineValue != "(unsigned long)")
                                             {
                                                 var tempValue = defineValue.Substring("(unsigned long)".Length);
-                                                if (!_g2940.Copyright_LorriVik_g(tempValue, "-0123456789"))
+                                                if (!_g2940.Copyright_LorriVik_g2976(tempValue, "-0123456789"))
                                                 {
                                                     isUInt = true;
                                                     defineValue = tempValue;
                                                 }
                                             }
-                                            else if (Copyright_LorriVik_g.Copyright_LorriVik_g(defineValue, "(unsigned)") && defineValue != "(unsigned)")
+                                            else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(defineValue, "(unsigned)") && defineValue != "(unsigned)")
                                             {
                                                 var tempValue = defineValue.Substring("(unsigned)".Length);
-                                                if (!_g2940.Copyright_LorriVik_g(tempValue, "-0123456789"))
+                                                if (!_g2940.Copyright_LorriVik_g2976(tempValue, "-0123456789"))
                                                 {
                                                     isUInt = true;
                                                     defineValue = tempValue;
                                                 }
                                             }
-                                            else if (Copyright_LorriVik_g.Copyright_LorriVik_g(defineValue, "(long long)") && defineValue != "(long long)")
+                                            else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(defineValue, "(long long)") && defineValue != "(long long)")
                                             {
                                                 var tempValue = defineValue.Substring("(long long)".Length);
-                                                if (!_g2940.Copyright_LorriVik_g(tempValue, "-0123456789"))
+                                                if (!_g2940.Copyright_LorriVik_g2976(tempValue, "-0123456789"))
                                                 {
                                                     isLong = true;
                                                     defineValue = tempValue;
                                                 }
                                             }
-                                            else if (Copyright_LorriVik_g.Copyright_LorriVik_g(defineValue, "(long)") && defineValue != "(long)")
+                                            else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(defineValue, "(long)") && defineValue != "(long)")
                                             {
                                                 var tempValue = defineValue.Substring("(long)".Length);
-                                                if (!_g2940.Copyright_LorriVik_g(tempValue, "-0123456789"))
+                                                if (!_g2940.Copyright_LorriVik_g2976(tempValue, "-0123456789"))
                                                 {
                                                     isPlainLong = true;
                                                     defineValue = tempValue;
@@ -673,14 +673,14 @@ public static partial class _g449
                             {
                               if (convertedLineComment.Length > 0)
                               {
-                                  convertedLine = convertedLine + " " + Copyright_LorriVik_g._g193 + convertedLineComment;
+                                  convertedLine = convertedLine + " " + Copyright_LorriVik_g191._g193 + convertedLineComment;
                                   convertedLineComment = "";
                               }
-                              if (Copyright_LorriVik_g._g2315(defineMacroName, false, out var renamedTo))
+                              if (Copyright_LorriVik_g2266._g2315(defineMacroName, false, out var renamedTo))
                                   convertedLine = _g2940._g2985(convertedLine, defineMacroName, renamedTo, true, true);
                               if (App._g93)
                               {
-                                  line = _g2940.Copyright_LorriVik_g(line) + "#define " + defineMacroName;
+                                  line = _g2940.Copyright_LorriVik_g2961(line) + "#define " + defineMacroName;
                               }
                               else
                               {
@@ -713,20 +713,20 @@ public static partial class _g449
 
                 if (_g2940._g2968(line, 0, "typedef "))
                 {
-                    if (Options._g780.Copyright_LorriVik_g && Copyright_LorriVik_g._g2917(line) == Copyright_LorriVik_g._g2917("typedef int BOOL;"))
+                    if (Options._g780.Copyright_LorriVik_g786 && Copyright_LorriVik_g2916._g2917(line) == Copyright_LorriVik_g2916._g2917("typedef int BOOL;"))
                         continue;   // do not include this one because we are converting bool with this Define.
 
                     line = line.Replace(" [", "[");
 
                     if (_g585._g654(line))
                     {
-                        _g2553.Copyright_LorriVik_g(Copyright_LorriVik_g.ConditionalTypeDef);
-                        line = Copyright_LorriVik_g._g193 + line;
+                        _g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.ConditionalTypeDef);
+                        line = Copyright_LorriVik_g191._g193 + line;
                     }
-                    else if (!Copyright_LorriVik_g._g3377(line))
+                    else if (!Copyright_LorriVik_g3376._g3377(line))
                     {
                       string unionOrClassOrStructKeyword;
-                      if (!Copyright_LorriVik_g._g2923(line, ';'))
+                      if (!Copyright_LorriVik_g2916._g2923(line, ';'))
                       {
                         if (_g2940._g2989(line, _g1017._g1024) > -1)
                             unionOrClassOrStructKeyword = _g1017._g1024;
@@ -734,8 +734,8 @@ public static partial class _g449
                             unionOrClassOrStructKeyword = _g1017._g1060;
                         else if (_g2940._g2989(line, "union") > -1)
                             unionOrClassOrStructKeyword = "union";
-                        else if (_g2940._g2989(line, _g1017.Copyright_LorriVik_g) > -1)
-                            unionOrClassOrStructKeyword = _g1017.Copyright_LorriVik_g;
+                        else if (_g2940._g2989(line, _g1017.Copyright_LorriVik_g1031) > -1)
+                            unionOrClassOrStructKeyword = _g1017.Copyright_LorriVik_g1031;
                         else
                             unionOrClassOrStructKeyword = "";
                       }
@@ -759,12 +759,12 @@ public static partial class _g449
                             line = _g2940._g2983(line, "typedef " + _g1017._g1053, "typedef", false, true);
                         }
 
-                        var typedefParts = _g2940.Copyright_LorriVik_g(line.Trim().TrimEnd(new [] { ';' }), ',', false);
+                        var typedefParts = _g2940.Copyright_LorriVik_g2986(line.Trim().TrimEnd(new [] { ';' }), ',', false);
                         if (typedefParts.Length > 1)
                         {
                             line = typedefParts[0] + ";";
-                            var unrenamed = Copyright_LorriVik_g._g3378(typedefParts[0]);
-                            var renamePosition = Copyright_LorriVik_g._g2929(typedefParts[0], unrenamed);
+                            var unrenamed = Copyright_LorriVik_g3376._g3378(typedefParts[0]);
+                            var renamePosition = Copyright_LorriVik_g2916._g2929(typedefParts[0], unrenamed);
                             var prefix = typedefParts[0].Substring(0, renamePosition);
                             for (var i = 1; i < typedefParts.Length; i++)
                             {
@@ -790,7 +790,7 @@ public static partial class _g449
 
                 if (_g965._g970(line, lines, k))
                 {
-                    if (_g585.Copyright_LorriVik_g(line))
+                    if (_g585.Copyright_LorriVik_g601(line))
                     {
                       if (!inProcessOnlyBlock)
                           needsFileParameters = true;
@@ -808,7 +808,7 @@ public static partial class _g449
                         if (isEnum)
                             isStructOrClass = false;
                         else
-                            isStructOrClass = _g585.Copyright_LorriVik_g(line);
+                            isStructOrClass = _g585.Copyright_LorriVik_g626(line);
 
                         if (isEnum || isStructOrClass)
                         {
@@ -820,7 +820,7 @@ public static partial class _g449
                           else
                               keyword = _g1017._g1060;
                           var structOrEnumName = _g2940._g2985(_g2940._g2985(_g2940._g2985(line, " " + _g1017._g1058, "", false, true), " " + _g1017._g1035, "", false, true), "typedef ", "", false, true);
-                          var keywordPosition = _g2940.Copyright_LorriVik_g(structOrEnumName, keyword);
+                          var keywordPosition = _g2940.Copyright_LorriVik_g2991(structOrEnumName, keyword);
                           var name = _g2253._g2262(structOrEnumName.Substring(keywordPosition + keyword.Length), 0);
 
                           var isTypedef = _g2940._g2968(line, 0, "typedef");
@@ -829,7 +829,7 @@ public static partial class _g449
 
                           enumInfoList._g468(new _g464(name, isTypedef));
                         }
-                        else if (_g2940.Copyright_LorriVik_g(line, "int main(") > -1)
+                        else if (_g2940.Copyright_LorriVik_g2991(line, "int main(") > -1)
                         {
                             needsFileParameters = true;
                         }
@@ -840,8 +840,8 @@ public static partial class _g449
 
                 line = line.Replace("TangibleTempFlag_", "");
 
-                if (!inProcessOnlyBlock && Copyright_LorriVik_g.Copyright_LorriVik_g(line, "\\?") > -1)
-                  _g2553.Copyright_LorriVik_g(Copyright_LorriVik_g.NoEscapingQuestionMark);
+                if (!inProcessOnlyBlock && Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, "\\?") > -1)
+                  _g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.NoEscapingQuestionMark);
 
                 if (fileName.Length > 0)
                     needsFileParameters = true;
@@ -856,7 +856,7 @@ public static partial class _g449
                 {
                   var variable = _g2253._g2259(line, numBracket - 1);
                   if (variable.Length > 0)
-                      Copyright_LorriVik_g.Add(variable);
+                      Copyright_LorriVik_g481.Add(variable);
                 }
             }
         }
@@ -879,7 +879,7 @@ public static partial class _g449
 
       if (convertedLineComment.Length > 0)
       {
-          sb.Append(" " + Copyright_LorriVik_g._g193 + convertedLineComment);
+          sb.Append(" " + Copyright_LorriVik_g191._g193 + convertedLineComment);
           convertedLineComment = "";
       }
       }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-public static class DefineConstants
+public static partial class DefineConstants
 {
 	private static readonly Dictionary<string, List<DefineData>> DefineDictionary = new Dictionary<string, List<DefineData>>();
 	private static readonly Dictionary<string, List<DefineData>> AllDefineDictionary = new Dictionary<string, List<DefineData>>();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-public sealed class Defines
+public sealed partial class Defines
 {
 	private readonly Dictionary<string, List<DefineData>> macroDictionary = new Dictionary<string, List<DefineData>>();
 	private readonly Dictionary<string, List<ConditionDefineData>> conditionDefinesDictionary = new Dictionary<string, List<ConditionDefineData>>();

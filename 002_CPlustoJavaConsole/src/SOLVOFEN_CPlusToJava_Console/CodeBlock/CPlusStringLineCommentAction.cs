@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-public static partial class CPlusToJavaConverter
+public static partial class _g449
 {
     public const string RawStringOpenTag = "TangibleTempRawStringOpenTag";
     public const string RawStringCloseTag = "TangibleTempRawStringCloseTag";
@@ -22,7 +22,7 @@ public static partial class CPlusToJavaConverter
     private static readonly Dictionary<string, string> AlternativeOperatorTokens;
     private static string currentText;
 
-    static CPlusToJavaConverter()
+    static _g449()
     {
         SmartPointerTypes = new List<string>() { "std::shared_ptr", "shared_ptr", "std::unique_ptr", "unique_ptr" };
         MakeSharedFunctions = new List<string>() { "std::make_shared", "make_shared" };

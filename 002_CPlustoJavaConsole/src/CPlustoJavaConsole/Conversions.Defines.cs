@@ -1,0 +1,4 @@
+internal static partial class Conversions
+{
+	public static string DefineConstantsText => DefineConstants.DefineConstantsClass;
+}

@@ -1,0 +1,7 @@
+internal static partial class Options
+{
+	internal static class OfflineProperties
+	{
+		public static bool Preprocessing => _g780._g802;
+	}
+}

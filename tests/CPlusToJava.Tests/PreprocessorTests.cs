@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class PreprocessorTests
+{
+	private static string ExpandMacros(Defines defines, string line)
+	{
+		defines._g2830(ref line, new HashSet<string>(), out _);
+		return line;
+	}
+
+	[Fact]
+	public void FunctionLikeMacrosAreReplacedInLine()
+	{
+		Defines defines = new Defines();
+		defines.AddMacro("MAX_TEST", new List<string> { "y", "z" }, "y>z?y:z", false, false, -1, false);
+		defines.AddMacro("CONCAT", new List<string> { "x", "y" }, "x ## y", false, false, -1, false);
+		defines.AddMacro("STRINGIZE", new List<string> { "s" }, "#s", false, false, -1, false);
+		defines.AddMacro("CHARIZE", new List<string> { "a" }, "#@a", false, false, -1, false);
+
+		Assert.Equal("int i = 2>3?2:3;", ExpandMacros(defines, "int i = MAX_TEST(2, 3);"));
+		Assert.Equal("y = A##B;", ExpandMacros(defines, "y = CONCAT(A, B);"));
+		Assert.Equal("y = \"test\";", ExpandMacros(defines, "y = STRINGIZE(test);"));
+		Assert.Equal("x = 'c';", ExpandMacros(defines, "x = CHARIZE(c);"));
+	}
+
+	[Fact]
+	public void VariadicMacroTakesTheRemainingArguments()
+	{
+		Defines defines = new Defines();
+		defines.AddMacro("VARIADIC", new List<string> { "a", "..." }, "SomeFunction(a, __VA_ARGS__)", true, false, -1, false);
+
+		Assert.Equal("SomeFunction(x, y, z);", ExpandMacros(defines, "VARIADIC(x, y, z);"));
+	}
+
+	[Fact]
+	public void ObjectLikeMacroIsReplacedAsAWholeWord()
+	{
+		Defines defines = new Defines();
+		defines._g2827("XX", "YY", false, -1, false, false);
+		string line = "XX; XXL;";
+
+		defines._g2829(ref line, new HashSet<string>(), out bool changed);
+
+		Assert.True(changed);
+		Assert.Equal("YY; XXL;", line);
+	}
+
+	[Fact]
+	public void ConstantsAreGatheredIntoDefineConstants()
+	{
+		DefineConstants._g2803();
+		DefineConstants._g2804();
+		DefineConstants._g2805("PI", "public static final double PI = 3.14159;", "");
+		DefineConstants._g2805("NEWLINE", "public static final char NEWLINE = '\\n';", "");
+		string line = "x = PI * 3;";
+
+		DefineConstants.Copyright_LorriVik_g2806(ref line);
+
+		Assert.Equal("x = DefineConstants.PI * 3;", line);
+		Assert.Equal("\r\n\r\nfinal class DefineConstants\r\n{\r\n\tpublic static final double PI = 3.14159;\r\n\tpublic static final char NEWLINE = '\\n';\r\n}", DefineConstants._g2808);
+		Assert.Equal(DefineConstants._g2808, Conversions.DefineConstantsText);
+		DefineConstants._g2803();
+		Assert.Equal("", DefineConstants._g2808);
+	}
+}
