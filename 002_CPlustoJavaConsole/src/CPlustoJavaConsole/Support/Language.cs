@@ -28,11 +28,11 @@ public static class _g2789
 				return;
 			}
 		}
-		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: trimmedLine, Copyright_LorriVik_p1: "#elif"))
+		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(trimmedLine, "#elif"))
 		{
 			isElseIf = true;
 		}
-		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: trimmedLine, Copyright_LorriVik_p1: "#if"))
+		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(trimmedLine, "#if"))
 		{
 			isElseIf = false;
 		}
@@ -51,7 +51,7 @@ public static class _g2789
 
 		if (anyDefined)
 		{
-			int endifIndex = _g3105._g3153(Copyright_LorriVik_p1, _p1: _p2);
+			int endifIndex = _g3105._g3153(Copyright_LorriVik_p1, _p2);
 			if (endifIndex == -1)
 			{
 				return;
@@ -59,7 +59,7 @@ public static class _g2789
 
 			int elseIndex;
 			int elifIndex;
-			if (_g3105._g3152((System.Collections.Generic.IReadOnlyList<string>)Copyright_LorriVik_p1, _p1: _p2 + 1, _p2: out elseIndex, _p3: out elifIndex))
+			if (_g3105._g3152((System.Collections.Generic.IReadOnlyList<string>)Copyright_LorriVik_p1, _p2 + 1, out elseIndex, out elifIndex))
 			{
 				if (elifIndex > -1)
 				{
@@ -68,7 +68,7 @@ public static class _g2789
 					if (App._g99)
 					{
 						string elifLine = Copyright_LorriVik_p1[elifIndex];
-						elifLine = _g2940._g2983(_p0: elifLine, Copyright_LorriVik_p1: "#ElseIf", Copyright_LorriVik_p2: "#If", _p3: false, _p4: false);
+						elifLine = _g2940._g2983(elifLine, "#ElseIf", "#If", false, false);
 						Copyright_LorriVik_p1[elifIndex] = elifLine;
 					}
 					else
@@ -140,11 +140,11 @@ public static class _g2789
 				return;
 			}
 		}
-		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: trimmedLine, Copyright_LorriVik_p1: "#elif"))
+		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(trimmedLine, "#elif"))
 		{
 			isElseIf = true;
 		}
-		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: trimmedLine, Copyright_LorriVik_p1: "#if"))
+		else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(trimmedLine, "#if"))
 		{
 			isElseIf = false;
 		}
@@ -163,7 +163,7 @@ public static class _g2789
 
 		if (anyDefined)
 		{
-			int endifIndex = _g3105._g3153(Copyright_LorriVik_p1, _p1: _p2);
+			int endifIndex = _g3105._g3153(Copyright_LorriVik_p1, _p2);
 			if (endifIndex == -1)
 			{
 				return;
@@ -171,7 +171,7 @@ public static class _g2789
 
 			int elseIndex;
 			int elifIndex;
-			if (_g3105._g3152((System.Collections.Generic.IReadOnlyList<string>)Copyright_LorriVik_p1, _p1: _p2 + 1, _p2: out elseIndex, _p3: out elifIndex))
+			if (_g3105._g3152((System.Collections.Generic.IReadOnlyList<string>)Copyright_LorriVik_p1, _p2 + 1, out elseIndex, out elifIndex))
 			{
 				if (elifIndex > -1)
 				{
@@ -191,7 +191,7 @@ public static class _g2789
 
 					for (int index = _p2 + 1; index < elifIndex; index++)
 					{
-						Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(_p0: Copyright_LorriVik_p1[index]);
+						Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(Copyright_LorriVik_p1[index]);
 					}
 				}
 				else
@@ -212,7 +212,7 @@ public static class _g2789
 
 					for (int index = _p2 + 1; index < elseIndex; index++)
 					{
-						Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(_p0: Copyright_LorriVik_p1[index]);
+						Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(Copyright_LorriVik_p1[index]);
 					}
 				}
 			}
@@ -225,7 +225,7 @@ public static class _g2789
 
 				for (int index = _p2 + 1; index < endifIndex; index++)
 				{
-					Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(_p0: Copyright_LorriVik_p1[index]);
+					Copyright_LorriVik_p1[index] = Copyright_LorriVik_g191._g192 + CopyWithoutConversionMarker + _g2940._g3014(Copyright_LorriVik_p1[index]);
 				}
 			}
 		}
@@ -238,7 +238,7 @@ public static class _g2789
 
 		if (App._g99)
 		{
-			if (_g2940.Copyright_LorriVik_g2991(_p0: line, Copyright_LorriVik_p1: "And", _p2: 0, _p3: true) > -1 || _g2940.Copyright_LorriVik_g2991(_p0: line, Copyright_LorriVik_p1: "AndAlso", _p2: 0, _p3: true) > -1)
+			if (_g2940.Copyright_LorriVik_g2991(line, "And", 0, true) > -1 || _g2940.Copyright_LorriVik_g2991(line, "AndAlso", 0, true) > -1)
 			{
 				return;
 			}
@@ -257,8 +257,8 @@ public static class _g2789
 				{
 					line = line.Substring(0, line.Length - "Then".Length).TrimEnd(System.Array.Empty<char>());
 				}
-				line = _g2940._g2985(_p0: line, Copyright_LorriVik_p1: "Or", Copyright_LorriVik_p2: "||", _p3: true, _p4: true);
-				line = _g2940._g2985(_p0: line, Copyright_LorriVik_p1: "OrElse", Copyright_LorriVik_p2: "||", _p3: true, _p4: true);
+				line = _g2940._g2985(line, "Or", "||", true, true);
+				line = _g2940._g2985(line, "OrElse", "||", true, true);
 
 				if (_g2940._g2968(line, 0, "#If", false, false))
 				{
@@ -275,11 +275,11 @@ public static class _g2789
 			}
 			else if (App._g102)
 			{
-				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: line, Copyright_LorriVik_p1: "#if"))
+				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(line, "#if"))
 				{
 					condition = line.Substring("#if".Length).Trim();
 				}
-				else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: line, Copyright_LorriVik_p1: "#elif"))
+				else if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(line, "#elif"))
 				{
 					condition = line.Substring("#elif".Length).Trim();
 				}
@@ -289,7 +289,7 @@ public static class _g2789
 				}
 			}
 
-			foreach (string part in _g2940.Copyright_LorriVik_g2986(_p0: condition, Copyright_LorriVik_p1: '|', _p2: false))
+			foreach (string part in _g2940.Copyright_LorriVik_g2986(condition, '|', false))
 			{
 				string symbol = part.Trim().TrimEnd('|').TrimStart('|').Trim();
 
@@ -320,7 +320,7 @@ public static class _g2789
 		if (App._g100)
 		{
 			string ifdefName;
-			if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: line, Copyright_LorriVik_p1: "#ifdef"))
+			if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(line, "#ifdef"))
 			{
 				ifdefName = line.Substring("#ifdef ".Length).Trim();
 				for (int index = 0; index < symbols.Length; index++)
@@ -335,7 +335,7 @@ public static class _g2789
 			else
 			{
 				string elifdefName;
-				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(_p0: line, Copyright_LorriVik_p1: "#elifdef"))
+				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(line, "#elifdef"))
 				{
 					elifdefName = line.Substring("#elifdef ".Length).Trim();
 					for (int index = 0; index < symbols.Length; index++)
@@ -350,14 +350,14 @@ public static class _g2789
 				else
 				{
 					int definedIndex = -1;
-					while ((definedIndex = _g2940.Copyright_LorriVik_g2991(_p0: line, Copyright_LorriVik_p1: "defined", _p2: definedIndex + 1, _p3: true)) > -1)
+					while ((definedIndex = _g2940.Copyright_LorriVik_g2991(line, "defined", definedIndex + 1, true)) > -1)
 					{
 						if (App.Copyright_LorriVik_g131)
 						{
 							break;
 						}
 
-						if (_g2940._g3007(_p0: line, _p1: definedIndex - 1) == '!')
+						if (_g2940._g3007(line, definedIndex - 1) == '!')
 						{
 							allDefined = false;
 							if (anyDefined)
@@ -368,15 +368,15 @@ public static class _g2789
 						else
 						{
 							string name = "";
-							if (_g2940._g3005(_p0: line, _p1: definedIndex + "defined".Length) == '(')
+							if (_g2940._g3005(line, definedIndex + "defined".Length) == '(')
 							{
 								int parenIndex = line.IndexOf('(', definedIndex + "defined".Length);
 
-								name = _g222._g228(_p0: line, _p1: parenIndex);
+								name = _g222._g228(line, parenIndex);
 							}
 							else
 							{
-								name = _g2253._g2262(_p0: line, _p1: definedIndex + "defined".Length);
+								name = _g2253._g2262(line, definedIndex + "defined".Length);
 							}
 
 							if (name.Length > 0)

@@ -1,0 +1,4 @@
+internal static class DefinitionCache
+{
+	public static void Clear() => ConversionLifecycle.Initialize();
+}
