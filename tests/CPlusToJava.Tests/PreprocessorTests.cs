@@ -64,3 +64,37 @@ public class PreprocessorTests
 		Assert.Equal("", DefineConstants._g2808);
 	}
 }
+
+public class TypedefTests
+{
+	[Fact]
+	public void FunctionPointerTypedefsAndDefinedNamesAreRecognized()
+	{
+		Assert.True(Copyright_LorriVik_g3376._g3377("typedef void (*Callback)(int);"));
+		Assert.True(Copyright_LorriVik_g3376._g3377("typedef int (Widget::*Getter)() const;"));
+		Assert.False(Copyright_LorriVik_g3376._g3377("typedef unsigned int UINT;"));
+		Assert.Equal("UINT", Copyright_LorriVik_g3376._g3378("typedef unsigned int UINT;"));
+		Assert.Equal("Buffer", Copyright_LorriVik_g3376._g3378("typedef char Buffer[256]"));
+	}
+
+	[Fact]
+	public void AnonymousTypedefStructTakesTheTypedefName()
+	{
+		List<string> lines = new List<string> { "typedef struct {", "\tint x;", "} Point;" };
+		string line = lines[0];
+
+		Copyright_LorriVik_g3376._g3379(ref line, lines, 0, "struct");
+
+		Assert.Equal("struct Point {", line);
+		Assert.Equal("};", lines[2]);
+
+		string single = "typedef struct Pair { int a; } Pair;";
+		Copyright_LorriVik_g3376._g3379(ref single, new List<string> { single }, 0, "struct");
+		Assert.Equal("struct Pair { int a; };", single);
+
+		string renamed = "typedef struct tagRect {";
+		List<string> rectLines = new List<string> { renamed, "} Rect;" };
+		Copyright_LorriVik_g3376._g3379(ref renamed, rectLines, 0, "struct");
+		Assert.Equal("typedef struct tagRect {", renamed);
+	}
+}
