@@ -173,6 +173,24 @@ public static partial class _g449
 		}
 	}
 
+	private static bool _g517(ref string defineValue)
+	{
+		string value = defineValue.Trim();
+		foreach (string wrapper in new[] { "_T(", "TEXT(", "_TEXT(", "(" })
+		{
+			if (_g2940._g2968(value, 0, wrapper) && _g222._g230(value, wrapper.Length - 1) == value.Length - 1)
+			{
+				string inner = value.Substring(wrapper.Length, value.Length - wrapper.Length - 1).Trim();
+				if (_g2940._g2974(inner) || _g517(ref inner))
+				{
+					defineValue = inner;
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
 	internal static void _g504(List<string> lines)
 	{
 		foreach (_g474 accessors in _g479)
