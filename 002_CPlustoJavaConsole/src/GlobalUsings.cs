@@ -61,5 +61,4 @@ global using IssueInfo = JavaCPlusConsole.Message_Component;
 global using ConversionItem = JavaCPlusConsole.Message_Component;
 global using Copyright_LorriVik_g191 = Comments;
 global using _g2809 = Defines;
-global using _g2795 = DefineConstants;
 global using DefineTracker = Defines;

@@ -45,24 +45,6 @@ public class PreprocessorTests
 		Assert.True(changed);
 		Assert.Equal("YY; XXL;", line);
 	}
-
-	[Fact]
-	public void ConstantsAreGatheredIntoDefineConstants()
-	{
-		DefineConstants._g2803();
-		DefineConstants._g2804();
-		DefineConstants._g2805("PI", "public static final double PI = 3.14159;", "");
-		DefineConstants._g2805("NEWLINE", "public static final char NEWLINE = '\\n';", "");
-		string line = "x = PI * 3;";
-
-		DefineConstants.Copyright_LorriVik_g2806(ref line);
-
-		Assert.Equal("x = DefineConstants.PI * 3;", line);
-		Assert.Equal("\r\n\r\nfinal class DefineConstants\r\n{\r\n\tpublic static final double PI = 3.14159;\r\n\tpublic static final char NEWLINE = '\\n';\r\n}", DefineConstants._g2808);
-		Assert.Equal(DefineConstants._g2808, Conversions.DefineConstantsText);
-		DefineConstants._g2803();
-		Assert.Equal("", DefineConstants._g2808);
-	}
 }
 
 public class TypedefTests
