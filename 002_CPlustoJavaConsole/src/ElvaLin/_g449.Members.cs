@@ -25,12 +25,6 @@ public static partial class _g449
 
 		public void _g468(T scope) => scopes.Push(scope);
 
-		public void _g469() => scopes.IncrementBraceCount();
-
-		public bool _g470() => scopes.DecrementBraceCount();
-
-		public bool _g471 => scopes.HasScopes;
-
 		public int _g472 => scopes.CurrentBraceCount;
 
 		public string _g473 => scopes.FullName;
