@@ -61,3 +61,5 @@ global using IssueInfo = JavaCPlusConsole.Message_Component;
 global using ConversionItem = JavaCPlusConsole.Message_Component;
 global using Copyright_LorriVik_g191 = Comments;
 global using _g415 = NameMapping;
+global using _g2809 = Defines;
+global using DefineTracker = Defines;

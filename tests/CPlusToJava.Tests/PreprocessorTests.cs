@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using Xunit;
+
+public class PreprocessorTests
+{
+	private static string ExpandMacros(Defines defines, string line)
+	{
+		defines._g2830(ref line, new HashSet<string>(), out _);
+		return line;
+	}
+
+	[Fact]
+	public void FunctionLikeMacrosAreReplacedInLine()
+	{
+		Defines defines = new Defines();
+		defines.AddMacro("MAX_TEST", new List<string> { "y", "z" }, "y>z?y:z", false, false, -1, false);
+		defines.AddMacro("CONCAT", new List<string> { "x", "y" }, "x ## y", false, false, -1, false);
+		defines.AddMacro("STRINGIZE", new List<string> { "s" }, "#s", false, false, -1, false);
+		defines.AddMacro("CHARIZE", new List<string> { "a" }, "#@a", false, false, -1, false);
+
+		Assert.Equal("int i = 2>3?2:3;", ExpandMacros(defines, "int i = MAX_TEST(2, 3);"));
+		Assert.Equal("y = A##B;", ExpandMacros(defines, "y = CONCAT(A, B);"));
+		Assert.Equal("y = \"test\";", ExpandMacros(defines, "y = STRINGIZE(test);"));
+		Assert.Equal("x = 'c';", ExpandMacros(defines, "x = CHARIZE(c);"));
+	}
+
+	[Fact]
+	public void VariadicMacroTakesTheRemainingArguments()
+	{
+		Defines defines = new Defines();
+		defines.AddMacro("VARIADIC", new List<string> { "a", "..." }, "SomeFunction(a, __VA_ARGS__)", true, false, -1, false);
+
+		Assert.Equal("SomeFunction(x, y, z);", ExpandMacros(defines, "VARIADIC(x, y, z);"));
+	}
+
+	[Fact]
+	public void ObjectLikeMacroIsReplacedAsAWholeWord()
+	{
+		Defines defines = new Defines();
+		defines._g2827("XX", "YY", false, -1, false, false);
+		string line = "XX; XXL;";
+
+		defines._g2829(ref line, new HashSet<string>(), out bool changed);
+
+		Assert.True(changed);
+		Assert.Equal("YY; XXL;", line);
+	}
+}
+
+public class TypedefTests
+{
+	[Fact]
+	public void FunctionPointerTypedefsAndDefinedNamesAreRecognized()
+	{
+		Assert.True(Copyright_LorriVik_g3376._g3377("typedef void (*Callback)(int);"));
+		Assert.True(Copyright_LorriVik_g3376._g3377("typedef int (Widget::*Getter)() const;"));
+		Assert.False(Copyright_LorriVik_g3376._g3377("typedef unsigned int UINT;"));
+		Assert.Equal("UINT", Copyright_LorriVik_g3376._g3378("typedef unsigned int UINT;"));
+		Assert.Equal("Buffer", Copyright_LorriVik_g3376._g3378("typedef char Buffer[256]"));
+	}
+
+	[Fact]
+	public void AnonymousTypedefStructTakesTheTypedefName()
+	{
+		List<string> lines = new List<string> { "typedef struct {", "\tint x;", "} Point;" };
+		string line = lines[0];
+
+		Copyright_LorriVik_g3376._g3379(ref line, lines, 0, "struct");
+
+		Assert.Equal("struct Point {", line);
+		Assert.Equal("};", lines[2]);
+
+		string single = "typedef struct Pair { int a; } Pair;";
+		Copyright_LorriVik_g3376._g3379(ref single, new List<string> { single }, 0, "struct");
+		Assert.Equal("struct Pair { int a; };", single);
+
+		string renamed = "typedef struct tagRect {";
+		List<string> rectLines = new List<string> { renamed, "} Rect;" };
+		Copyright_LorriVik_g3376._g3379(ref renamed, rectLines, 0, "struct");
+		Assert.Equal("typedef struct tagRect {", renamed);
+	}
+}
