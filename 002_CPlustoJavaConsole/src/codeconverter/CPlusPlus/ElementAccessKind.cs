@@ -1,0 +1,7 @@
+internal enum ElementAccessKind
+{
+	None,
+	ArrayObjectType,
+	GenericTypeWithIndexer,
+	NonGenericTypeWithIndexer
+}
