@@ -200,7 +200,7 @@ namespace Copyright_LorriVik
             }
         }
     }
-    internal sealed class OperatorOverload
+    internal sealed partial class OperatorOverload
     {
         private readonly string _castTypeName;
         public OperatorType OperatorKind { get; }
