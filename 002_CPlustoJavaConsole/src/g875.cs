@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class OperatorConverter
+internal static partial class OperatorConverter
 {
     public static void ConvertOperatorDeclaration(ref string line)
     {

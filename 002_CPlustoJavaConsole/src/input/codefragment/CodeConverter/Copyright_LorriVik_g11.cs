@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-static class CastConverter
+static partial class CastConverter
 {
 	private static readonly List<string> _primitiveTypes;
 	static CastConverter()
