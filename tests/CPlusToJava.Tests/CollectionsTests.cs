@@ -75,3 +75,26 @@ public class CollectionsTests
 		Assert.Equal("n = a.length;", line);
 	}
 }
+
+public class ContainerKindTests
+{
+	[Fact]
+	public void StlAndJavaContainerNamesAreRecognised()
+	{
+		Assert.Equal(_g2892.STLVector, StdContainers.GetStlContainerKind("std::vector"));
+		Assert.Equal(_g2892.STLUnorderedMap, StdContainers.GetStlContainerKind("unordered_map"));
+		Assert.Equal(_g2892.None, StdContainers.GetStlContainerKind("ArrayList"));
+		Assert.Equal(_g2892.STLVector, StdContainers.GetConvertedStlContainerKind("java.util.ArrayList"));
+		Assert.Equal(_g2892.STLUnorderedMap, StdContainers.GetConvertedStlContainerKind("HashMap"));
+		Assert.Equal(_g2892.None, StdContainers.GetConvertedStlContainerKind("std::vector"));
+	}
+
+	[Fact]
+	public void TemplateArgumentsAreCountedAtTheTopLevel()
+	{
+		Assert.Equal(2, TemplateArgumentsHelper.CountTemplateArguments("<std::wstring, std::vector<int>>"));
+		Assert.Equal("std::wstring", TemplateArgumentsHelper.GetFirstTemplateArgument("<std::wstring, std::map<int, int>>"));
+		Assert.Equal("int", TemplateArgumentsHelper.GetTemplateArgumentsContent("<int>"));
+		Assert.Equal(0, TemplateArgumentsHelper.CountTemplateArguments(""));
+	}
+}
