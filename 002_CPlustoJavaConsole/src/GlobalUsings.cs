@@ -61,3 +61,4 @@ global using IssueInfo = JavaCPlusConsole.Message_Component;
 global using ConversionItem = JavaCPlusConsole.Message_Component;
 global using Copyright_LorriVik_g191 = Comments;
 global using OperandOptions = _g3103;
+global using IntegralConversionInfo = UnsignedKind;

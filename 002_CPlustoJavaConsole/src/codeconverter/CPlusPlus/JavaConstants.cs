@@ -1,0 +1,4 @@
+internal static class JavaConstants
+{
+	public const string EmptyString = "\"\"";
+}
