@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-internal static class ConsoleInputConversion {
+internal static partial class ConsoleInputConversion {
 
 	public static void ResetState() {
 		skipWhitespace = true;

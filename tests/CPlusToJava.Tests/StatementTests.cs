@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 public class StatementTests
@@ -47,5 +48,52 @@ public class StatementTests
 		line = "s = \"cin.get()\";";
 		_g2608._g2619(ref line, "cin.get", "System.in.read", 0);
 		Assert.Equal("s = \"cin.get()\";", line);
+	}
+
+	[Fact]
+	public void FunctionTryBlockKeepsBodyAndCommentsOutHandler()
+	{
+		List<string> lines = new List<string> { "void f() try", "{", "\tg(\"}\");", "} catch (...) {", "\th();", "}", "int x;" };
+		string header = lines[0];
+
+		Assert.Equal(3, Function_Try_Block.Find_Block_End(lines, 0));
+		Function_Try_Block.Convert(ref header, lines, 0);
+		Assert.Equal("void f()", header);
+		Assert.Equal(new List<string> { "void f() try", "{", "\tg(\"}\");", "}", "catch (...) {", "\th();", "}", "int x;" }, lines);
+
+		lines[4] = COMMENTS.Comment_Out(lines[4]);
+		Function_Try_Block.Comment_Out_Handler(lines, 4);
+		Assert.Equal(COMMENTS.Comment_Out("\th();"), lines[5]);
+		Assert.Equal(COMMENTS.Comment_Out("}"), lines[6]);
+		Assert.Equal("int x;", lines[7]);
+	}
+
+	[Fact]
+	public void NumericLiteralTypesAndValues()
+	{
+		Assert.True(NumericLiterals.TryGetLiteralType("42", out _g270 type));
+		Assert.Equal(_g270.Int, type);
+		Assert.True(NumericLiterals.TryGetLiteralType("0xFFul", out type));
+		Assert.Equal(_g270.UnsignedLong, type);
+		Assert.True(NumericLiterals.TryGetLiteralType("1.5f", out type));
+		Assert.Equal(_g270.Float, type);
+		Assert.True(NumericLiterals.TryGetLiteralType("2e3", out type));
+		Assert.Equal(_g270.Double, type);
+		Assert.False(NumericLiterals.IsNumericLiteral("x1"));
+		Assert.False(NumericLiterals.IsNumericLiteral("12abc"));
+		Assert.Equal(255, NumericLiterals.ParseInteger("0xff"));
+		Assert.Equal(8, NumericLiterals.ParseInteger("010"));
+		Assert.Equal(-12, NumericLiterals.ParseInteger("-12L"));
+		Assert.Equal(2, NumericLiterals.CountHexDigits("\\x41\"", 1));
+		Assert.Equal(4, NumericLiterals.CountHexDigits("\\u00e9AB", 1));
+	}
+
+	[Fact]
+	public void KeywordsOfSourceAndTarget()
+	{
+		Assert.True(KeywordChecker.IsKeyword("sizeof"));
+		Assert.False(KeywordChecker.IsKeyword("printf"));
+		Assert.True(KeywordChecker.IsTargetKeyword("instanceof"));
+		Assert.False(KeywordChecker.IsTargetKeyword("sizeof"));
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-static class C_PLUS_PLUS
+static partial class C_PLUS_PLUS
 {
     public const string Tangible_Anonymous_Namespace_End = "Tangible Anonymous Namespace End";
 

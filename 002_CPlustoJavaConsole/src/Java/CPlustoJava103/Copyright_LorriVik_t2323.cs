@@ -1,6 +1,6 @@
 using System;
 
-internal static class ConversionHelpers
+internal static partial class ConversionHelpers
 {
     public static void CheckKeywordName(string name)
     {
