@@ -96,4 +96,12 @@ public class StatementTests
 		Assert.True(KeywordChecker.IsTargetKeyword("instanceof"));
 		Assert.False(KeywordChecker.IsTargetKeyword("sizeof"));
 	}
+
+	[Fact]
+	public void ParameterNameStandsBeforeItsDefaultValue()
+	{
+		Assert.Equal("count", ParameterParser.GetName("const std::vector<int> &count", -1));
+		Assert.Equal("flag", ParameterParser.GetName("bool flag = x == \"a=b\"", -1));
+		Assert.Equal("size", ParameterParser.GetName("int size", 8));
+	}
 }

@@ -1,0 +1,5 @@
+public enum CodeElementType
+{
+	None,
+	FunctionPointerType
+}
