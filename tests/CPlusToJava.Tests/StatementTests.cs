@@ -104,4 +104,24 @@ public class StatementTests
 		Assert.Equal("flag", ParameterParser.GetName("bool flag = x == \"a=b\"", -1));
 		Assert.Equal("size", ParameterParser.GetName("int size", 8));
 	}
+
+	[Fact]
+	public void ContainerInitializerListsBecomeConstructorCalls()
+	{
+		string value = "{ 1, 2,3 }";
+		Assert.True(_g4095.Copyright_LorriVik_g4131(ref value, "<Integer>", "ArrayList"));
+		Assert.Equal("new ArrayList<Integer>(Arrays.asList(1, 2, 3))", value);
+
+		value = "{ {\"Key1\", \"Value1\"}, {\"Key2\", \"Value2\"} }";
+		Assert.True(_g4095.Copyright_LorriVik_g4131(ref value, "<String, String>", "HashMap"));
+		Assert.Equal("new HashMap<String, String>(Map.ofEntries(Map.entry(\"Key1\", \"Value1\"), Map.entry(\"Key2\", \"Value2\")))", value);
+
+		value = "{}";
+		Assert.True(_g4095.Copyright_LorriVik_g4131(ref value, "<Integer>", "ArrayList"));
+		Assert.Equal("new ArrayList<Integer>()", value);
+
+		value = "other";
+		Assert.False(_g4095.Copyright_LorriVik_g4131(ref value, "<Integer>", "ArrayList"));
+		Assert.Equal("other", value);
+	}
 }
