@@ -1,0 +1,7 @@
+internal enum InheritanceKind
+{
+	NotApplicable,
+	PublicInheritance,
+	ProtectedInheritance,
+	PrivateInheritance
+}

@@ -1,0 +1,204 @@
+using System.Collections.Generic;
+
+internal sealed class TypeEntry
+{
+	private readonly List<BaseClass> baseClasses;
+	private readonly List<TypeEntry> inheritedTypes = new List<TypeEntry>();
+	private readonly List<string> abstractMethods = new List<string>();
+	private readonly Dictionary<string, string> methodDeclarations = new Dictionary<string, string>();
+	private readonly Dictionary<string, MethodEntry> methods = new Dictionary<string, MethodEntry>();
+	private readonly Dictionary<string, MemberEntry> members = new Dictionary<string, MemberEntry>();
+
+	public TypeEntry(string name, string qualifiedName, IReadOnlyList<string> typeParameters, TypeCategory category, List<BaseClass> baseClasses)
+	{
+		Name = name;
+		QualifiedName = qualifiedName;
+		TypeParameters = typeParameters;
+		Category = category;
+		this.baseClasses = baseClasses;
+	}
+
+	public string Name { get; }
+	public string QualifiedName { get; }
+	public IReadOnlyList<string> TypeParameters { get; }
+	public TypeCategory Category { get; }
+	public IReadOnlyList<BaseClass> BaseClasses => baseClasses;
+	public IReadOnlyList<TypeEntry> InheritedTypes => inheritedTypes;
+	public IReadOnlyList<string> AbstractMethods => abstractMethods;
+	public bool IsAbstract { get; private set; }
+	public bool IsException { get; private set; }
+	public bool HasEmptyDestructor { get; set; }
+	public bool IsIncomplete { get; set; } = true;
+	public string Signature { get; private set; } = "";
+	public bool SignatureMissesTypename { get; private set; }
+
+	public int TypeParameterCount => TypeParameters == null ? 0 : TypeParameters.Count;
+
+	public bool IsValueType => Category == TypeCategory.EnumType || Category == TypeCategory.FundamentalType;
+
+	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && members.Count == 0;
+
+	public void SetAbstract(bool isAbstract)
+	{
+		IsAbstract = isAbstract;
+	}
+
+	public void AddAbstractMethod(string line)
+	{
+		string name = GetDeclaredMethodName(line);
+		if (!abstractMethods.Contains(name))
+			abstractMethods.Add(name);
+		methodDeclarations[name] = line;
+		IsAbstract = true;
+	}
+
+	public void AddMethodDeclaration(string name, string line, string access)
+	{
+		methodDeclarations[name] = line;
+		if (!methods.ContainsKey(name))
+		{
+			int parameterCount = GetDeclaredParameterCount(line);
+			methods[name] = new MethodEntry(name, true, parameterCount, parameterCount, false, MemberOrigin.UserCode, access == "private", false);
+		}
+	}
+
+	public void AddMethod(string name, bool isNonVirtual, int maximumParameters, int minimumParameters, bool isOperator, MemberOrigin origin, bool isPrivate, bool isGeneric)
+	{
+		methods[name] = new MethodEntry(name, isNonVirtual, maximumParameters, minimumParameters, isOperator, origin, isPrivate, isGeneric);
+	}
+
+	public bool HasMethod(string name, int parameterCount)
+	{
+		if (methods.TryGetValue(name, out MethodEntry method) && parameterCount >= method.MinimumParameters && parameterCount <= method.MaximumParameters)
+			return true;
+		foreach (TypeEntry baseType in inheritedTypes)
+		{
+			if (baseType != this && baseType.HasMethod(name, parameterCount))
+				return true;
+		}
+		return false;
+	}
+
+	public bool HasMethodNamed(string name) => methods.ContainsKey(name) || methodDeclarations.ContainsKey(name);
+
+	public void AddMember(MemberEntry member)
+	{
+		members[member.Name] = member;
+	}
+
+	public MemberEntry FindMember(string name)
+	{
+		if (members.TryGetValue(name, out MemberEntry member))
+			return member;
+		foreach (TypeEntry baseType in inheritedTypes)
+		{
+			if (baseType == this)
+				continue;
+			MemberEntry inherited = baseType.FindMember(name);
+			if (inherited != null)
+				return inherited;
+		}
+		return null;
+	}
+
+	public IEnumerable<MemberEntry> Members => members.Values;
+
+	public void AddBase(TypeEntry baseType)
+	{
+		if (!inheritedTypes.Contains(baseType))
+			inheritedTypes.Add(baseType);
+	}
+
+	public void MarkAsException()
+	{
+		IsException = true;
+	}
+
+	public void SetSignature(string line, bool missesTypename)
+	{
+		Signature = line.Trim();
+		SignatureMissesTypename = missesTypename;
+	}
+
+	public void ConvertOperatorToMethod(string line, out bool converted)
+	{
+		string operatorName = GetDeclaredMethodName(line);
+		converted = operatorName.StartsWith("operator") && !methods.ContainsKey(operatorName);
+		if (converted)
+		{
+			int parameterCount = GetDeclaredParameterCount(line);
+			AddMethod(operatorName, true, parameterCount, parameterCount, true, MemberOrigin.UserCode, false, false);
+		}
+	}
+
+	private static string GetDeclaredMethodName(string line)
+	{
+		int openParenIndex = line.IndexOf('(');
+		if (openParenIndex < 0)
+			return "";
+		string name = Identifiers.GetQualifiedNameEndingAt(line, openParenIndex - 1);
+		if (name.Length == 0)
+		{
+			int operatorIndex = line.LastIndexOf("operator", openParenIndex);
+			if (operatorIndex > -1)
+				return line.Substring(operatorIndex, openParenIndex - operatorIndex).Replace(" ", "");
+		}
+		int separatorIndex = name.LastIndexOf("::");
+		return separatorIndex > -1 ? name.Substring(separatorIndex + 2) : name;
+	}
+
+	private static int GetDeclaredParameterCount(string line)
+	{
+		int openParenIndex = line.IndexOf('(');
+		if (openParenIndex < 0)
+			return 0;
+		string parameters = Brackets.GetContents(line, openParenIndex).Trim();
+		if (parameters.Length == 0 || parameters == "void")
+			return 0;
+		return TextUtil.SplitOutsideBrackets(parameters, ',', false).Length;
+	}
+
+	internal sealed class MethodEntry
+	{
+		public MethodEntry(string name, bool isNonVirtual, int maximumParameters, int minimumParameters, bool isOperator, MemberOrigin origin, bool isPrivate, bool isGeneric)
+		{
+			Name = name;
+			IsNonVirtual = isNonVirtual;
+			MaximumParameters = maximumParameters;
+			MinimumParameters = minimumParameters;
+			IsOperator = isOperator;
+			Origin = origin;
+			IsPrivate = isPrivate;
+			IsGeneric = isGeneric;
+		}
+
+		public string Name { get; }
+		public bool IsNonVirtual { get; }
+		public int MaximumParameters { get; }
+		public int MinimumParameters { get; }
+		public bool IsOperator { get; }
+		public MemberOrigin Origin { get; }
+		public bool IsPrivate { get; }
+		public bool IsGeneric { get; }
+	}
+
+	internal sealed class MemberEntry
+	{
+		public MemberEntry(string name, bool isPrivate, bool isProtected, string typeName, bool isStatic, TypeCategory category)
+		{
+			Name = name;
+			IsPrivate = isPrivate;
+			IsProtected = isProtected;
+			TypeName = typeName;
+			IsStatic = isStatic;
+			Category = category;
+		}
+
+		public string Name { get; }
+		public bool IsPrivate { get; }
+		public bool IsProtected { get; }
+		public string TypeName { get; }
+		public bool IsStatic { get; }
+		public TypeCategory Category { get; }
+	}
+}
