@@ -60,3 +60,6 @@ global using CommentKind = _g2552;
 global using IssueInfo = JavaCPlusConsole.Message_Component;
 global using ConversionItem = JavaCPlusConsole.Message_Component;
 global using Copyright_LorriVik_g191 = Comments;
+global using _g419 = MethodMapping;
+global using BaseClass = MethodMapping;
+global using BaseClassInfo = MethodMapping;

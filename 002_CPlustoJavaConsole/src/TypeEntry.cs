@@ -95,7 +95,7 @@ internal sealed class TypeEntry
 			if (baseType == this)
 				continue;
 			MemberEntry inherited = baseType.FindMember(name);
-			if (inherited != null)
+			if (inherited != null && !inherited.IsPrivate)
 				return inherited;
 		}
 		return null;

@@ -1,4 +1,4 @@
-internal sealed class MethodMapping {
+internal sealed partial class MethodMapping {
 
 	public string ClassName {
 		get;
