@@ -63,3 +63,4 @@ global using Copyright_LorriVik_g191 = Comments;
 global using _g419 = MethodMapping;
 global using BaseClass = MethodMapping;
 global using BaseClassInfo = MethodMapping;
+global using ScopeKind = Copyright_LorriVik_g271;

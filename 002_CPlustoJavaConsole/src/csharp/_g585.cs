@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class DeclarationAnalysis
+internal static partial class DeclarationAnalysis
 {
     public static bool OperatorMethodFound { get; private set; }
 

@@ -1,0 +1,4 @@
+internal static partial class ConversionState
+{
+	public static Scope Instance => Scope.Instance;
+}

@@ -1,0 +1,5 @@
+public enum Copyright_LorriVik_g271
+{
+	None,
+	ClassType
+}
