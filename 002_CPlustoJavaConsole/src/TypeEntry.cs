@@ -7,7 +7,7 @@ internal sealed class TypeEntry
 	private readonly List<string> abstractMethods = new List<string>();
 	private readonly Dictionary<string, string> methodDeclarations = new Dictionary<string, string>();
 	private readonly Dictionary<string, MethodEntry> methods = new Dictionary<string, MethodEntry>();
-	private readonly Dictionary<string, MemberEntry> members = new Dictionary<string, MemberEntry>();
+	private readonly List<MemberVariable> members = new List<MemberVariable>();
 
 	public TypeEntry(string name, string qualifiedName, IReadOnlyList<string> typeParameters, TypeCategory category, List<BaseClass> baseClasses)
 	{
@@ -36,7 +36,7 @@ internal sealed class TypeEntry
 
 	public bool IsValueType => Category == TypeCategory.EnumType || Category == TypeCategory.FundamentalType;
 
-	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && members.Count == 0;
+	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && DataMembers.Count == 0;
 
 	public void SetAbstract(bool isAbstract)
 	{
@@ -81,27 +81,31 @@ internal sealed class TypeEntry
 
 	public bool HasMethodNamed(string name) => methods.ContainsKey(name) || methodDeclarations.ContainsKey(name);
 
-	public void AddMember(MemberEntry member)
+	public void AddMember(MemberVariable member)
 	{
-		members[member.Name] = member;
+		members.RemoveAll(existing => existing.Name == member.Name);
+		members.Add(member);
 	}
 
-	public MemberEntry FindMember(string name)
+	public MemberVariable FindMember(string name)
 	{
-		if (members.TryGetValue(name, out MemberEntry member))
+		MemberVariable member = members.Find(existing => existing.Name == name);
+		if (member != null)
 			return member;
 		foreach (TypeEntry baseType in inheritedTypes)
 		{
 			if (baseType == this)
 				continue;
-			MemberEntry inherited = baseType.FindMember(name);
+			MemberVariable inherited = baseType.FindMember(name);
 			if (inherited != null && !inherited.IsPrivate)
 				return inherited;
 		}
 		return null;
 	}
 
-	public IEnumerable<MemberEntry> Members => members.Values;
+	public IReadOnlyList<MemberVariable> Members => members;
+
+	public List<MemberVariable> DataMembers => members.FindAll(member => !member.IsStatic && !member.IsImplicit);
 
 	public void AddBase(TypeEntry baseType)
 	{
@@ -180,25 +184,5 @@ internal sealed class TypeEntry
 		public MemberOrigin Origin { get; }
 		public bool IsPrivate { get; }
 		public bool IsGeneric { get; }
-	}
-
-	internal sealed class MemberEntry
-	{
-		public MemberEntry(string name, bool isPrivate, bool isProtected, string typeName, bool isStatic, TypeCategory category)
-		{
-			Name = name;
-			IsPrivate = isPrivate;
-			IsProtected = isProtected;
-			TypeName = typeName;
-			IsStatic = isStatic;
-			Category = category;
-		}
-
-		public string Name { get; }
-		public bool IsPrivate { get; }
-		public bool IsProtected { get; }
-		public string TypeName { get; }
-		public bool IsStatic { get; }
-		public TypeCategory Category { get; }
 	}
 }

@@ -69,12 +69,12 @@ internal sealed class TypeRegistry
 	}
 
 	public void AddMember(string name, bool isPrivate, bool isProtected, string parentTypeName, string typeName, bool isStatic,
-		bool isImplicit, bool isReference, TypeCategory category, bool isArray, string typeArguments, string initializer, int pointerLevel, bool isConst)
+		bool isImplicit, bool isReference, TypeCategory category, bool isArray, string typeArguments, string initializer, int arraySize, bool isConst)
 	{
 		memberNames.Add(name);
 		TypeEntry parentType = parentTypeName.Length > 0 ? FindType(parentTypeName) : null;
 		if (parentType != null)
-			parentType.AddMember(new TypeEntry.MemberEntry(name, isPrivate, isProtected, typeName, isStatic, category));
+			parentType.AddMember(new MemberVariable(name, typeName, isPrivate, isProtected, isStatic, isImplicit, category, arraySize));
 	}
 
 	public void AddVariable(string name, string typeName, int lineNumber, bool isReference, bool isPointer, TypeCategory category,
@@ -167,9 +167,9 @@ internal sealed class TypeRegistry
 		if (baseType == null || derivedType == null || baseType == derivedType)
 			return;
 
-		foreach (TypeEntry.MemberEntry member in baseType.Members)
+		foreach (MemberVariable member in baseType.Members)
 		{
-			if (member.IsPrivate)
+			if (member.IsPrivate || member.IsImplicit)
 				continue;
 			string typeName = member.TypeName;
 			if (typeParameters != null && typeArguments != null)
@@ -180,9 +180,11 @@ internal sealed class TypeRegistry
 			}
 			bool isProtected = member.IsProtected || inheritance == InheritanceKind.ProtectedInheritance;
 			bool isPrivate = inheritance == InheritanceKind.PrivateInheritance;
-			derivedType.AddMember(new TypeEntry.MemberEntry(member.Name, isPrivate, isProtected, typeName, member.IsStatic, member.Category));
+			derivedType.AddMember(new MemberVariable(member.Name, typeName, isPrivate, isProtected, member.IsStatic, false, member.Category, member.ArraySize));
 		}
 	}
+
+	public TypeCategory GetTypeKind(string typeName) => GetCategory(typeName);
 
 	public bool IsKnownType(string name) => FindType(name) != null;
 

@@ -10,6 +10,28 @@ internal static class _g2194
 		return arguments[position];
 	}
 
+	public static bool Copyright_LorriVik_g2201(IReadOnlyList<string> typeParameters, string text, string typeParameter, out int parameterIndex, out int textIndex)
+	{
+		parameterIndex = -1;
+		textIndex = -1;
+		if (typeParameters == null)
+			return false;
+
+		for (int i = 0; i < typeParameters.Count; i++)
+		{
+			if (typeParameters[i] == typeParameter)
+			{
+				parameterIndex = i;
+				break;
+			}
+		}
+		if (parameterIndex < 0)
+			return false;
+
+		textIndex = _g2940.Copyright_LorriVik_g2991(text, typeParameter, 0, true);
+		return textIndex > -1;
+	}
+
 	public static int _g2203(string templateArguments)
 	{
 		return Split(templateArguments).Length;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class CollectionCopyExtensions {
+internal static partial class CollectionCopyExtensions {
 
 	public static Stack<T> DeepCopy<T>(this Stack<T> source, Func<T, T> copyElement) {
 		if (source == null) {

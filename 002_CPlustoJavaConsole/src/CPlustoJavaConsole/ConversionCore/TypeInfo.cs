@@ -23,7 +23,7 @@ internal abstract class _g2722
 			{
 				foreach (string element in _g2738)
 				{
-					_g184.Copyright_LorriVik_g186(_p0: element);
+					_g184.Copyright_LorriVik_g186(element);
 				}
 			}
 		}
@@ -33,9 +33,9 @@ internal abstract class _g2722
 			get
 			{
 				_g2735 c = (_g2735)MemberwiseClone();
-				c._g2738 = _g264._g265(_p0: _g2738);
+				c._g2738 = _g264._g265(_g2738);
 
-				c._g2739 = _g264._g265(_p0: _g2739);
+				c._g2739 = _g264._g265(_g2739);
 
 				c._g2740 = _g2740;
 				return c;
@@ -63,13 +63,13 @@ internal abstract class _g2722
 		get
 		{
 			_g2722 e = (_g2722)MemberwiseClone();
-			e.namespaceStack = _g264._g265(_p0: namespaceStack);
+			e.namespaceStack = _g264._g265(namespaceStack);
 
-			e._g2732 = _g264._g265(_p0: _g2732, _p1: (c) => c._g265);
+			e._g2732 = _g264._g265(_g2732, (c) => c._g265);
 
-			e._g2733 = _g264._g265(_p0: _g2733);
+			e._g2733 = _g264._g265(_g2733);
 
-			e.namespaceLevelNames = _g264._g265(_p0: namespaceLevelNames);
+			e.namespaceLevelNames = _g264._g265(namespaceLevelNames);
 
 			e.nameMap = _g264._g265(nameMap);
 			return e;
@@ -115,7 +115,7 @@ internal abstract class _g2722
 		{
 			foreach (string s in namespaceLevelNames)
 			{
-				if (_g2940.Copyright_LorriVik_g2991(_p0: _p0, Copyright_LorriVik_p1: s, _p2: 0, _p3: true) > -1)
+				if (_g2940.Copyright_LorriVik_g2991(_p0, s, 0, true) > -1)
 				{
 					return true;
 				}
@@ -127,7 +127,7 @@ internal abstract class _g2722
 		{
 			foreach (string typeParameter in typeParameters)
 			{
-				if (_g2940.Copyright_LorriVik_g2991(_p0: _p0, Copyright_LorriVik_p1: typeParameter, _p2: 0, _p3: true) > -1)
+				if (_g2940.Copyright_LorriVik_g2991(_p0, typeParameter, 0, true) > -1)
 				{
 					return true;
 				}
@@ -204,7 +204,7 @@ internal abstract class _g2722
 
 	public bool Copyright_LorriVik_g2751(string _p0, string Copyright_LorriVik_p1, out int _p2, out int _p3)
 	{
-		return _g2194.Copyright_LorriVik_g2201(_p0: namespaceLevelNames, _p1: _p0, _p2: Copyright_LorriVik_p1, _p3: out _p2, _p4: out _p3);
+		return _g2194.Copyright_LorriVik_g2201(namespaceLevelNames, _p0, Copyright_LorriVik_p1, out _p2, out _p3);
 	}
 
 	public bool _g2752(string _p0)
@@ -229,7 +229,7 @@ internal abstract class _g2722
 		_p3 = -1;
 		if (_g2732 != null && _g2732.Count > 0 && _g2732.Peek()._g2738 != null)
 		{
-			return _g2194.Copyright_LorriVik_g2201(_p0: _g2732.Peek()._g2738, _p1: _p0, _p2: Copyright_LorriVik_p1, _p3: out _p2, _p4: out _p3);
+			return _g2194.Copyright_LorriVik_g2201(_g2732.Peek()._g2738, _p0, Copyright_LorriVik_p1, out _p2, out _p3);
 		}
 
 		return false;
@@ -695,7 +695,7 @@ internal abstract class _g2780 : _g2722
 			{
 				_g2780.Copyright_LorriVik_g2781 c = (Copyright_LorriVik_g2781)base._g265;
 
-				c._g2782 = _g264._g265(_p0: _g2782);
+				c._g2782 = _g264._g265(_g2782);
 
 				return c;
 			}
