@@ -34,6 +34,12 @@ internal sealed class TypeEntry
 
 	public int TypeParameterCount => TypeParameters == null ? 0 : TypeParameters.Count;
 
+	public bool IsPrimitive => Category == TypeCategory.FundamentalType;
+
+	public bool HasConstructors => HasMethodNamed(Name);
+
+	public bool HasBoolConversion => HasMethodNamed("operatorbool");
+
 	public bool IsValueType => Category == TypeCategory.EnumType || Category == TypeCategory.FundamentalType;
 
 	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && DataMembers.Count == 0;
@@ -140,20 +146,27 @@ internal sealed class TypeEntry
 		int openParenIndex = line.IndexOf('(');
 		if (openParenIndex < 0)
 			return "";
-		string name = Identifiers.GetQualifiedNameEndingAt(line, openParenIndex - 1);
-		if (name.Length == 0)
+
+		int operatorIndex = TextUtil.IndexOfWord(line.Substring(0, openParenIndex), "operator", 0, true);
+		if (operatorIndex > -1)
 		{
-			int operatorIndex = line.LastIndexOf("operator", openParenIndex);
-			if (operatorIndex > -1)
-				return line.Substring(operatorIndex, openParenIndex - operatorIndex).Replace(" ", "");
+			if (line.Substring(operatorIndex + "operator".Length, openParenIndex - operatorIndex - "operator".Length).Trim().Length == 0)
+				openParenIndex = line.IndexOf('(', line.IndexOf(')', openParenIndex) + 1);
+			if (openParenIndex < 0)
+				return "";
+			return line.Substring(operatorIndex, openParenIndex - operatorIndex).Replace(" ", "");
 		}
+
+		string name = Identifiers.GetQualifiedNameEndingAt(line, openParenIndex - 1);
 		int separatorIndex = name.LastIndexOf("::");
 		return separatorIndex > -1 ? name.Substring(separatorIndex + 2) : name;
 	}
 
 	private static int GetDeclaredParameterCount(string line)
 	{
-		int openParenIndex = line.IndexOf('(');
+		string name = GetDeclaredMethodName(line);
+		int nameIndex = name.StartsWith("operator") ? line.IndexOf("operator") : line.IndexOf(name);
+		int openParenIndex = nameIndex < 0 ? -1 : line.IndexOf('(', nameIndex + (name == "operator()" ? "operator()".Length : 0));
 		if (openParenIndex < 0)
 			return 0;
 		string parameters = Brackets.GetContents(line, openParenIndex).Trim();

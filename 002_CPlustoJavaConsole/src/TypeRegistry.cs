@@ -10,6 +10,8 @@ internal sealed class TypeRegistry
 	private readonly HashSet<string> namespaceNames = new HashSet<string>();
 	private readonly Dictionary<string, List<string>> indexers = new Dictionary<string, List<string>>();
 
+	private static readonly string[] containerNames = { "vector", "deque", "list", "forward_list", "map", "multimap", "unordered_map", "set", "multiset", "unordered_set", "queue", "priority_queue", "stack", "array" };
+
 	public static TypeRegistry Instance { get; } = new TypeRegistry();
 
 	public TypeEntry CurrentType { get; private set; }
@@ -128,6 +130,8 @@ internal sealed class TypeRegistry
 			?? FindExactType(fullName);
 	}
 
+	public TypeEntry FindTypeByFullName(string qualifiedName, int typeParameterCount) => FindExactType(qualifiedName, typeParameterCount);
+
 	public TypeEntry FindType(string name)
 	{
 		string fullName = Normalize(name);
@@ -185,6 +189,23 @@ internal sealed class TypeRegistry
 	}
 
 	public TypeCategory GetTypeKind(string typeName) => GetCategory(typeName);
+
+	public bool IsContainerType(string typeName)
+	{
+		string simpleName = SimpleName(Normalize(typeName));
+		if (System.Array.IndexOf(containerNames, simpleName) > -1)
+			return true;
+
+		TypeEntry type = FindType(typeName);
+		if (type == null || type.BaseClasses == null)
+			return false;
+		foreach (BaseClass baseClass in type.BaseClasses)
+		{
+			if (baseClass.QualifiedName != typeName && IsContainerType(baseClass.QualifiedName))
+				return true;
+		}
+		return false;
+	}
 
 	public bool IsKnownType(string name) => FindType(name) != null;
 

@@ -65,6 +65,25 @@ public class DeclarationTests
 	}
 
 	[Fact]
+	public void OperatorsAndConstructorsAreRecordedByName()
+	{
+		TypeRegistry registry = TypeRegistry.Instance;
+		registry.Clear();
+		registry.AddType("Handle", "Handle", _g583.ClassicUserDefinedType, null);
+		TypeEntry handle = registry.CurrentType;
+		handle.ConvertOperatorToMethod("bool operator==(const Handle& other) const", out bool equalityConverted);
+		handle.ConvertOperatorToMethod("explicit operator bool() const", out bool boolConverted);
+		handle.ConvertOperatorToMethod("int operator()(int a, int b)", out bool callConverted);
+		Assert.True(equalityConverted && boolConverted && callConverted);
+		Assert.True(handle.HasMethod("operator==", 1) && handle.HasMethod("operator()", 2));
+		Assert.True(handle.HasBoolConversion);
+		Assert.False(handle.HasConstructors);
+		handle.AddMethodDeclaration("Handle", "Handle(int value);", "public");
+		Assert.True(handle.HasConstructors);
+		Assert.True(registry.IsContainerType("std::vector") && !registry.IsContainerType("Handle"));
+	}
+
+	[Fact]
 	public void TemplateArgumentsAreCountedAndSplitAtTheTopLevel()
 	{
 		Assert.Equal(2, TemplateArguments.Count("<std::string, std::vector<int, Alloc>>"));
