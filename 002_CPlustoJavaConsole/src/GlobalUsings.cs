@@ -64,3 +64,4 @@ global using _g419 = MethodMapping;
 global using BaseClass = MethodMapping;
 global using BaseClassInfo = MethodMapping;
 global using ScopeKind = Copyright_LorriVik_g271;
+global using Copyright_LorriVik_g401 = VariableDeclarationInfo;

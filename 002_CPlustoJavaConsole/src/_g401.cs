@@ -1,4 +1,4 @@
-internal sealed class VariableDeclarationInfo {
+internal sealed partial class VariableDeclarationInfo {
 
 	public string Name {
 		get;
