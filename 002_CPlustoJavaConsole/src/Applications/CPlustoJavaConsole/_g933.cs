@@ -1,0 +1,6 @@
+public enum _g933
+{
+	HeaderState,
+	UninitializedCondition,
+	WaitingForClosingBrace
+}
