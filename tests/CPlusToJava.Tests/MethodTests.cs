@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Xunit;
+using Messages = JavaCPlusConsole.Messages;
+
+public class MethodTests
+{
+	private static string Flushed()
+	{
+		StringBuilder output = new StringBuilder();
+		Messages._g2568(output);
+		Messages._g2567();
+		return output.ToString();
+	}
+
+	private static string ConvertLambdaHeader(string line, List<string> lines)
+	{
+		int lambdaIndex = Copyright_LorriVik_g681._g682(line, 0, lines, 0, out bool _);
+		Assert.True(lambdaIndex > -1);
+		Copyright_LorriVik_g681._g688(ref line, lambdaIndex);
+		Copyright_LorriVik_g681._g687(ref line, ref lambdaIndex);
+		Copyright_LorriVik_g681.Copyright_LorriVik_g686(ref line, lambdaIndex);
+		Copyright_LorriVik_g681._g684(line, lambdaIndex);
+		Copyright_LorriVik_g681._g685(ref line, lambdaIndex);
+		if (line[lambdaIndex] == '(')
+		{
+			Copyright_LorriVik_g681._g683(ref line, _g222._g230(line, lambdaIndex));
+		}
+		else
+		{
+			Copyright_LorriVik_g681._g683(ref line, lambdaIndex);
+		}
+		return line;
+	}
+
+	[Fact]
+	public void LambdaCapturesAndSpecifiersAreDroppedFromTheHeader()
+	{
+		Assert.Equal("\tauto add = (int a) { return a * factor; };", ConvertLambdaHeader("\tauto add = [&total, factor] (int a) mutable -> int { return a * factor; };", null));
+		Assert.Equal("\tauto get = (int a)", ConvertLambdaHeader("\tauto get = [=](int a) noexcept(true) -> std::vector<int>", null).TrimEnd());
+		Assert.Equal("\treturn { return x; };", ConvertLambdaHeader("\treturn [x] mutable { return x; };", null));
+		Assert.Equal("\tauto fp = (int a) { return a; };", ConvertLambdaHeader("\tauto fp = +[](int a) { return a; };", null));
+
+		List<string> lines = new List<string> { "\tstd::sort(v.begin(), v.end(), [this](int a, int b)", "\t{" };
+		Assert.Equal(31, Copyright_LorriVik_g681._g682(lines[0], 0, lines, 0, out bool bodyOnLaterLine));
+		Assert.True(bodyOnLaterLine);
+	}
+
+	[Fact]
+	public void SubscriptsAttributesAndArrayDeletesAreNotLambdas()
+	{
+		Assert.Equal(-1, Copyright_LorriVik_g681._g682("\tx = values[i] + m[0][1] + f()[2];", 0, null, 0, out bool _));
+		Assert.Equal(-1, Copyright_LorriVik_g681._g682("\t[[nodiscard]] int f();", 0, null, 0, out bool _));
+		Assert.Equal(-1, Copyright_LorriVik_g681._g682("\tdelete [] p;", 0, null, 0, out bool _));
+		Assert.Equal(-1, Copyright_LorriVik_g681._g682("\tint a[] = {1, 2};", 0, null, 0, out bool _));
+	}
+
+	[Fact]
+	public void TemplatedLambdaIsReportedAndItsTemplateParametersRemoved()
+	{
+		Messages._g2567();
+		Assert.Equal("\tauto g = (T a) { return a; };", ConvertLambdaHeader("\tauto g = []<typename T>(T a) { return a; };", null));
+		Assert.Contains("Templated lambdas are not converted", Flushed());
+		ConvertLambdaHeader("\tauto h = [&](int a) { return a; };", null);
+		Assert.Equal("", Flushed());
+	}
+
+	[Fact]
+	public void FunctionalInterfacesDeclareOneInvokeMethod()
+	{
+		FunctionalInterfaceGenerator.Clear();
+		FunctionalInterfaceGenerator.FoundUsage(0);
+		FunctionalInterfaceGenerator.FoundUsage(2);
+		FunctionalInterfaceGenerator.FoundFuncUsage(2);
+		FunctionalInterfaceGenerator.FoundFuncUsage(2);
+		IReadOnlyList<string> declarations = FunctionalInterfaceGenerator.FunctionalInterfaceDeclarations;
+		FunctionalInterfaceGenerator.Clear();
+
+		Assert.Equal(3, declarations.Count);
+		string prefix = "package " + App.HelperClassPackageName + ";\r\n\r\n@FunctionalInterface\r\n";
+		Assert.Equal(prefix + "public interface Action0Param\r\n{\r\n\tvoid invoke();\r\n}", declarations[0]);
+		Assert.Equal(prefix + "public interface Action2Param<T1, T2>\r\n{\r\n\tvoid invoke(T1 t1, T2 t2);\r\n}", declarations[1]);
+		Assert.Equal(prefix + "public interface Func1Param<T, TResult>\r\n{\r\n\tTResult invoke(T t);\r\n}", declarations[2]);
+	}
+}
