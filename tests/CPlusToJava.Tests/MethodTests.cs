@@ -83,4 +83,26 @@ public class MethodTests
 		Assert.Equal(prefix + "public interface Action2Param<T1, T2>\r\n{\r\n\tvoid invoke(T1 t1, T2 t2);\r\n}", declarations[1]);
 		Assert.Equal(prefix + "public interface Func1Param<T, TResult>\r\n{\r\n\tTResult invoke(T t);\r\n}", declarations[2]);
 	}
+
+	[Fact]
+	public void IteratorLoopInitializerGivesNameTypeAndContainerCall()
+	{
+		IteratorLoops.Analyze("std::vector<int>::const_iterator it = values.begin()", true, false, out string name, out string type, out string initializer, out bool isConst, out bool isPointer);
+		Assert.Equal("it", name);
+		Assert.Equal("std::vector<int>::const_iterator", type);
+		Assert.Equal("values.begin()", initializer);
+		Assert.True(isConst);
+		Assert.False(isPointer);
+
+		IteratorLoops.Analyze("const int *p = std::begin(arr)", true, false, out name, out type, out initializer, out isConst, out isPointer);
+		Assert.Equal("p int std::begin(arr)", name + " " + type + " " + initializer);
+		Assert.True(isConst && isPointer);
+
+		IteratorLoops.Analyze("auto it = v.begin(), last = v.end()", true, false, out name, out type, out initializer, out isConst, out isPointer);
+		Assert.Equal("", name + type + initializer);
+		IteratorLoops.Analyze("auto it = v.begin()", false, false, out name, out type, out initializer, out isConst, out isPointer);
+		Assert.Equal("", name + type + initializer);
+		IteratorLoops.Analyze("auto it = v.begin(), last = v.end()", true, true, out name, out type, out initializer, out isConst, out isPointer);
+		Assert.Equal("it auto v.begin()", name + " " + type + " " + initializer);
+	}
 }

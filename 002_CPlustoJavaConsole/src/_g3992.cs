@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+internal class _g3992 : _g2834
+{
+	public string _g770 { get; }
+	public IReadOnlyList<_g419> _g2782 { get; }
+	public bool _g4002 { get; set; }
+
+	public _g3992(string name, IReadOnlyList<_g419> baseTypes)
+	{
+		_g770 = name;
+		_g2782 = baseTypes;
+	}
+}
