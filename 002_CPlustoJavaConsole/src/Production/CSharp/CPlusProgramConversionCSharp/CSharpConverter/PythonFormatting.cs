@@ -1,0 +1,7 @@
+namespace CPlusProgramConversionCSharp.CSharpConverter.Expressions
+{
+	internal static class PythonFormatting
+	{
+		public const string Indent = "    ";
+	}
+}
