@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Xunit;
+using CPlusProgramConversionCSharp.CSharpConverter.StatementConversions;
 using Messages = JavaCPlusConsole.Messages;
 
 public class MethodTests
@@ -104,5 +105,26 @@ public class MethodTests
 		Assert.Equal("", name + type + initializer);
 		IteratorLoops.Analyze("auto it = v.begin(), last = v.end()", true, true, out name, out type, out initializer, out isConst, out isPointer);
 		Assert.Equal("it auto v.begin()", name + " " + type + " " + initializer);
+	}
+
+	[Fact]
+	public void NextCodeLineSkipsBlankAndCommentLinesAndOptionallyDirectives()
+	{
+		List<string> lines = new List<string> { "void f(a, b)", "", "\t// old style parameters", "#if WIDE", "\tlong a;", "#endif" };
+		Assert.Equal(3, LineNavigation.GetNextCodeLineIndex(lines, 1));
+		Assert.Equal(4, LineNavigation.FindNextCodeLine(lines, 1, true));
+		Assert.Equal(-1, LineNavigation.FindNextCodeLine(lines, 5, true));
+	}
+
+	[Fact]
+	public void ArraySizeLiteralsAreReadAsCWritesThem()
+	{
+		Assert.True(NumberParser.IsInteger(" 10 "));
+		Assert.Equal(10, NumberParser.ParseInteger("10u"));
+		Assert.Equal(31, NumberParser.ParseInteger("0x1F"));
+		Assert.Equal(8, NumberParser.ParseInteger("010"));
+		Assert.False(NumberParser.IsInteger("SIZE + 1"));
+		Assert.False(NumberParser.IsInteger("-1"));
+		Assert.False(NumberParser.IsInteger("09"));
 	}
 }
