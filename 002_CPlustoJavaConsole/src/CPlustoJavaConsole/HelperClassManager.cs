@@ -4,7 +4,7 @@ using System.Text;
 
 namespace CPlustoJavaConsole
 {
-    internal static class HelperClassManager
+    internal static partial class HelperClassManager
     {
         private static readonly Dictionary<HelperClassType, HelperClass> helperClasses;
 

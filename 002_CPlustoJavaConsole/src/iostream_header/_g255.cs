@@ -1,6 +1,6 @@
 using System.Text;
 
-public static class ConversionLifecycle {
+public static partial class ConversionLifecycle {
 	public static void Initialize() {
 		App._g138();
 		_g1077._g1085();

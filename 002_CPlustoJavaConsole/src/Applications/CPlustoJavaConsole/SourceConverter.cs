@@ -1,4 +1,4 @@
-public sealed class SourceConverter
+public sealed partial class SourceConverter
 {
     private readonly string _sourceCode = "";
     public string ConvertedCode

@@ -1,0 +1,4 @@
+public sealed partial class SourceConverter
+{
+    public string _g3757 => ConvertedCode;
+}

@@ -1,0 +1,21 @@
+internal enum _g3762
+{
+	UnknownBlock,
+	NamespaceBlock,
+	ExternBlock,
+	ClassBlock,
+	InterfaceBlock,
+	EnumBlock,
+	MethodBlock,
+	IfBlock,
+	ElseIfBlock,
+	ElseBlock,
+	ForBlock,
+	WhileBlock,
+	DoWhileBlock,
+	SwitchBlock,
+	TryBlock,
+	CatchBlock,
+	ExceptBlock,
+	ConvertedLockBlock
+}
