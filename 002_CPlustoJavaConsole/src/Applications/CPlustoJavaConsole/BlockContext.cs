@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-internal sealed class BlockContext
+internal sealed partial class BlockContext
 {
     public _g3762 BlockType
     {

@@ -1,4 +1,4 @@
-internal sealed class ImportSolver
+internal sealed partial class ImportSolver
 {
     public ImportSolver Clone
     {
