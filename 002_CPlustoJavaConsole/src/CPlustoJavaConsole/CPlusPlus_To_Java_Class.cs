@@ -5,7 +5,7 @@ using System.Text;
 
 namespace CPlustoJavaConsole
 {
-    internal sealed class CPlusPlus_To_Java_Class
+    internal sealed partial class CPlusPlus_To_Java_Class
     {
         public CPlusPlus_To_Java_Class Copy => (CPlusPlus_To_Java_Class)MemberwiseClone();
         

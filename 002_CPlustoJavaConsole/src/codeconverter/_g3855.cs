@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class IteratorLoops
+internal static partial class IteratorLoops
 {
 	private const string CurrentElementName = "current";
 

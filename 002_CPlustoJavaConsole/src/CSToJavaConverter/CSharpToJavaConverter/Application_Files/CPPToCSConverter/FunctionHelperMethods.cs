@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace CPlusToJavaConsole
 {
-    internal static class FunctionHelperMethods
+    internal static partial class FunctionHelperMethods
     {
         #region Public Methods
 
