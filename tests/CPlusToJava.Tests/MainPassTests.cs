@@ -76,4 +76,28 @@ public class MainPassTests
 		Assert.Equal(code, _g3743._g3744(code, "/src/Other.cpp", true));
 		Assert.Equal(code, _g3743._g3744(code, "/src/Shapes.cpp", false));
 	}
+
+	[Fact]
+	public void MethodHeadersWithAQualifiedNameAreOrphanedImplementations()
+	{
+		Assert.True(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "ClassTwo::~ClassTwo()"));
+		Assert.True(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "OpSample OpSample::operator ==(OpSample other){}"));
+		Assert.True(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "std::vector<int> Shapes<T>::area(int a)"));
+		Assert.True(Copyright_LorriVik_g721._g735(_g584.MethodHeaderDeclaration, "int indexers::operator[](int i);"));
+		Assert.False(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "std::string name(std::string s)"));
+		Assert.False(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "void Method1(int i = 0)"));
+		Assert.False(Copyright_LorriVik_g721._g735(_g584.FieldDeclaration, "int A::count = 0;"));
+	}
+
+	[Fact]
+	public void AnAttributeOnItsOwnLineMovesToTheNextCodeLine()
+	{
+		List<string> lines = new List<string> { "	", "", "	int Compute();" };
+		string line = "	";
+		string attributeText = "[[nodiscard]]";
+		_g8._g10(ref line, ref attributeText, lines, 0);
+		Assert.Equal("", line);
+		Assert.Equal("", attributeText);
+		Assert.Equal("	[[nodiscard]] int Compute();", lines[2]);
+	}
 }
