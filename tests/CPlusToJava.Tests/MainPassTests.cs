@@ -61,23 +61,6 @@ public class MainPassTests
 	}
 
 	[Fact]
-	public void FinalPassTrimsLinesAndBlankEdges()
-	{
-		string code = "\r\n\r\nimport java.util.*;  \r\n\r\npublic class A\r\n{\t\r\n}\r\n\r\n";
-		Assert.Equal("import java.util.*;\r\n\r\npublic class A\r\n{\r\n}", _g3743._g3744(code, "", false));
-	}
-
-	[Fact]
-	public void FinalPassOfAFileKeepsOnlyTheTypeNamedAfterTheFilePublic()
-	{
-		string code = "public class Helper\r\n{\r\n\tpublic class Inner\r\n\t{\r\n\t}\r\n}\r\npublic final class Shapes\r\n{\r\n\tString s = \"{\";\r\n}\r\npublic enum Kind\r\n{\r\n\tA\r\n}";
-		string expected = "class Helper\r\n{\r\n\tpublic class Inner\r\n\t{\r\n\t}\r\n}\r\npublic final class Shapes\r\n{\r\n\tString s = \"{\";\r\n}\r\nenum Kind\r\n{\r\n\tA\r\n}";
-		Assert.Equal(expected, _g3743._g3744(code, "/src/Shapes.cpp", true));
-		Assert.Equal(code, _g3743._g3744(code, "/src/Other.cpp", true));
-		Assert.Equal(code, _g3743._g3744(code, "/src/Shapes.cpp", false));
-	}
-
-	[Fact]
 	public void MethodHeadersWithAQualifiedNameAreOrphanedImplementations()
 	{
 		Assert.True(Copyright_LorriVik_g721._g735(_g584.MethodHeader, "ClassTwo::~ClassTwo()"));

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal static class CRetokenizer
+internal static partial class CRetokenizer
 {
 	public static string Convert(string Input, string fileName, bool OmitApplyingOptions = false)
 	{
