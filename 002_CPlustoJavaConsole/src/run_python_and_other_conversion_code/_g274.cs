@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-internal static class CodeConversion {
+internal static partial class CodeConversion {
 	public delegate void ConversionCallback(_g3752 converter);
 
 	public static void ConvertCode(string sourceCode, string sourceName, string targetName, ConversionCallback callback, bool isFileConversion, out string convertedCode, out string errorMessage, out bool resetPerformed) {

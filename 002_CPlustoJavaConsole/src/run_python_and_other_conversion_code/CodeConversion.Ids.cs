@@ -1,0 +1,3 @@
+internal static partial class CodeConversion {
+	public static void _g277(string filePath, string content) => SaveWithBackup(filePath, content);
+}
