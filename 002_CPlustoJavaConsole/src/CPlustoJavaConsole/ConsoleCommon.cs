@@ -1,6 +1,6 @@
 using System.IO;
 
-internal static class ConsoleCommon
+internal static partial class ConsoleCommon
 {
     public static void WriteLine(string msg)
     {

@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using Xunit;
+
+public class CommandLineTests : IDisposable
+{
+	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-cli-" + Guid.NewGuid().ToString("N"));
+	private readonly string previousSettingsFile = Copyright_LorriVik_g3191.SettingsFile;
+	private readonly TextWriter previousOut = Console.Out;
+	private readonly StringWriter output = new StringWriter();
+
+	public CommandLineTests()
+	{
+		Directory.CreateDirectory(folder);
+		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
+		Console.SetOut(output);
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(previousOut);
+		Copyright_LorriVik_g3191.SettingsFile = previousSettingsFile;
+		Directory.Delete(folder, true);
+	}
+
+	private string WriteFile(string relativePath, string text)
+	{
+		string path = Path.Combine(folder, relativePath);
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, text);
+		return path;
+	}
+
+	[Fact]
+	public void WithNoRegistrationStoredTheCommandLineStopsWithTheLicenceMessage()
+	{
+		string source = WriteFile("src/a.cpp", "class A\n{\n};\n");
+		string target = Path.Combine(folder, "out");
+
+		ConsoleCommon.InitializeConsoleApp(new[] { source, target }, out bool stop, out bool hasOptionsFile);
+
+		Assert.True(stop);
+		Assert.False(hasOptionsFile);
+		Assert.Contains(Messages.ErrorOccurred() + " (" + JavaCPlusConsole.Resources.get_text_11() + "). " + Messages.NoLicenseInformation() + ".", output.ToString());
+		Assert.False(Directory.Exists(target));
+	}
+
+	[Fact]
+	public void AFileIsConvertedToAJavaFileInTheTargetFolder()
+	{
+		string source = WriteFile("src/PureVirtualMethods.cpp", "class PureVirtualMethods\n{\npublic:\n\tvirtual void A()=0;\n\tvirtual void B() = 0;\n};\n");
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { source, target }, false);
+
+		string java = File.ReadAllText(Path.Combine(target, "PureVirtualMethods.java"));
+		Assert.Contains("public interface PureVirtualMethods", java);
+		Assert.Contains("void A();", java);
+		Assert.Contains("void B();", java);
+		Assert.Contains(JavaCPlusConsole.Messages.Conversion_Completed, output.ToString());
+	}
+
+	[Fact]
+	public void AFolderIsConvertedFileByFileIntoTheTargetFolder()
+	{
+		WriteFile("src/counter.h", "class Counter\n{\npublic:\n\tint next();\nprivate:\n\tint count;\n};\n");
+		WriteFile("src/counter.cpp", "#include \"counter.h\"\n\nint Counter::next()\n{\n\treturn ++count;\n}\n");
+		WriteFile("src/shape.cpp", "class Shape\n{\npublic:\n\tvirtual double area() = 0;\n};\n");
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { Path.Combine(folder, "src"), target }, false);
+
+		string counter = File.ReadAllText(Path.Combine(target, "counter.java"));
+		Assert.Contains("public class Counter", counter);
+		Assert.Contains("public final int next()", counter);
+		Assert.Contains("return ++count;", counter);
+		Assert.Contains("public interface Shape", File.ReadAllText(Path.Combine(target, "shape.java")));
+		Assert.Contains(JavaCPlusConsole.Messages.Conversion_Completed, output.ToString());
+	}
+
+	[Fact]
+	public void TheOptionsFileIsAppliedButCannotCarryRegistrationSettings()
+	{
+		string optionsFile = WriteFile("CPlusToJava.opt", "include_project_headers=True\ncpp_file_extensions=.cpp;.h\n" + JavaCPlusConsole.Resources.get_text_04() + "=123456789012345\n" + JavaCPlusConsole.Resources.get_text_06() + "=1\n");
+		Assert.False(Options.Conversion.IncludeProjectHeaders);
+
+		Options.LoadFile(optionsFile);
+
+		Assert.True(Options.Conversion.IncludeProjectHeaders);
+		Assert.Equal(new[] { ".cpp", ".h" }, Options.Conversion.SourceExtensions);
+		Assert.False(App.HasRegistrationCode);
+		Assert.True(License.IsTrialNotActivated);
+	}
+
+	[Fact]
+	public void AMissingSourceFolderConvertsNothing()
+	{
+		string missing = Path.Combine(folder, "missing");
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { missing, target }, false);
+		Assert.False(PreprocessorCode.ConvertFolder(missing, target, true));
+
+		Assert.Equal("The C++ source folder specified could not be found." + Environment.NewLine, output.ToString());
+		Assert.False(Directory.Exists(target));
+	}
+}
