@@ -8,6 +8,7 @@ static class Program
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
-		Application.Run(new frmMain());
+		Common.MainForm = new frmMain();
+		Application.Run(Common.MainForm);
 	}
 }

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-internal static class Copyright_LorriVik_g3191
+internal static partial class Copyright_LorriVik_g3191
 {
 	private const string ConversionHistoryKey = "conversion_history";
 	private const string ExcludedFilesKeyPrefix = "excluded_files:";

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-static class Common
+static partial class Common
 {
 	private static frmMain mainForm = (null);
 
@@ -694,7 +694,7 @@ static class Common
 
 
 }
-static class Messages
+static partial class Messages
 {
 	[DebuggerHidden]
 	public static void ShowMessage(string message)

@@ -1,0 +1,4 @@
+internal static class HelpLauncher
+{
+	public static void ShowHelpTopic(string topic) => Common.ShowHelp(topic);
+}

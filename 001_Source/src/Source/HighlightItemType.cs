@@ -1,0 +1,9 @@
+enum HighlightItemType
+{
+	KeywordItems,
+	TypeItems,
+	CommentItems,
+	StringLiteralItems,
+	IncludeFilesOrModuleNames,
+	PreprocessorTermItems
+}

@@ -1,0 +1,4 @@
+internal static class ConversionSettings
+{
+    public static bool CollectAliases { get; set; } = true;
+}

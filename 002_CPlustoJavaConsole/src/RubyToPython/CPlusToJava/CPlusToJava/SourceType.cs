@@ -1,0 +1,8 @@
+public enum SourceType
+{
+    CPlusCode,
+    CSharpCode,
+    JavaCode,
+    PythonCode,
+    VBCode
+}
