@@ -37,6 +37,7 @@ public partial class frmMain : Form
 		trayNotifyIcon.Text = App.ProductName;
 		IsTextChangedOn = true;
 		FolderConverted = false;
+		Load += (sender, e) => codeSplitter.SplitterDistance = codeSplitter.Width / 2;
 		FormClosed += (sender, e) => trayNotifyIcon.Dispose();
 	}
 
@@ -139,8 +140,6 @@ public partial class frmMain : Form
 	public void FolderConversionCompleted()
 	{
 		FolderConverted = true;
-		UserProfileManager.LastConversionFolder = SourceFolder;
-		RecentFolders.prevConvDir = TargetFolder;
 		FillRecentFolders();
 	}
 
@@ -209,8 +208,8 @@ public partial class frmMain : Form
 		folderPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40));
 		AddFolderRow(folderPanel, 0, "C++ source folder:", sourceFolderTextbox, () => BrowseFolder(sourceFolderTextbox, "Select the folder of the C++ source files.", false));
 		AddFolderRow(folderPanel, 1, "Java target folder:", targetFolderTextbox, () => BrowseFolder(targetFolderTextbox, "Select the folder for the converted Java files.", true));
-		sourceFolderTextbox.Text = UserProfileManager.LastConversionFolder;
-		targetFolderTextbox.Text = RecentFolders.prevConvDir;
+		sourceFolderTextbox.Text = UserSettings.LastSourceFolder;
+		targetFolderTextbox.Text = UserSettings.LastTargetFolder;
 		return folderPanel;
 	}
 
@@ -252,7 +251,7 @@ public partial class frmMain : Form
 		sourceTextbox.Click += (sender, e) => Common.SynchronizeCaret(sourceTextbox, targetTextbox);
 		codeSplitter.Dock = DockStyle.Fill;
 		codeSplitter.Panel1.Controls.Add(sourceTextbox);
-		codeSplitter.Panel1.Controls.Add(CodeCaption("C++ code (type or paste, then Convert > Convert Snippet or F5)"));
+		codeSplitter.Panel1.Controls.Add(CodeCaption("C++ code (type or paste, then F5)"));
 		codeSplitter.Panel2.Controls.Add(targetTextbox);
 		codeSplitter.Panel2.Controls.Add(CodeCaption("Converted Java code"));
 		warningLabel.Dock = DockStyle.Top;
@@ -288,8 +287,8 @@ public partial class frmMain : Form
 	private void FillRecentFolders()
 	{
 		recentFoldersMenu.DropDownItems.Clear();
-		string lastSourceFolder = UserProfileManager.LastConversionFolder;
-		string lastTargetFolder = RecentFolders.prevConvDir;
+		string lastSourceFolder = UserSettings.LastSourceFolder;
+		string lastTargetFolder = UserSettings.LastTargetFolder;
 		if (lastSourceFolder.Length > 0)
 		{
 			recentFoldersMenu.DropDownItems.Add(lastSourceFolder + "  >  " + lastTargetFolder, null, (sender, e) =>
@@ -301,13 +300,15 @@ public partial class frmMain : Form
 		recentFoldersMenu.Enabled = recentFoldersMenu.DropDownItems.Count > 0;
 	}
 
-	private void BrowseFolder(TextBox folderTextbox, string description, bool showNewFolderButton)
+	private bool BrowseFolder(TextBox folderTextbox, string description, bool showNewFolderButton)
 	{
-		string folder = Common.GetFolderName(description, folderTextbox.Text, showNewFolderButton, this);
+		string folder = Common.GetFolderName(description, folderTextbox.Text.Length > 0 ? folderTextbox.Text : RecentFolders.prevConvDir, showNewFolderButton, this);
 		if (folder.Length > 0)
 		{
 			folderTextbox.Text = folder;
+			UserProfileManager.LastConversionFolder = Path.GetDirectoryName(folder) ?? folder;
 		}
+		return folder.Length > 0;
 	}
 
 	private void ChooseOptionsFile()

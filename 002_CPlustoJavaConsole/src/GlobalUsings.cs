@@ -70,3 +70,4 @@ global using AppState = Common;
 global using _g3547 = Messages;
 global using MessageHelper = Messages;
 global using MessageBoxHelper = Messages;
+global using _g829 = UserProfileManager;

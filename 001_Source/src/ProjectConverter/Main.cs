@@ -3,7 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-internal static class ConversionRunner
+internal static partial class ConversionRunner
 {
 	public static void RunConversion(ConversionHandler handler)
 	{

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-static class ConversionActions
+static partial class ConversionActions
 {
     public static void RunConversion(ConversionJob job)
     {

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace CPlusToJava_Console
 {
-    public sealed class OutputFileGenerator
+    public sealed partial class OutputFileGenerator
     {
         private IProgress<string> loadProgressText;
         private IProgress<string> conversionProgressText;

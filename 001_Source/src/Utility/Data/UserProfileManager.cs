@@ -1,4 +1,4 @@
-public static class UserProfileManager
+public static partial class UserProfileManager
 {
     //This class stores data in user profiles.
 
