@@ -79,13 +79,13 @@ public partial class frmMain : Form
 
 	public string StatusText => statusLabel.Text;
 
-	public string WarningText => warningLabel.Visible ? warningLabel.Text : "";
+	public bool IsWarningShown { get; private set; }
 
 	public int ProgressValue => progressBar.Value;
 
 	public int ProgressMaximum => progressBar.Maximum;
 
-	public bool IsProgressShown => progressBar.Visible;
+	public bool IsProgressShown { get; private set; }
 
 	public void targetTextboxCopyAndPaste(string targetCode)
 	{
@@ -96,11 +96,13 @@ public partial class frmMain : Form
 	public void ClearTargetTextbox()
 	{
 		targetTextbox.Clear();
+		IsWarningShown = false;
 		warningLabel.Visible = false;
 	}
 
 	public void ShowWarningLabel()
 	{
+		IsWarningShown = true;
 		warningLabel.Visible = true;
 	}
 
@@ -122,6 +124,7 @@ public partial class frmMain : Form
 		ReportFile("");
 		progressBar.Value = 0;
 		progressBar.Visible = true;
+		IsProgressShown = true;
 	}
 
 	public void ShowProgress(int maximum)
@@ -133,6 +136,7 @@ public partial class frmMain : Form
 	public void HideProgress()
 	{
 		progressBar.Visible = false;
+		IsProgressShown = false;
 		ReportStatus("Ready");
 		ReportFile("");
 	}
@@ -245,6 +249,7 @@ public partial class frmMain : Form
 		{
 			if (IsTextChangedOn)
 			{
+				IsWarningShown = false;
 				warningLabel.Visible = false;
 			}
 		};

@@ -2,14 +2,14 @@ using System;
 using System.Text;
 using Xunit;
 using MESSAGE = Copyright_LorriVik_g426;
-using Messages = JavaCPlusConsole.Messages;
+using NoteReporter = JavaCPlusConsole.Messages;
 
 public class ConversionNoteTests
 {
 	private static string Flushed()
 	{
 		StringBuilder output = new StringBuilder();
-		Messages._g2568(output);
+		NoteReporter._g2568(output);
 		return output.ToString().Replace(Environment.NewLine, "\r");
 	}
 
@@ -19,19 +19,19 @@ public class ConversionNoteTests
 		Samples.GetSourceAndTarget(Sample.DefinesSample, out _, out string definesTarget);
 		Samples.GetSourceAndTarget(Sample.DefaultParameterValues, out _, out string defaultsTarget);
 
-		Messages._g2567();
+		NoteReporter._g2567();
 		_g168._g169 = "#define XX YY";
-		Messages.Copyright_LorriVik_g2576(MESSAGE.MacroReplacedInLine);
+		NoteReporter.Copyright_LorriVik_g2576(MESSAGE.MacroReplacedInLine);
 		Assert.Equal("// C++ TO JAVA CONVERTER NOTE: The following #define macro was replaced in-line:\r// ORIGINAL LINE: #define XX YY", Flushed());
 		Assert.Contains(Flushed(), definesTarget);
 
-		Messages._g2567();
-		Messages.Copyright_LorriVik_g2576(MESSAGE.NoPreprocessor);
+		NoteReporter._g2567();
+		NoteReporter.Copyright_LorriVik_g2576(MESSAGE.NoPreprocessor);
 		Assert.Contains(Flushed() + "\r//#if FOO\r", definesTarget);
 
-		Messages._g2567();
+		NoteReporter._g2567();
 		_g168._g169 = "\tvoid Method1(int i = 0)";
-		Messages.Copyright_LorriVik_g2576(MESSAGE.OverloadedMethodsCreated);
+		NoteReporter.Copyright_LorriVik_g2576(MESSAGE.OverloadedMethodsCreated);
 		Assert.Contains(Flushed() + "\r\tpublic final void Method1(int i)", defaultsTarget);
 	}
 
@@ -71,7 +71,7 @@ public class ConversionNoteTests
 	{
 		foreach (MESSAGE message in Enum.GetValues(typeof(MESSAGE)))
 		{
-			Assert.True(Messages.Message_Dictionary.ContainsKey(message), message.ToString());
+			Assert.True(NoteReporter.Message_Dictionary.ContainsKey(message), message.ToString());
 		}
 	}
 

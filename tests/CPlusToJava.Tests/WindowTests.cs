@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class WindowTests : IDisposable
+{
+	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-window-" + Guid.NewGuid().ToString("N"));
+	private readonly string previousFile = Copyright_LorriVik_g3191.SettingsFile;
+
+	public WindowTests()
+	{
+		Directory.CreateDirectory(folder);
+		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
+	}
+
+	public void Dispose()
+	{
+		Copyright_LorriVik_g3191.SettingsFile = previousFile;
+		Common.MainForm = null;
+		Directory.Delete(folder, true);
+	}
+
+	private string WriteFile(string name, string text)
+	{
+		string file = Path.Combine(folder, name);
+		Directory.CreateDirectory(Path.GetDirectoryName(file));
+		File.WriteAllText(file, text);
+		return file;
+	}
+
+	private static RichTextBox CodeBox(frmMain form, string name) => (RichTextBox)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+	[Fact]
+	public void CodeBoxesShowHighlightedCodeAndTheWindowReportsProgress()
+	{
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			form.source_code = "#include \"a.h\"\nint main() { return 0; } // done";
+			RichTextBox sourceBox = CodeBox(form, "sourceTextbox");
+			sourceBox.Select(0, 1);
+			Assert.Equal(HighlightColors.GetColor(HighlightItemType.PreprocessorTermItems), sourceBox.SelectionColor);
+			sourceBox.Select(form.source_code.IndexOf("int"), 3);
+			Assert.Equal(HighlightColors.GetColor(HighlightItemType.KeywordItems), sourceBox.SelectionColor);
+			sourceBox.Select(form.source_code.IndexOf("// done") + 3, 2);
+			Assert.Equal(HighlightColors.GetColor(HighlightItemType.CommentItems), sourceBox.SelectionColor);
+
+			form.targetTextboxCopyAndPaste("public class A\n{\n}");
+			Assert.Equal("public class A\n{\n}", Common._g3530._g1813);
+			form.ShowWarningLabel();
+			Assert.True(form.IsWarningShown);
+			form.ClearTargetTextbox();
+			Assert.Equal("", form.target_code);
+			Assert.False(form.IsWarningShown);
+
+			form._g1803(4);
+			form._g1808(3);
+			form.ReportFile("b.cpp");
+			Assert.True(form.IsProgressShown);
+			Assert.Equal(4, form.ProgressMaximum);
+			Assert.Equal(3, form.ProgressValue);
+			form.HideProgress();
+			Assert.False(form.IsProgressShown);
+			Assert.Equal("Ready", form.StatusText);
+		}
+	}
+
+	[Fact]
+	public void HighlightRangesFindKeywordsAndIncludeNames()
+	{
+		CodeTokenizer.FindHighlightRanges(HighlightKeywords.CPlus, "#include <vector>", SourceType.CPlusCode, HighlightKeywords.CPlusDirectives, out List<Range> keywords, out _, out List<Range> names, out List<Range> directives);
+		Assert.Equal(0, directives[0].StartIndex);
+		Assert.Equal("#include".Length, directives[0].Length);
+		Assert.Equal(" <vector>", "#include <vector>".Substring(names[0].StartIndex, names[0].Length));
+
+		CodeTokenizer.FindHighlightRanges(HighlightKeywords.CPlus, "unsigned int count;", SourceType.CPlusCode, HighlightKeywords.CPlusDirectives, out keywords, out _, out _, out _);
+		Assert.Equal(2, keywords.Count);
+	}
+
+	[Fact]
+	public void MiscellaneousOptionsAreKeptThroughOptions()
+	{
+		Options.Common.ConflictRenamingTag = "_Old";
+		using (frmMiscOptions optionsForm = new frmMiscOptions())
+		{
+			TextBox tagTextbox = (TextBox)typeof(frmMiscOptions).GetField("txtConflictRenamingTag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(optionsForm);
+			Assert.Equal("_Old", tagTextbox.Text);
+			tagTextbox.Text = "_New";
+			typeof(frmMiscOptions).GetMethod("cmdOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(optionsForm, new object[] { null, EventArgs.Empty });
+			Assert.Equal(DialogResult.OK, optionsForm.DialogResult);
+		}
+		Assert.Equal("_New", Options.Common.ConflictRenamingTag);
+	}
+
+	[Fact]
+	public void ChosenFontsAreSavedAndShownInTheCodeBoxes()
+	{
+		using (Font font = new Font(FontFamily.GenericMonospace, 14f, FontStyle.Bold))
+		using (frmMain form = new frmMain())
+		{
+			FontSettings.SaveSnippetSourceFont(font);
+			form.ApplyFonts();
+			Assert.Equal(14f, CodeBox(form, "sourceTextbox").Font.Size);
+			Assert.True(CodeBox(form, "sourceTextbox").Font.Bold);
+			Assert.Equal(FontSettings.DefaultCodeFont.Size, CodeBox(form, "targetTextbox").Font.Size);
+		}
+	}
+
+	[Fact]
+	public void SupportAndOrderPagesAreTheCPlusToJavaPages()
+	{
+		Assert.EndsWith("/support.html", ProductSupport.SupportUrl);
+		Assert.EndsWith("/order-cplus-to-java.html", ProductSupport.OrderUrl);
+		Assert.Equal("<not available>", ProductSupport.RemoteBuildDateString);
+	}
+
+	[Fact]
+	public void ConversionMessagesAreListedFromTheConvertedFiles()
+	{
+		string converted = WriteFile("out/A.java", "public class A\n{\n// " + Options.TASK_MARKER + "There is no preprocessor in Java:\n}\n");
+		string clean = WriteFile("out/B.java", "public class B\n{\n}\n");
+
+		bool noMessages;
+		using (ConversionMessagesForm form = new ConversionMessagesForm(new List<string> { converted, clean }, out noMessages))
+		{
+			Assert.False(noMessages);
+			Assert.Single(form.MessageItems);
+			Assert.Equal("3", form.MessageItems[0].SubItems[1].Text);
+			Assert.StartsWith(Options.TASK_MARKER, form.MessageItems[0].SubItems[2].Text);
+		}
+		using (ConversionMessagesForm form = new ConversionMessagesForm(new List<string> { clean }, out noMessages))
+		{
+			Assert.True(noMessages);
+		}
+	}
+
+	[Fact]
+	public void ComparisonPairsEachOriginalWithItsConvertedFile()
+	{
+		string original = WriteFile("src/shape.cpp", "class Shape {};");
+		string missing = WriteFile("src/other.cpp", "int x;");
+		string converted = WriteFile("out/Shape.java", "public class Shape {}");
+		using (FileComparisonForm form = new FileComparisonForm(new List<string> { original, missing }, new List<string> { converted }))
+		{
+			Assert.Equal("class Shape {};", form.OriginalText);
+			Assert.Equal("public class Shape {}", form.ConvertedText);
+			form.ShowFile(1);
+			Assert.Contains("no converted file", form.ConvertedText);
+		}
+	}
+
+	[Fact]
+	public void FilesLeftOutOfAFolderConversionAreNotCompared()
+	{
+		string kept = WriteFile("src/a.cpp", "");
+		string excluded = WriteFile("src/b.cpp", "");
+		using (_g1199 dialog = new _g1199(Path.Combine(folder, "src"), new List<string> { kept, excluded }, new List<string> { excluded }))
+		{
+			dialog.Accept();
+			Assert.True(dialog._g1205);
+			Assert.Equal(new List<string> { kept }, dialog.Copyright_LorriVik_g1206);
+			Copyright_LorriVik_g3191.Copyright_LorriVik_g3231(Path.Combine(folder, "src"), dialog._g1207);
+		}
+		Assert.Equal(new List<string> { kept }, ProjectFiles.GetSourceFiles(Path.Combine(folder, "src")));
+	}
+
+	[Fact]
+	public void DebugLogOpensOnlyWhenItHasEntries()
+	{
+		DebugLog.Clear();
+		Messages.ShowDebugLog();
+		using (DebugLogForm form = new DebugLogForm("line 1\r\nline 2"))
+		{
+			Assert.Equal("line 1\r\nline 2", form.LogText);
+		}
+	}
+
+	[Fact]
+	public void SavedOptionsFileLoadsBackAsTheSettings()
+	{
+		Options.Common.ConflictRenamingTag = "_Saved";
+		Options.CppInput.FileExtensionStringTag = ".cpp;.hpp";
+		string optionsFile = Path.Combine(folder, "job.opt");
+		using (frmMain form = new frmMain())
+		{
+			form.SaveOptionsFile(optionsFile);
+		}
+		Options.Common.ConflictRenamingTag = "_Changed";
+
+		Copyright_LorriVik_g3191.SettingsFile = optionsFile;
+		Assert.Equal("_Saved", Options.Common.ConflictRenamingTag);
+		Assert.Equal(new[] { ".cpp", ".hpp" }, Options.Current.SourceExtensions);
+	}
+}
