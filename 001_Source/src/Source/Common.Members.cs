@@ -4,6 +4,8 @@ static partial class Common
 	public const string CS_STRUCT = "struct";
 	public const string CS_INTERFACE = "interface";
 	public const string CS_CONST = "const";
+	public const string ReferenceText = "void";
+	public const string ExplicitPlaceholder = "explicit";
 
 	public static bool IsConverting
 	{

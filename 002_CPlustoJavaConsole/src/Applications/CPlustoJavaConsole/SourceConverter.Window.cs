@@ -1,0 +1,4 @@
+public sealed partial class SourceConverter
+{
+    public string TargetCode => ConvertedCode;
+}
