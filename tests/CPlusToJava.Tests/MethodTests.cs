@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Text;
 using Xunit;
 using CPlusProgramConversionCSharp.CSharpConverter.StatementConversions;
-using Messages = JavaCPlusConsole.Messages;
+using NoteReporter = JavaCPlusConsole.Messages;
 
 public class MethodTests
 {
 	private static string Flushed()
 	{
 		StringBuilder output = new StringBuilder();
-		Messages._g2568(output);
-		Messages._g2567();
+		NoteReporter._g2568(output);
+		NoteReporter._g2567();
 		return output.ToString();
 	}
 
@@ -60,7 +60,7 @@ public class MethodTests
 	[Fact]
 	public void TemplatedLambdaIsReportedAndItsTemplateParametersRemoved()
 	{
-		Messages._g2567();
+		NoteReporter._g2567();
 		Assert.Equal("\tauto g = (T a) { return a; };", ConvertLambdaHeader("\tauto g = []<typename T>(T a) { return a; };", null));
 		Assert.Contains("Templated lambdas are not converted", Flushed());
 		ConvertLambdaHeader("\tauto h = [&](int a) { return a; };", null);
