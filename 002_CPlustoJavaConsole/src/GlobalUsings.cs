@@ -70,3 +70,5 @@ global using BaseClass = MethodMapping;
 global using BaseClassInfo = MethodMapping;
 global using ScopeKind = Copyright_LorriVik_g271;
 global using Copyright_LorriVik_g401 = VariableDeclarationInfo;
+global using BlockKind = _g3104;
+global using _g2325 = UnsignedKind;

@@ -1,3 +1,5 @@
+global using FunctionPointerMember = MethodMapping;
+
 internal sealed partial class MethodMapping
 {
 	public string _g420 => ClassName;

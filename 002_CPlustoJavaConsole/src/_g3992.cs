@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal class _g3992 : _g2834
+internal class _g3992
 {
 	public string _g770 { get; }
 	public IReadOnlyList<_g419> _g2782 { get; }

@@ -1,3 +1,5 @@
+global using _g2834 = CPlusTypedef;
+
 using System.Collections.Generic;
 
 public sealed partial class CPlusTypedef

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-public sealed class CPlusTypedef
+public sealed partial class CPlusTypedef
 {
     private readonly Dictionary<string, List<TypedefInstance>> _typedefs = new Dictionary<string, List<TypedefInstance>>();
 

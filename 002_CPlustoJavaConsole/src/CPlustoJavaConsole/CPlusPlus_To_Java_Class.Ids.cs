@@ -1,3 +1,5 @@
+global using _g3783 = CPlustoJavaConsole.CPlusPlus_To_Java_Class;
+
 using System.Collections.Generic;
 using System.Text;
 

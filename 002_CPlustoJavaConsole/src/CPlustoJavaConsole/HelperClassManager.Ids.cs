@@ -1,3 +1,5 @@
+global using _g3817 = CPlustoJavaConsole.HelperClassManager;
+
 namespace CPlustoJavaConsole
 {
     internal static partial class HelperClassManager

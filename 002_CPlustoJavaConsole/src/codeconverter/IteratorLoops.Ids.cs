@@ -1,3 +1,5 @@
+global using _g3834 = IteratorLoops;
+
 using System.Collections.Generic;
 
 internal static partial class IteratorLoops

@@ -1,3 +1,5 @@
+global using _g3752 = SourceConverter;
+
 public sealed partial class SourceConverter
 {
     public string _g3757 => ConvertedCode;

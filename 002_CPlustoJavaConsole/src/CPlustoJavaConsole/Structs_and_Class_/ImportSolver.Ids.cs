@@ -1,3 +1,5 @@
+global using _g2422 = ImportSolver;
+
 internal sealed partial class ImportSolver
 {
     public ImportSolver _g265 => Clone;

@@ -1,3 +1,5 @@
+global using _g883 = Copyright_LorriVik.OperatorOverload;
+
 using System.Collections.Generic;
 
 namespace Copyright_LorriVik

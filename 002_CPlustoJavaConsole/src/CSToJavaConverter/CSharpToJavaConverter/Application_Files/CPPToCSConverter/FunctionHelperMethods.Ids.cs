@@ -1,3 +1,5 @@
+global using _g930 = CPlusToJavaConsole.FunctionHelperMethods;
+
 using System.Collections.Generic;
 
 namespace CPlusToJavaConsole

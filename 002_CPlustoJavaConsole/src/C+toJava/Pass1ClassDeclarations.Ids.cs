@@ -1,0 +1,1 @@
+global using _g47 = Pass1ClassDeclarations;

@@ -1,0 +1,1 @@
+global using _g54 = CPlusConversion;

@@ -1,0 +1,1 @@
+global using _g19 = CPlusProgramConversionCSharp.CSharpConverter.Methods;

@@ -1,0 +1,12 @@
+internal static class TypeInfo
+{
+    internal enum PartialTypeName
+    {
+        None
+    }
+
+    internal enum TypeType
+    {
+        None
+    }
+}

@@ -1,0 +1,11 @@
+internal sealed class BaseTypeReference
+{
+    public string Name { get; }
+    public int TemplateParameterCount { get; }
+
+    public BaseTypeReference(string name, int templateParameterCount)
+    {
+        Name = name;
+        TemplateParameterCount = templateParameterCount;
+    }
+}

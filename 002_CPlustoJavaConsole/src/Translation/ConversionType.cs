@@ -1,0 +1,6 @@
+internal enum ConversionType
+{
+    Declaration,
+    Initializer,
+    InitializerBlock
+}

@@ -1,0 +1,6 @@
+internal enum TypeScope
+{
+    Global,
+    Namespace,
+    Type
+}

@@ -1,0 +1,1 @@
+global using ParameterInfo = _g3848;
