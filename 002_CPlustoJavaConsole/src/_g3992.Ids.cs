@@ -1,1 +1,0 @@
-global using ConvertedType = _g3992;
