@@ -80,3 +80,5 @@ global using _g3547 = Messages;
 global using MessageHelper = Messages;
 global using MessageBoxHelper = Messages;
 global using _g829 = UserProfileManager;
+global using BlockKind = _g3104;
+global using _g2325 = UnsignedKind;
