@@ -26,4 +26,12 @@ public class KeywordTests
 		Assert.Equal("null", Copyright_LorriVik_g2436._g2478);
 		Assert.Equal("super", Copyright_LorriVik_g2436._g2475);
 	}
+
+	[Fact]
+	public void OneLineBodyIsSplitIntoStatements()
+	{
+		string body = "int a[] = {1, 2}; for (int i = 0; i < 2; i++) { f(\"x;{\"); } return a[0];";
+		Copyright_LorriVik_g2436.Copyright_LorriVik_g2471(ref body);
+		Assert.Equal("int a[] = {1, 2};\r\nfor (int i = 0; i < 2; i++)\r\n{\r\nf(\"x;{\");\r\n}\r\nreturn a[0];", body);
+	}
 }

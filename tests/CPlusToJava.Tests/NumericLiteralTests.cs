@@ -67,4 +67,22 @@ public class NumericLiteralTests
 		Assert.Equal("5", _g2629._g2668("4"));
 		Assert.Equal("RED + 1", _g2629._g2668("RED"));
 	}
+
+	[Fact]
+	public void ExponentLiteralsAreDoubles()
+	{
+		Assert.True(_g2629._g2633("1e5"));
+		Assert.True(_g2629._g2633("2.5E-3"));
+		Assert.False(_g2629._g2633("1e5F"));
+		Assert.False(_g2629._g2633("2.5"));
+		Assert.False(_g2629._g2633("0xE"));
+	}
+
+	[Fact]
+	public void OctalLiteralsBecomeDecimal()
+	{
+		string line = "x = 0755 + 010L + 0 + 0.5 + a07 + \"017\";";
+		_g2629._g2682(ref line);
+		Assert.Equal("x = 493 + 8L + 0 + 0.5 + a07 + \"017\";", line);
+	}
 }

@@ -1,6 +1,6 @@
 using System.Globalization;
 
-internal static class _g2629
+internal static partial class _g2629
 {
 	public static string _g2673 => "0123456789ABCDEFabcdef";
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class _g934
+internal static partial class _g934
 {
 	public static bool _g949(string line)
 	{
