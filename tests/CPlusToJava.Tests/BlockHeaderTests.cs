@@ -128,4 +128,18 @@ public class BlockHeaderTests
 		_g934._g957(ref line, lines, ref index);
 		Assert.Equal("while (x) {", line);
 	}
+
+	[Fact]
+	public void ContinuedStatementLinesAreJoinedAndLeftBlank()
+	{
+		List<string> lines = new List<string> { "f(a,", "\tb, // second", "\tc);", "g();" };
+		string line = lines[0];
+		int skipLines = 0;
+		string comment = "";
+		_g934.Copyright_LorriVik_g936(ref line, 2, lines, 0, ref skipLines, ref comment, new Stack<string>());
+		Assert.Equal("f(a, b, c);", line);
+		Assert.Equal(2, skipLines);
+		Assert.Equal(new List<string> { "f(a,", "", "", "g();" }, lines);
+		Assert.Equal(" second", comment);
+	}
 }

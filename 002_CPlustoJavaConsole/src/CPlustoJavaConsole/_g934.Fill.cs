@@ -2,6 +2,25 @@ using System.Collections.Generic;
 
 internal static partial class _g934
 {
+	public static void Copyright_LorriVik_g936(ref string line, int continueLineIndex, List<string> lines, int lineIndex, ref int skipLines, ref string convertedLineComment, Stack<string> namespaceLineNumbers)
+	{
+		for(int i = lineIndex + 1; i <= continueLineIndex && i < lines.Count; i++)
+		{
+			string following = lines[i].Trim();
+			Copyright_LorriVik_g191._g200(ref following, out string followingComment);
+			if(followingComment.Length > 0)
+			{
+				convertedLineComment = convertedLineComment.Length > 0 ? convertedLineComment + " " + followingComment : followingComment;
+			}
+			if(following.Length > 0)
+			{
+				line = line.TrimEnd() + (line.EndsWith("(") || following.StartsWith(")") ? "" : " ") + following.Trim();
+			}
+			lines[i] = "";
+			skipLines++;
+		}
+	}
+
 	public static void _g938(List<string> lines)
 	{
 		for(int i = 0; i < lines.Count; i++)

@@ -19,7 +19,7 @@ public static partial class _g449
 		}
 	}
 
-	private sealed class Copyright_LorriVik_g466<T> where T : Scope
+	private sealed partial class Copyright_LorriVik_g466<T> where T : Scope
 	{
 		private readonly ScopeStack<T> scopes = new ScopeStack<T>();
 

@@ -1,0 +1,461 @@
+using System.Collections.Generic;
+
+public static partial class _g449
+{
+	private sealed partial class Copyright_LorriVik_g466<T>
+	{
+		public void IncrementBraceCount() => scopes.IncrementBraceCount();
+
+		public void DecrementBraceCount() => scopes.DecrementBraceCount();
+	}
+
+	private static readonly string[] IntegralTypeSpellings =
+	{
+		"signed long long int", "long long",
+		"unsigned long long int", "unsigned long long",
+		"long long int", "long long",
+		"signed long int", "long",
+		"unsigned long int", "unsigned long",
+		"long int", "long",
+		"signed short int", "short",
+		"unsigned short int", "unsigned short",
+		"short int", "short",
+		"signed long long", "long long",
+		"signed long", "long",
+		"signed short", "short",
+		"signed int", "int"
+	};
+
+	private static readonly string[] SizeTypes = { "std::size_t", "std::ptrdiff_t", "size_t", "ssize_t", "ptrdiff_t" };
+
+	private static void _g493(ref string line)
+	{
+		if (line.IndexOf("auto_ptr") > -1)
+		{
+			line = _g2940._g2985(line, "auto_ptr", "unique_ptr", true, true);
+		}
+	}
+
+	private static void _g495(ref string line)
+	{
+		int index = 0;
+		while (index < line.Length)
+		{
+			char quote = line[index];
+			if (quote != '"' && quote != '\'')
+			{
+				index++;
+				continue;
+			}
+			int prefixStart = index;
+			while (prefixStart > 0 && "LuU8".IndexOf(line[prefixStart - 1]) > -1)
+			{
+				prefixStart--;
+			}
+			string prefix = line.Substring(prefixStart, index - prefixStart);
+			if ((prefix == "L" || prefix == "u8" || prefix == "u" || prefix == "U") && (prefixStart == 0 || !_g2253._g2255(line[prefixStart - 1])))
+			{
+				line = line.Remove(prefixStart, prefix.Length);
+				index = prefixStart;
+			}
+			int end = index + 1;
+			while (end < line.Length && line[end] != quote)
+			{
+				end += line[end] == '\\' ? 2 : 1;
+			}
+			index = end + 1;
+		}
+	}
+
+	private static void Copyright_LorriVik_g496(ref string line)
+	{
+		List<string> functions = new List<string> { "std::move", "std::forward" };
+		if (Copyright_LorriVik_g456)
+		{
+			functions.Add("move");
+			functions.Add("forward");
+		}
+		foreach (string function in functions)
+		{
+			int index = -1;
+			while ((index = _g2940.Copyright_LorriVik_g2991(line, function, index + 1, true)) > -1)
+			{
+				char before = _g2940._g3007(line, index - 1);
+				int open = index + function.Length;
+				if (before == '.' || before == ':' || before == '>')
+				{
+					continue;
+				}
+				if (_g2940._g3005(line, open) == '<')
+				{
+					open = _g222._g230(line, line.IndexOf('<', open)) + 1;
+				}
+				if (open == 0 || _g2940._g3005(line, open) != '(')
+				{
+					continue;
+				}
+				open = line.IndexOf('(', open);
+				int close = _g222._g230(line, open);
+				if (close > -1)
+				{
+					line = line.Substring(0, index) + line.Substring(open + 1, close - open - 1).Trim() + line.Substring(close + 1);
+				}
+			}
+		}
+	}
+
+	private static void _g498(ref string line)
+	{
+		int open;
+		while ((open = _g2940._g2989(line, "[[", 0, true)) > -1)
+		{
+			int close = _g2940._g2989(line, "]]", open + 2, true);
+			if (close == -1)
+			{
+				return;
+			}
+			int end = close + 2;
+			while (end < line.Length && line[end] == ' ')
+			{
+				end++;
+			}
+			line = line.Remove(open, end - open);
+		}
+	}
+
+	private static void _g502(ref string line, string nextLine, List<string> lines, int lineIndex, ref int nextLineIndex, Stack<string> namespaceLineNumbers, bool inEnumBody, out bool statementContinues, out int continueLineIndex, out int continueBeyondLineIndex)
+	{
+		statementContinues = false;
+		continueLineIndex = -1;
+		continueBeyondLineIndex = -1;
+		string code = line.Trim();
+		if (code.Length == 0)
+		{
+			return;
+		}
+		int depth = ParenthesisBalance(code);
+		if (depth > 0)
+		{
+			for (int index = lineIndex + 1; index < lines.Count; index++)
+			{
+				string following = lines[index].Trim();
+				if (following.StartsWith("#") || following.IndexOf("//") > -1 || following.IndexOf("/*") > -1)
+				{
+					break;
+				}
+				depth += ParenthesisBalance(following);
+				if (depth <= 0)
+				{
+					continueLineIndex = index;
+					continueBeyondLineIndex = index + 1 < lines.Count ? index + 1 : -1;
+					return;
+				}
+			}
+			statementContinues = true;
+			return;
+		}
+		char last = code[code.Length - 1];
+		if (last == '"')
+		{
+			statementContinues = nextLine.StartsWith("\"");
+		}
+		else if (",=+-*/%&|^?".IndexOf(last) > -1)
+		{
+			statementContinues = !(inEnumBody && last == ',');
+		}
+	}
+
+	private static void _g507(ref string line, char marker)
+	{
+		int index = 0;
+		while ((index = line.IndexOf(" " + marker, index + 1)) > -1)
+		{
+			int nameStart = index + 1;
+			while (nameStart < line.Length && line[nameStart] == marker)
+			{
+				nameStart++;
+			}
+			int markerCount = nameStart - index - 1;
+			if (nameStart >= line.Length || !_g2253._g2254(line[nameStart]) || marker == '&' && markerCount > 1 || !_g2253._g2255(line[index - 1]) && line[index - 1] != '>' || _g2940._g2997(line, index))
+			{
+				continue;
+			}
+			int statementStart = line.LastIndexOfAny(new char[] { '(', ',', ';', '{', '=' }, index - 1) + 1;
+			string declaredType = line.Substring(statementStart, index - statementStart).Trim();
+			string firstWord = _g2253._g2262(declaredType, 0);
+			if (declaredType.Length == 0 || _g2940.Copyright_LorriVik_g2976(declaredType, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789_:<> ") || firstWord == "return" || firstWord == "delete" || firstWord == "case" || firstWord == "throw")
+			{
+				continue;
+			}
+			line = line.Remove(index, 1).Insert(index + markerCount, " ");
+		}
+	}
+
+	private static void _g508(ref string line)
+	{
+		if (line.IndexOf("string") == -1)
+		{
+			return;
+		}
+		foreach (string stringType in StdStringTypes)
+		{
+			if (stringType != "std::string")
+			{
+				line = _g2940._g2985(line, stringType, "std::string", true, true);
+			}
+		}
+	}
+
+	private static void _g510(ref string line)
+	{
+		line = _g2940._g2985(line, "NULL", "nullptr", true, true);
+	}
+
+	private static void Copyright_LorriVik_g511(ref string line)
+	{
+		for (int i = 0; i < IntegralTypeSpellings.Length; i += 2)
+		{
+			line = _g2940._g2985(line, IntegralTypeSpellings[i], IntegralTypeSpellings[i + 1], true, true);
+		}
+		int index = -1;
+		while ((index = _g2940.Copyright_LorriVik_g2991(line, "unsigned", index + 1, true)) > -1)
+		{
+			string nextWord = _g2253._g2262(line.Substring(index + "unsigned".Length).TrimStart(), 0);
+			if (nextWord != "char" && nextWord != "short" && nextWord != "int" && nextWord != "long")
+			{
+				line = line.Insert(index + "unsigned".Length, " int");
+			}
+		}
+	}
+
+	private static void _g512(ref string line)
+	{
+		string declaration = line.Trim();
+		if (!declaration.EndsWith(";"))
+		{
+			return;
+		}
+		foreach (string keyword in new[] { "class ", "struct ", "union ", "enum class ", "enum struct " })
+		{
+			if (declaration.StartsWith(keyword) && _g2253._g2258(declaration.Substring(keyword.Length, declaration.Length - keyword.Length - 1).Trim()))
+			{
+				line = "ignore";
+				return;
+			}
+		}
+	}
+
+	private static void _g513(ref string line)
+	{
+		if (Options._g780.Copyright_LorriVik_g786)
+		{
+			line = _g2940._g2985(line, "BOOL", "bool", true, true);
+		}
+	}
+
+	private static void _g514(ref string line)
+	{
+		if (Options._g780._g784)
+		{
+			line = _g2940._g2985(line, "TRUE", "true", true, true);
+			line = _g2940._g2985(line, "FALSE", "false", true, true);
+		}
+	}
+
+	internal static void _g515(List<string> lines)
+	{
+		Copyright_LorriVik_g456 = false;
+		foreach (string line in lines)
+		{
+			if (_g2940._g2968(line, 0, "using namespace std;"))
+			{
+				Copyright_LorriVik_g456 = true;
+				return;
+			}
+		}
+	}
+
+	private static void Copyright_LorriVik_g516(ref string line)
+	{
+		foreach (KeyValuePair<string, string> token in AlternativeOperatorTokens)
+		{
+			int index = -1;
+			while ((index = _g2940.Copyright_LorriVik_g2991(line, token.Key, index + 1, true)) > -1)
+			{
+				int end = index + token.Key.Length;
+				if (token.Value == "!" || token.Value == "~")
+				{
+					while (end < line.Length && line[end] == ' ')
+					{
+						end++;
+					}
+				}
+				line = line.Substring(0, index) + token.Value + line.Substring(end);
+			}
+		}
+	}
+
+	private static void _g518(ref string line)
+	{
+		if (line.IndexOf('{') > -1)
+		{
+			return;
+		}
+		foreach (string keyword in new[] { "struct", "union" })
+		{
+			int index = -1;
+			while ((index = _g2940.Copyright_LorriVik_g2991(line, keyword, index + 1, true)) > -1)
+			{
+				int nameStart = index + keyword.Length;
+				string name = _g2253._g2262(line.Substring(nameStart).TrimStart(), 0);
+				int afterName = line.IndexOf(name, nameStart) + name.Length;
+				char next = _g2940._g3005(line, afterName);
+				string nextWord = _g2253._g2262(line.Substring(afterName).TrimStart(), 0);
+				if (name.Length > 0 && (_g2253._g2254(next) || next == '*' || next == '&' || next == ')' || next == ',') && nextWord != "final")
+				{
+					line = line.Remove(index, line.IndexOf(name, nameStart) - index);
+				}
+			}
+		}
+	}
+
+	private static void _g519(ref string line)
+	{
+		if (line.IndexOf("_t") == -1)
+		{
+			return;
+		}
+		foreach (string sizeType in SizeTypes)
+		{
+			line = _g2940._g2985(line, sizeType, "int", true, true);
+		}
+	}
+
+	private static void _g520(ref string line)
+	{
+		line = _g2940._g2985(line, "long double", "double", true, true);
+	}
+
+	private static void Copyright_LorriVik_g521(ref string line)
+	{
+		if (line.IndexOf("make_unique") > -1)
+		{
+			line = _g2940._g2985(line, "make_unique", "make_shared", true, true);
+		}
+	}
+
+	private static void _g523(ref string line, _g2834 typedefHandler, ref int scopeLevel, Copyright_LorriVik_g466<_g463> namespaces, Copyright_LorriVik_g466<_g464> types, List<string> lines, int lineIndex)
+	{
+		for (int i = 0; i < line.Length; i++)
+		{
+			if (line[i] != '{' && line[i] != '}' || _g2940._g2997(line, i))
+			{
+				continue;
+			}
+			if (line[i] == '{')
+			{
+				namespaces.IncrementBraceCount();
+				types.IncrementBraceCount();
+				scopeLevel++;
+			}
+			else
+			{
+				namespaces.DecrementBraceCount();
+				types.DecrementBraceCount();
+				scopeLevel--;
+			}
+		}
+		typedefHandler._g2849(ref line, false, _g487(namespaces, types), scopeLevel, namespaces._g472, types._g472);
+	}
+
+	private static void _g524(ref string line, List<string> lines, int lineIndex, ref string nextLine, ref int nextLineIndex, ref string convertedLineComment)
+	{
+		string header = line.Trim();
+		if (nextLineIndex == -1 || _g222._g230(header, header.IndexOf('<')) != header.Length - 1)
+		{
+			return;
+		}
+		string declaration = lines[nextLineIndex].Trim();
+		string declarationComment;
+		Copyright_LorriVik_g191._g200(ref declaration, out declarationComment);
+		if (declarationComment.Length > 0)
+		{
+			convertedLineComment = convertedLineComment.Length > 0 ? convertedLineComment + " " + declarationComment : declarationComment;
+		}
+		line = line.TrimEnd() + " " + declaration.Trim();
+		lines[nextLineIndex] = "ignore";
+		nextLineIndex = _g3105.Copyright_LorriVik_g3156(lines, nextLineIndex + 1, true);
+		nextLine = "";
+		if (nextLineIndex > -1)
+		{
+			nextLine = lines[nextLineIndex].Trim();
+			string ignoredComment;
+			Copyright_LorriVik_g191._g200(ref nextLine, out ignoredComment);
+		}
+	}
+
+	internal static void Copyright_LorriVik_g526(ref string line, bool isFieldDeclaration)
+	{
+		int open = -1;
+		while ((open = _g2940._g2989(line, '{', open + 1)) > -1)
+		{
+			char before = _g2940._g3007(line, open - 1);
+			int close = _g222._g230(line, open);
+			if (close == -1 || !_g2253._g2255(before) && before != '>' || _g2940._g2997(line, open))
+			{
+				continue;
+			}
+			string initializer = line.Substring(open + 1, close - open - 1).Trim();
+			if (isFieldDeclaration && line.Substring(close + 1).Trim() == ";" && _g2940.Copyright_LorriVik_g2986(initializer, ',', false).Length < 2)
+			{
+				string declarator = line.Substring(0, open).TrimEnd();
+				line = declarator + (initializer.Length > 0 ? " = " + initializer : "") + ";";
+				return;
+			}
+			if (!isFieldDeclaration)
+			{
+				line = line.Insert(open, _g455);
+				open += _g455.Length;
+			}
+		}
+	}
+
+	private static void _g528(ref string line, bool inEnumBody)
+	{
+		string declaration = line.Trim();
+		if (inEnumBody || !declaration.EndsWith(";") || declaration.IndexOfAny(new char[] { '(', '?', '=', '{', '"', '\'' }) > -1)
+		{
+			return;
+		}
+		int colon = declaration.IndexOf(':');
+		if (colon < 1 || colon != declaration.LastIndexOf(':'))
+		{
+			return;
+		}
+		string width = declaration.Substring(colon + 1, declaration.Length - colon - 2).Trim();
+		string field = declaration.Substring(0, colon).TrimEnd();
+		string firstWord = _g2253._g2262(field, 0);
+		if (field.IndexOf(' ') == -1 || firstWord == "case" || firstWord == "default" || !_g2253._g2258(width) && _g2940.Copyright_LorriVik_g2976(width, "0123456789") || width.Length == 0)
+		{
+			return;
+		}
+		line = _g2940.Copyright_LorriVik_g2961(line) + field + ";";
+	}
+
+	private static int ParenthesisBalance(string code)
+	{
+		int balance = 0;
+		for (int i = 0; i < code.Length; i++)
+		{
+			if (code[i] == '(' && !_g2940._g2997(code, i))
+			{
+				balance++;
+			}
+			else if (code[i] == ')' && !_g2940._g2997(code, i))
+			{
+				balance--;
+			}
+		}
+		return balance;
+	}
+}
