@@ -181,6 +181,10 @@ public static partial class _g449
 				continue;
 			}
 			int statementStart = line.LastIndexOfAny(new char[] { '(', ',', ';', '{', '=' }, index - 1) + 1;
+			if (statementStart > 0 && line[statementStart - 1] == '=')
+			{
+				continue;
+			}
 			string declaredType = line.Substring(statementStart, index - statementStart).Trim();
 			string firstWord = _g2253._g2262(declaredType, 0);
 			if (declaredType.Length == 0 || _g2940.Copyright_LorriVik_g2976(declaredType, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789_:<> ") || firstWord == "return" || firstWord == "delete" || firstWord == "case" || firstWord == "throw")
