@@ -1,3 +1,6 @@
+global using _g70 = CPlusToJava_Console.OutputFileGenerator;
+global using ConversionJob = CPlusToJava_Console.OutputFileGenerator;
+
 using System;
 
 namespace CPlusToJava_Console

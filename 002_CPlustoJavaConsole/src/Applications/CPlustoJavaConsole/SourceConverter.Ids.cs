@@ -1,4 +1,5 @@
 global using _g3752 = SourceConverter;
+global using ConversionHandler = SourceConverter;
 
 public sealed partial class SourceConverter
 {

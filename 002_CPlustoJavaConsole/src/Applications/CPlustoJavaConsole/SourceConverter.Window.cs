@@ -1,4 +1,0 @@
-public sealed partial class SourceConverter
-{
-    public string TargetCode => ConvertedCode;
-}
