@@ -1,4 +1,4 @@
-internal static class UserTypeHelper
+internal static partial class UserTypeHelper
 {
 	public static void ConvertArrayLength(ref string line, string expression, ref int start, ref int end)
 	{

@@ -1,0 +1,6 @@
+internal enum CaseConversion
+{
+	None,
+	LowerCamelCase,
+	UpperCamelCase
+}

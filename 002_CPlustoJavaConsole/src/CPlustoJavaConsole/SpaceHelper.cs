@@ -1,0 +1,10 @@
+internal static class SpaceHelper
+{
+	public static void RemoveAllDoubleSpaces(ref string text)
+	{
+		while (text.IndexOf("  ") > -1)
+		{
+			text = text.Replace("  ", " ");
+		}
+	}
+}

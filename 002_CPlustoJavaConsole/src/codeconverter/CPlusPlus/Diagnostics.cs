@@ -1,0 +1,4 @@
+internal static class Diagnostics
+{
+	public static bool LogUnresolvedTypes => Options.Current.DebugMode;
+}
