@@ -1,3 +1,5 @@
+global using _g3954 = ConversionRunner;
+
 using System;
 
 internal static partial class ConversionRunner

@@ -1,4 +1,5 @@
 global using _g2834 = CPlusTypedef;
+global using AngleBracketsHandler = CPlusTypedef;
 
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-internal static class ExpressionParser
+internal static partial class ExpressionParser
 {
     public static void ParseNewExpression(string expression, out string type, out string typeArguments, out string arrayRank)
     {

@@ -1,4 +1,4 @@
-internal static class TypeParser
+internal static partial class TypeParser
 {
     public static string GrabStartingType(string text, int startIndex) => Identifiers.GetQualifiedNameStartingAt(text, startIndex);
 }

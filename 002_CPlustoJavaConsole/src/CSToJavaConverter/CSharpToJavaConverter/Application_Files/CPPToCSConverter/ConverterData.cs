@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace CPlusToJavaConsole
 {
-    internal abstract class ConverterData : PrototypeFinder
+    internal abstract partial class ConverterData : PrototypeFinder
     {
         #region Constructors
 

@@ -1,0 +1,8 @@
+internal sealed class MethodModifiers {
+
+	public bool IsStatic { get; }
+
+	public MethodModifiers(bool isStatic) {
+		IsStatic = isStatic;
+	}
+}

@@ -1,0 +1,12 @@
+namespace CPlusToJavaConsole
+{
+    internal enum FundamentalType
+    {
+        None,
+        Void,
+        Bool,
+        Char,
+        Integer,
+        FloatingPoint
+    }
+}

@@ -1,0 +1,9 @@
+namespace CPlusToJavaConsole
+{
+    internal enum MemberKind
+    {
+        Any,
+        Variable,
+        Function
+    }
+}

@@ -1,0 +1,8 @@
+namespace CPlusToJavaConsole
+{
+    internal enum TypeParseOptions
+    {
+        None,
+        StripTemplateArguments
+    }
+}
