@@ -82,3 +82,6 @@ global using MessageBoxHelper = Messages;
 global using _g829 = UserProfileManager;
 global using BlockKind = _g3104;
 global using _g2325 = UnsignedKind;
+global using SymbolTable = TypeRegistry;
+global using TypeScanMode = _g3103;
+global using DataTypeKind = CodeElementType;

@@ -1,6 +1,6 @@
 using System.Text;
 
-internal static class ConversionHelper
+internal static partial class ConversionHelper
 {
 	public static bool IsWhiteSpace(string line) => line.Trim().Length == 0;
 	public static void AppendEnumFooter(StringBuilder builder, string line, string enumName, string underlyingTypeName, bool useMappings, bool threadSafe) => ConversionHelpers.AppendEnumMembers(builder, line, enumName, underlyingTypeName, useMappings, threadSafe);

@@ -1,0 +1,7 @@
+namespace Copyright_LorriVik
+{
+	internal static class CharHelper
+	{
+		public static bool IsIdentifierLetter(char character) => char.IsLetterOrDigit(character) || character == '_' || character == '@';
+	}
+}

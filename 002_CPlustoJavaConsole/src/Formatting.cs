@@ -1,0 +1,4 @@
+internal static class Formatting
+{
+	internal static string Indent => ConverterHelpers.Indent;
+}

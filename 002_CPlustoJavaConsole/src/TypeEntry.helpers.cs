@@ -1,0 +1,4 @@
+internal sealed partial class TypeEntry
+{
+	public MethodEntry FindMethod(string name) => methods.TryGetValue(name, out MethodEntry method) ? method : null;
+}
