@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-sealed class _g3862
+sealed partial class _g3862
 {
 	public const string _g3863 = "legacyParamArray";
 

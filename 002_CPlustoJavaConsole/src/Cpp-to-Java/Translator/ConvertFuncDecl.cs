@@ -673,7 +673,7 @@ namespace CPlusToJavaConsole
         }
     }
 
-    sealed class ScopeTracker : _g2780
+    sealed partial class ScopeTracker : _g2780
     {
         private ScopeTracker()
         {

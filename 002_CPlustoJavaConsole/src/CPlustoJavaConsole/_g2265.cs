@@ -1,0 +1,5 @@
+internal enum _g2265
+{
+	None,
+	LowerCamelCase
+}
