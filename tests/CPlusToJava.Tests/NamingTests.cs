@@ -1,7 +1,26 @@
+using System;
+using System.IO;
 using Xunit;
 
-public class NamingTests
+public class NamingTests : IDisposable
 {
+	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-naming-" + Guid.NewGuid().ToString("N"));
+	private readonly string previousFile = Copyright_LorriVik_g3191.SettingsFile;
+
+	public NamingTests()
+	{
+		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
+	}
+
+	public void Dispose()
+	{
+		Copyright_LorriVik_g3191.SettingsFile = previousFile;
+		if (Directory.Exists(folder))
+		{
+			Directory.Delete(folder, true);
+		}
+	}
+
 	[Fact]
 	public void NamesThatAreJavaKeywordsOrPackagesGetTheRenamingTag()
 	{
@@ -36,5 +55,20 @@ public class NamingTests
 		Copyright_LorriVik_g2266._g2308("tempVar", false);
 		Assert.True(Copyright_LorriVik_g2266._g2318("tempVar", out string adjusted));
 		Assert.Equal("tempVar_Renamed", adjusted);
+	}
+
+	[Fact]
+	public void CaseConversionOptionChangesVariablesAndMethodsButNotConstants()
+	{
+		Copyright_LorriVik_g2266._g138();
+		Assert.Equal("", Copyright_LorriVik_g2266._g2308("Count", false));
+		Copyright_LorriVik_g3191.Copyright_LorriVik_g3221("identifier_case_conversion", (int)_g2265.LowerCamelCase);
+		Assert.Equal("count", Copyright_LorriVik_g2266._g2308("Count", false));
+		Assert.Equal("", Copyright_LorriVik_g2266._g2308("Limit", true));
+		Assert.Equal("getValue", Copyright_LorriVik_g2266.Copyright_LorriVik_g2311("GetValue", false));
+		Assert.Equal("", Copyright_LorriVik_g2266._g2309("MAX_SIZE", false, false));
+		Copyright_LorriVik_g3191.Copyright_LorriVik_g3221("identifier_case_conversion", (int)_g2265.UpperCamelCase);
+		Assert.Equal("Count", Copyright_LorriVik_g2266._g2309("count", false, true));
+		Assert.Equal("", Copyright_LorriVik_g2266.Copyright_LorriVik_g2311("getValue", false));
 	}
 }

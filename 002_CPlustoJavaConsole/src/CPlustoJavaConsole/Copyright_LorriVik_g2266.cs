@@ -28,7 +28,7 @@ internal static class Copyright_LorriVik_g2266
 
 	public static bool _g2307(string typeName, out string renamed)
 	{
-		renamed = NewName(typeName, false);
+		renamed = NewName(typeName, false, false);
 		if (renamed.Length == 0)
 		{
 			renamed = typeName;
@@ -40,17 +40,17 @@ internal static class Copyright_LorriVik_g2266
 
 	public static string _g2308(string name, bool isConstant)
 	{
-		return NewName(name, !isConstant);
+		return NewName(name, !isConstant, false);
 	}
 
 	public static string _g2309(string name, bool isStaticConstant, bool isPrivate)
 	{
-		return NewName(name, !isStaticConstant);
+		return NewName(name, !isStaticConstant, false);
 	}
 
 	public static string Copyright_LorriVik_g2311(string name, bool keepCase)
 	{
-		return NewName(name, !keepCase);
+		return NewName(name, !keepCase, true);
 	}
 
 	public static bool _g2315(string macroName, bool isTypeName, out string renamedTo)
@@ -64,7 +64,7 @@ internal static class Copyright_LorriVik_g2266
 
 	public static bool _g2317(string name, out string convertedName)
 	{
-		convertedName = NewName(name, false);
+		convertedName = NewName(name, false, false);
 		if (convertedName.Length == 0)
 		{
 			convertedName = name;
@@ -92,10 +92,10 @@ internal static class Copyright_LorriVik_g2266
 		}
 	}
 
-	private static string NewName(string name, bool convertCase)
+	private static string NewName(string name, bool convertCase, bool isMethod)
 	{
 		declaredNames.Add(name);
-		string newName = convertCase && Copyright_LorriVik_g2301 == _g2265.LowerCamelCase ? LowerCamelCase(name) : name;
+		string newName = convertCase ? ConvertCase(name, isMethod) : name;
 		if (JavaKeywords.Contains(newName) || packageNames.Contains(newName))
 		{
 			string tag = Options.KeywordRenaming.KeywordRenamingTag;
@@ -104,12 +104,14 @@ internal static class Copyright_LorriVik_g2266
 		return newName == name ? "" : newName;
 	}
 
-	private static string LowerCamelCase(string name)
+	private static string ConvertCase(string name, bool isMethod)
 	{
-		if (name.Length == 0 || !char.IsUpper(name[0]) || name.ToUpperInvariant() == name)
+		_g2265 caseConversion = Copyright_LorriVik_g2301;
+		if (caseConversion == _g2265.None || name.Length == 0 || name.ToUpperInvariant() == name)
 		{
 			return name;
 		}
-		return char.ToLowerInvariant(name[0]) + name.Substring(1);
+		bool upperFirst = caseConversion == _g2265.UpperCamelCase && !isMethod;
+		return (upperFirst ? char.ToUpperInvariant(name[0]) : char.ToLowerInvariant(name[0])) + name.Substring(1);
 	}
 }

@@ -1,5 +1,6 @@
 internal enum _g2265
 {
 	None,
-	LowerCamelCase
+	LowerCamelCase,
+	UpperCamelCase
 }

@@ -10,7 +10,7 @@ sealed partial class _g3862
 
 	public Stack<_g3763> ClassLevelStack => _g3887;
 
-	public _g2422 ClassInfoForDefines => importTracker;
+	public _g2809 ClassInfoForDefines { get; set; }
 
 	public string HelperClassName => (packageNames.Count > 0 ? packageNames.Peek() + "." : "") + "Globals";
 }
