@@ -86,3 +86,4 @@ global using _g2325 = UnsignedKind;
 global using SymbolTable = TypeRegistry;
 global using TypeScanMode = _g3103;
 global using DataTypeKind = CodeElementType;
+global using CaseConversion = _g2265;

@@ -1,4 +1,4 @@
 internal static partial class JavaKeywords
 {
-	public static CaseConversion CaseConversion => (CaseConversion)Copyright_LorriVik_g3191._g3215("identifier_case_conversion", (int)CaseConversion.None);
+	public static CaseConversion CaseConversion => Copyright_LorriVik_g2266.Copyright_LorriVik_g2301;
 }

@@ -1,6 +1,0 @@
-internal enum CaseConversion
-{
-	None,
-	LowerCamelCase,
-	UpperCamelCase
-}
