@@ -44,7 +44,7 @@ internal static partial class Options
 		}
 	}
 
-	internal static class _g295
+	internal static partial class _g295
 	{
 		public static bool _g308
 		{

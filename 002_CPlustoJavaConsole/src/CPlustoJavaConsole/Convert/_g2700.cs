@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class OverloadParameterMatcher {
+internal static partial class OverloadParameterMatcher {
     public static void CompareOverloadParameters(_g3959 currentFunc, IReadOnlyDictionary<string, List<_g3959>> classFunctionsDict) {
         if (currentFunc._g2814 != null && currentFunc._g2814.Count > 0) {
             List<_g3959> overloadFuncsList;

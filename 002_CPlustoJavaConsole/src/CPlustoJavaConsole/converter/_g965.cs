@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class _g965
+internal static partial class _g965
 {
 	public static void _g967(ref string line, List<string> lines, int index)
 	{

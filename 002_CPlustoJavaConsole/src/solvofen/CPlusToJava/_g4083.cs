@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal sealed class _g4083 : _g897
+internal sealed partial class _g4083 : _g897
 {
 #region Methods
 

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+
+internal sealed class _g4007 : _g689
+{
+	private readonly string name;
+
+	public bool IsField { get; }
+	public bool IsStatic { get; }
+	public bool IsConstant { get; }
+	public int Depth { get; }
+	public _g4017 Copyright_LorriVik_g696 { get; }
+
+	public _g4007(string name, bool isField, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, string typeName, bool isStatic,
+		bool isPointer, bool isReference, _g583 kind, int depth, bool isString, string typeArguments, string typeSuffix, bool isConstant, _g4082 conflict, string convertedName)
+		: base(shortClassName, qualifiedClassName, isPrivate, isProtected, kind, conflict, convertedName)
+	{
+		this.name = name;
+		IsField = isField;
+		IsStatic = isStatic;
+		IsConstant = isConstant;
+		Depth = depth;
+		Copyright_LorriVik_g696 = new _g4017(typeName, isPointer, isReference, kind, isString, typeArguments, typeSuffix);
+	}
+
+	public override string Name => name;
+
+	public void _g4013(ref string line, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
+	{
+		RenameWord(ref line, false);
+		RenameAfter(ref line, _g1017._g1063 + ".", false);
+		RenameAfter(ref line, _g1017._g1063 + "->", false);
+		if (className.Length > 0 && IsStatic)
+			RenameAfter(ref line, className + ".", false);
+	}
+
+	public void _g4014(ref string line, string outerClassName, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
+	{
+		if (!IsStatic && className != outerClassName)
+			return;
+		RenameWord(ref line, false);
+		RenameAfter(ref line, outerClassName.Substring(outerClassName.LastIndexOf('.') + 1) + ".", false);
+	}
+
+	public void _g4015(ref string line, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
+	{
+		RenameWord(ref line, false);
+	}
+
+	public bool Copyright_LorriVik_g4011(ref string line, ref int wordStart, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
+	{
+		if (_g2940._g2968(line, wordStart + Name.Length, '(', true))
+			return false;
+		int nameEnd = ReplaceNameAt(ref line, wordStart);
+		wordStart = nameEnd == wordStart ? wordStart + Name.Length : nameEnd;
+		return true;
+	}
+}
