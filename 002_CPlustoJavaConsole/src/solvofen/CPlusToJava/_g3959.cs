@@ -46,7 +46,7 @@ internal sealed class _g3959 : _g689
 
 	public void _g3983(ref string line, string outerClassName, string className, StringBuilder builder, List<string> lines, ref int index, bool isDeclaration, bool firstPass, _g3862 context)
 	{
-		if (_g695._g404 || (!_g695.Copyright_LorriVik_g406 && className == outerClassName))
+		if (_g695._g404 || !_g695.Copyright_LorriVik_g406)
 			return;
 		RenameWord(ref line, true);
 		if (!isDeclaration && !firstPass)

@@ -35,7 +35,7 @@ internal sealed class _g4007 : _g689
 
 	public void _g4014(ref string line, string outerClassName, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
 	{
-		if (!IsStatic && className != outerClassName)
+		if (!IsStatic)
 			return;
 		RenameWord(ref line, false);
 		RenameAfter(ref line, outerClassName.Substring(outerClassName.LastIndexOf('.') + 1) + ".", false);
