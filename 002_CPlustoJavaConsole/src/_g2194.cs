@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class _g2194
+internal static partial class _g2194
 {
 	public static string _g2200(string templateArguments, int position)
 	{

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class Pass1ClassDeclarations
+internal static partial class Pass1ClassDeclarations
     {
     public static void ConvertClassHeader(ref string line, string className, int templateParameterCount, string classKeyword, bool omitPublic, string accessSpecifier, bool isStaticNested)
         {

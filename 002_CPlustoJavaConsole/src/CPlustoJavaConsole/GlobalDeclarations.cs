@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CPlustoJavaConsole
 {
-    internal static class GlobalDeclarations
+    internal static partial class GlobalDeclarations
     {
         public const string listReadonly = "java.util.List_readonly";
         public const string mapReadonly = "java.util.Map_readonly";

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal static class CPlusConversion
+internal static partial class CPlusConversion
 {
     public static void ProcessParameterDeclaration(ref string statement, out bool isConst, out bool isConstant, out bool isVolatile)
     {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-internal static class DeclarationConverter
+internal static partial class DeclarationConverter
 {
     public static void ConvertLocalDeclaration(ref string line, List<string> lines, int lineIndex, ref int lastLineIndex, bool addDefaultInitializer, int scopeDepth, out string variableName)
     {

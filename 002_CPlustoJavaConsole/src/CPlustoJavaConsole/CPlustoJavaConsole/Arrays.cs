@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class Arrays
+internal static partial class Arrays
 {
 
 	private static readonly HashSet<string> _defaultInitialized = new HashSet<string>();
