@@ -401,7 +401,7 @@ public static class JavaFileSplitter
 /// <summary>
 /// This class tracks the open brace level of code, not counting braces in inactive conditional compilation sections.
 /// </summary>
-internal sealed class BraceTracker
+internal sealed partial class BraceTracker
 {
 	/// <summary>
 	/// Creates a tracker starting at brace level 0.
