@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal sealed class TypeEntry
+internal sealed partial class TypeEntry
 {
 	private readonly List<BaseClass> baseClasses;
 	private readonly List<TypeEntry> inheritedTypes = new List<TypeEntry>();

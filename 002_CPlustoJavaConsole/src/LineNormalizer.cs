@@ -1,0 +1,14 @@
+internal static class LineNormalizer
+{
+	public static void Normalize(ref string line, bool joinTokens)
+	{
+		line = line.TrimEnd();
+		_g2940._g2992(ref line);
+		if (joinTokens)
+		{
+			line = _g2940._g2983(line, " ::", "::");
+			line = _g2940._g2983(line, ":: ", "::");
+			line = _g2940._g2983(line, " (", "(");
+		}
+	}
+}

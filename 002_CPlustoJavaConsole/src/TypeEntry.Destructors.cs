@@ -1,0 +1,17 @@
+internal sealed partial class TypeEntry
+{
+	public bool HasBaseWithDestructor
+	{
+		get
+		{
+			foreach (TypeEntry baseType in InheritedTypes)
+			{
+				if (baseType.HasEmptyDestructor || baseType.HasMethodNamed("~" + baseType.Name) || baseType.HasBaseWithDestructor)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}

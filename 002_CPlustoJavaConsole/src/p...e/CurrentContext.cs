@@ -1,0 +1,4 @@
+internal static class CurrentContext
+{
+    public static Scope Instance => Scope.Instance;
+}
