@@ -1,0 +1,4 @@
+internal static class ArrayRank
+{
+    public static string GetBrackets(int rank) => rank < 1 ? "" : "[" + new string(',', rank - 1) + "]";
+}

@@ -1,0 +1,7 @@
+internal static class AttributeText
+{
+    public static void Remove(ref string text)
+    {
+        Attributes.Extract(ref text, out string attribute);
+    }
+}

@@ -1,0 +1,8 @@
+internal static class LineContext
+{
+    public static void Reset()
+    {
+        ConversionState.CurrentLine = "";
+        ConversionState.OriginalLine = "";
+    }
+}

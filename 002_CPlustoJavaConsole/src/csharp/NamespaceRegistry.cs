@@ -1,0 +1,4 @@
+internal static class NamespaceRegistry
+{
+    public static void Add(string namespacePath) => TypeRegistry.Instance.AddNamespace(namespacePath);
+}
