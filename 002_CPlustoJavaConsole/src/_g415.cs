@@ -1,4 +1,4 @@
-internal sealed class NameMapping {
+internal sealed partial class NameMapping {
 
 	public string SourceName {
 		get;

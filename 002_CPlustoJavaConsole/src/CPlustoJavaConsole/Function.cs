@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class Function
+internal static partial class Function
 {
     public const string tempArray = "TangibleTempNullArray";
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 
-internal static class Lambdas
+internal static partial class Lambdas
 {
 	private const string LambdaToken = "LambdaBodyToken";
 	private static int lambdaCounter;

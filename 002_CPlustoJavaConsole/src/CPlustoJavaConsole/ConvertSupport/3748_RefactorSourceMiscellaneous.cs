@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal static class MethodSignatureConversion
+internal static partial class MethodSignatureConversion
 {
 	public static void ConvertMethodSignature(ref string line, FileConversionState fileState, List<string> lines, ref int lineIndex, StringBuilder output, string methodName, out bool hasVarArgs, List<string> defaultValues, string functionPointerMemberName, IReadOnlyList<FunctionPointerMember> functionPointerMembers, bool isPrototype, bool isGlobal, string typeParameters, out bool returnsPointer, bool skipReturnType, bool isAnalysisPass, MethodDeclarationKind methodKind, string accessModifier, bool addToFileDeclarations, out GeneratedMethod generatedMethod, string sourceContext)
 	{

@@ -6,7 +6,7 @@ using CPlusProgramConversionCSharp.CSharpConverter.StatementConversions;
 
 namespace CPlusProgramConversionCSharp.CSharpConverter
 {
-    internal static class Methods
+    internal static partial class Methods
     {
         private static readonly IReadOnlyList<string> _restrictKeywords = new List<string>() { "restrict", "__restrict__", "__restrict" };
 
