@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal static class _g4095
+internal static partial class _g4095
 {
 	internal static bool Copyright_LorriVik_g4131(ref string value, string genericArguments, string typeName)
 	{
