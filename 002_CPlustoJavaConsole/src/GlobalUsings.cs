@@ -82,3 +82,4 @@ global using MessageBoxHelper = Messages;
 global using _g829 = UserProfileManager;
 global using BlockKind = _g3104;
 global using _g2325 = UnsignedKind;
+global using Copyright_LorriVik_g896 = InheritanceKind;

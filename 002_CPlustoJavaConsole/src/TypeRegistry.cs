@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-internal sealed class TypeRegistry
+internal sealed partial class TypeRegistry
 {
 	private readonly List<TypeEntry> types = new List<TypeEntry>();
 	private readonly Dictionary<string, string> enumConstants = new Dictionary<string, string>();

@@ -1,4 +1,4 @@
-internal sealed class _g4017
+internal sealed partial class _g4017
 {
 	private static readonly string[] iteratorTypeNames = { "iterator", "const_iterator", "reverse_iterator", "const_reverse_iterator" };
 

@@ -1,0 +1,30 @@
+internal static class _g439
+{
+	private static readonly string[] JavaOnlyKeywords = { "native", "transient", "strictfp", "package", "import", "implements", "extends", "interface", "throws" };
+	private static string renamingTag;
+	private static bool useSuffix;
+
+	public static void _g445()
+	{
+		renamingTag = Options.KeywordRenaming.KeywordRenamingTag;
+		useSuffix = Options.KeywordRenaming.UseSuffixForKeywordRenaming;
+	}
+
+	public static void _g447(ref string line, bool isMethodHeader, string scopeName, string excludedName)
+	{
+		if (renamingTag == null)
+		{
+			_g445();
+		}
+		foreach (string keyword in JavaOnlyKeywords)
+		{
+			if (keyword == excludedName || keyword == scopeName || (isMethodHeader && (keyword == "throws" || keyword == "extends")) || _g2940._g2989(line, keyword, 0, true) == -1)
+			{
+				continue;
+			}
+			string renamed = useSuffix ? keyword + renamingTag : renamingTag + keyword;
+			line = _g2940._g2985(line, keyword, renamed, true, true);
+			_g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.KeywordSoChangeName);
+		}
+	}
+}
