@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-internal static class StringExtensions
+internal static partial class StringExtensions
 {
 	public static string Remove(this string text, int start, int length, string replacement) => Copyright_LorriVik_g2916._g2918(text, start, length, replacement);
 	public static bool EndsWith(this string text, char c) => Copyright_LorriVik_g2916._g2923(text, c);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class CodeConverter
+internal static partial class CodeConverter
 {
 	internal static bool EndsWithCode(string code, string end) => _g2940._g2969(code, code.Length - 1, end, true, true);
 

@@ -1,0 +1,5 @@
+internal enum TypeContextKind
+{
+	None,
+	TempType
+}

@@ -1,0 +1,5 @@
+internal enum Using
+{
+	None,
+	MemberAccess
+}
