@@ -46,7 +46,7 @@ internal static class Copyright_LorriVik_g561
 			Match precisionMatch = Precision.Match(item);
 			if (item == "endl" || item == "std::endl")
 			{
-				if (parts.Count > 0 || newLine)
+				if (newLine)
 				{
 					parts.Add("\"\\n\"");
 				}

@@ -6,6 +6,7 @@ internal static partial class _g4095
 {
 	private const string CollectionTypes = "ArrayList|LinkedList|ArrayDeque|PriorityQueue|Stack|HashMap|TreeMap|LinkedHashMap|HashSet|TreeSet|LinkedHashSet";
 	private const string Operand = @"[A-Za-z_][\w.]*";
+	private const string TypeArguments = @"<[^;()<>]*(?:<[^;()<>]*>[^;()<>]*)*>";
 	private const string BeginEnd = @"\(\s*(?<c>" + Operand + @")\s*\.\s*(?:c?begin)\s*\(\s*\)\s*,\s*\k<c>\s*\.\s*(?:c?end)\s*\(\s*\)";
 
 	private static readonly Dictionary<string, string> LimitTypes = new Dictionary<string, string> { { "int", "Integer" }, { "long", "Long" }, { "long long", "Long" }, { "short", "Short" }, { "char", "Character" }, { "float", "Float" }, { "double", "Double" }, { "wchar_t", "Character" } };
@@ -17,7 +18,7 @@ internal static partial class _g4095
 
 	internal static void _g4100(ref string line)
 	{
-		line = Regex.Replace(line, @"(?<![\w.])(?<!\bnew\s+)((?:" + CollectionTypes + @")\s*<[^;()]*>\s*\(\s*\))", "new $1");
+		line = Regex.Replace(line, @"(?<![\w.])(?<!\bnew\s+)((?:" + CollectionTypes + @")\s*" + TypeArguments + @"\s*\(\s*\))", "new $1");
 	}
 
 	internal static void Copyright_LorriVik_g4101(ref string line)
@@ -67,7 +68,7 @@ internal static partial class _g4095
 		{
 			return;
 		}
-		Match match = Regex.Match(line, @"^(?<indent>\s*)(?<type>(?:std::)?(?:vector|ArrayList)\s*<(?<element>[^;()]*)>)\s+(?<name>[A-Za-z_]\w*)\s*\((?<args>[^;]*)\)\s*;\s*$");
+		Match match = Regex.Match(line, @"^(?<indent>\s*)(?<type>(?:std::)?(?:vector|ArrayList)\s*<(?<element>[^;()<>]*(?:<[^;()<>]*>[^;()<>]*)*)>)\s+(?<name>[A-Za-z_]\w*)\s*\((?<args>[^;]*)\)\s*;\s*$");
 		if (!match.Success)
 		{
 			return;
