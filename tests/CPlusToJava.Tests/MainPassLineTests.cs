@@ -74,6 +74,21 @@ public class MainPassLineTests
 	}
 
 	[Fact]
+	public void NestedClassMethodsUsingOuterTypeParametersBecomeGeneric()
+	{
+		Copyright_LorriVik_g3381._g3393("Outer", "<typename T, class U = int>");
+		Copyright_LorriVik_g3381._g3393("Node", "");
+		string methodName = "get";
+		string line = "\tpublic final T get(U key)";
+		Copyright_LorriVik_g3381.Copyright_LorriVik_g3396(ref line, ref methodName, 0);
+		Assert.Equal("\tpublic final <T, U> T get(U key)", line);
+		methodName = "size";
+		line = "\tpublic int size()";
+		Copyright_LorriVik_g3381.Copyright_LorriVik_g3396(ref line, ref methodName, 0);
+		Assert.Equal("\tpublic int size()", line);
+	}
+
+	[Fact]
 	public void JavaOnlyKeywordsUsedAsNamesAreRenamed()
 	{
 		_g439._g445();
