@@ -87,3 +87,4 @@ global using SymbolTable = TypeRegistry;
 global using TypeScanMode = _g3103;
 global using DataTypeKind = CodeElementType;
 global using CaseConversion = _g2265;
+global using Copyright_LorriVik_g896 = InheritanceKind;
