@@ -256,7 +256,7 @@ internal static partial class Options
 		public static string[] _g812 => CppInput.FileExtensionStringTag.Split(new char[] { ';', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 	}
 
-	internal static class Conversion
+	internal static partial class Conversion
 	{
 		public static string[] SourceExtensions => _g780._g812;
 		public static bool IncludeProjectHeaders => _g780.Copyright_LorriVik_g806;
@@ -315,7 +315,7 @@ internal static partial class Options
 		public static string ImportPackageName => Copyright_LorriVik_g2396.Copyright_LorriVik_g2416;
 	}
 
-	internal static class Output
+	internal static partial class Output
 	{
 		public static bool CopyOtherFiles => Common.CopyNonCodeFilesInFolderConversions;
 	}

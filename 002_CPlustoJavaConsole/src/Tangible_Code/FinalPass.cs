@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+internal static class FinalPass
+{
+	public static void temporaryNestedObjectHandling(ref string line)
+	{
+		if (line.IndexOf("TangibleBraceInitializer") > -1)
+		{
+			line = line.Replace("TangibleBraceInitializer", "");
+		}
+	}
+
+	public static bool multiLineMarkHandling(string line, List<string> lines, ref int nextLine, string sectionComment)
+	{
+		if (line.IndexOf("\r\n") == -1 || nextLine < 0 || nextLine >= lines.Count)
+		{
+			return false;
+		}
+		string[] parts = line.Split(new[] { "\r\n" }, System.StringSplitOptions.None);
+		if (sectionComment.Length > 0)
+		{
+			parts[parts.Length - 1] += " " + CommentHandler.LineCommentStart + sectionComment;
+		}
+		lines[nextLine] = "ignore";
+		lines.InsertRange(nextLine + 1, parts);
+		return true;
+	}
+}
