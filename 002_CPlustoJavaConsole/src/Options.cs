@@ -270,7 +270,7 @@ internal static partial class Options
 		public static bool _g987 => Copyright_LorriVik_g3191._g3214("type_start_on_trailing_brace", true);
 	}
 
-	internal static class Current
+	internal static partial class Current
 	{
 		public static bool AssumeStdNamespace => CppInput.AssumeUsingNamespaceStdForSnippets;
 		public static bool CharPointerAsArray => !CppInput.ConvertCharPointersToStrings;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CPlusToJavaConsole;
 
-internal sealed class Scope
+internal sealed partial class Scope
 {
 	public static readonly Scope Global = new Scope(null);
 	public static readonly Scope ClassLevel = new Scope(null);

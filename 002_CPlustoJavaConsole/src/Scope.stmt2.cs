@@ -1,0 +1,4 @@
+internal sealed partial class Scope
+{
+	public int CurrentLevel => NamespaceDepth + TypeDepth;
+}
