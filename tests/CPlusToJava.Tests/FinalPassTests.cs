@@ -43,3 +43,51 @@ public class FinalPassTests
 		Assert.Equal("//\tvoid f();", line);
 	}
 }
+
+public class FinalPassTypeTestTests
+{
+	[Fact]
+	public void TypeTestBecomesInstanceofButNotAVariableNamedIs()
+	{
+		string line = "\tif (shape is Circle)";
+		TypeTestPass.instanceOfAndObjectLiteralForIsAsPass(ref line);
+		Assert.Equal("\tif (shape instanceof Circle)", line);
+
+		string other = "\tx = is + 1;";
+		TypeTestPass.instanceOfAndObjectLiteralForIsAsPass(ref other);
+		Assert.Equal("\tx = is + 1;", other);
+
+		string text = "\ts = \"a is b\";";
+		TypeTestPass.instanceOfAndObjectLiteralForIsAsPass(ref text);
+		Assert.Equal("\ts = \"a is b\";", text);
+	}
+
+	[Fact]
+	public void BlockCommentLinesPassUnchanged()
+	{
+		string first = "/* start";
+		CommentsToSectionsPass.isInCommentsOrStringLiteral(ref first, out string comments, out bool finished, out bool openBrace);
+		Assert.True(finished);
+		string middle = "   p->x = NULL;";
+		CommentsToSectionsPass.isInCommentsOrStringLiteral(ref middle, out comments, out finished, out openBrace);
+		Assert.True(finished);
+		string last = "end */";
+		CommentsToSectionsPass.isInCommentsOrStringLiteral(ref last, out comments, out finished, out openBrace);
+		Assert.True(finished);
+		string code = "p->x = NULL;";
+		CommentsToSectionsPass.isInCommentsOrStringLiteral(ref code, out comments, out finished, out openBrace);
+		Assert.False(finished);
+	}
+}
+
+[Collection("App run state")]
+public class FinalPassConvertTests
+{
+	[Fact]
+	public void OverrideKeywordBecomesAnAnnotationLine()
+	{
+		string input = "public class DerivedClass extends BaseClass\r\n{\r\n\toverride public void MethodOverrideOne()\r\n\t{\r\n\t\tp = nullptr;\r\n\t}\r\n}";
+		string result = CRetokenizer.Convert(input, "test.cpp", true);
+		Assert.Equal("public class DerivedClass extends BaseClass\r\n{\r\n\t@Override\r\n\tpublic void MethodOverrideOne()\r\n\t{\r\n\t\tp = null;\r\n\t}\r\n}\r\n", result);
+	}
+}

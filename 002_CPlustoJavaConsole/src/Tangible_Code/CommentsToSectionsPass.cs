@@ -26,8 +26,9 @@ internal static class CommentsToSectionsPass
 		}
 		if (trimmed.StartsWith("/*"))
 		{
-			inBlockComment = trimmed.IndexOf("*/", 2) == -1;
-			convert = true;
+			int close = trimmed.IndexOf("*/", 2);
+			inBlockComment = close == -1;
+			convert = inBlockComment || trimmed.Substring(close + 2).Trim().Length == 0;
 			return;
 		}
 		convert = false;
