@@ -1,5 +1,3 @@
-global using _g432 = ConsoleInputConversion;
-
 using System.Collections.Generic;
 using System.Text;
 

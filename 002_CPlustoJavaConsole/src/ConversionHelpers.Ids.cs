@@ -1,5 +1,3 @@
-global using Copyright_LorriVik_g2326 = ConversionHelpers;
-
 using System.Collections.Generic;
 using System.Text;
 

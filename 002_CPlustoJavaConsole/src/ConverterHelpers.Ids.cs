@@ -1,5 +1,3 @@
-global using _g3662 = ConverterHelpers;
-
 using System.Collections.Generic;
 
 public static partial class ConverterHelpers

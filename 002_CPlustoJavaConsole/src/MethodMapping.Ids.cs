@@ -1,5 +1,3 @@
-global using FunctionPointerMember = MethodMapping;
-
 internal sealed partial class MethodMapping
 {
 	public string _g420 => ClassName;

@@ -1,5 +1,3 @@
-global using _g875 = OperatorConverter;
-
 internal static partial class OperatorConverter
 {
     public static void Copyright_LorriVik_g876(ref string line) => ConvertOperatorDeclaration(ref line);

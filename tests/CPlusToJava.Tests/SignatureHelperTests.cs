@@ -1,5 +1,7 @@
 using System.Collections.Generic;
-using Copyright_LorriVik;
+using Copyright_LorriVik.Converters.CSClasses.Shared;
+using Copyright_LorriVik.Converters.JavaClasses.Shared;
+using Copyright_LorriVik.CSClasses.General;
 using Xunit;
 
 public class SignatureHelperTests

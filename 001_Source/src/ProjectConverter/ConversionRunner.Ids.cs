@@ -1,5 +1,3 @@
-global using _g3954 = ConversionRunner;
-
 using System;
 
 internal static partial class ConversionRunner

@@ -1,5 +1,3 @@
-global using _g813 = ConversionActions;
-
 static partial class ConversionActions
 {
     public static void _g814(ConversionJob job) => RunConversion(job);

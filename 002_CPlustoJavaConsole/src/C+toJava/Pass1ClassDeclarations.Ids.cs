@@ -1,5 +1,3 @@
-global using _g47 = Pass1ClassDeclarations;
-
 using System.Collections.Generic;
 
 internal static partial class Pass1ClassDeclarations

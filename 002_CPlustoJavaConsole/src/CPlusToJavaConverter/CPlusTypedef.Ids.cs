@@ -1,6 +1,3 @@
-global using _g2834 = CPlusTypedef;
-global using AngleBracketsHandler = CPlusTypedef;
-
 using System.Collections.Generic;
 
 public sealed partial class CPlusTypedef

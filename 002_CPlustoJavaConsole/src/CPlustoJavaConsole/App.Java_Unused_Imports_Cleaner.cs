@@ -1,4 +1,4 @@
-internal static class SystemTypeSolver
+internal static partial class SystemTypeSolver
 {
     public static void Reset()
     {

@@ -1,5 +1,3 @@
-global using _g3783 = CPlustoJavaConsole.CPlusPlus_To_Java_Class;
-
 using System.Collections.Generic;
 using System.Text;
 

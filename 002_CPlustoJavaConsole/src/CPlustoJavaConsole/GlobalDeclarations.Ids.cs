@@ -1,5 +1,3 @@
-global using _g3773 = CPlustoJavaConsole.GlobalDeclarations;
-
 namespace CPlustoJavaConsole
 {
     internal static partial class GlobalDeclarations

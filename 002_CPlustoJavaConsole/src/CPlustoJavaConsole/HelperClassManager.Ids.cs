@@ -1,5 +1,3 @@
-global using _g3817 = CPlustoJavaConsole.HelperClassManager;
-
 namespace CPlustoJavaConsole
 {
     internal static partial class HelperClassManager

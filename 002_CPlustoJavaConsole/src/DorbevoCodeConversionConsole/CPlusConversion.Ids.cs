@@ -1,5 +1,3 @@
-global using _g54 = CPlusConversion;
-
 using System.Collections.Generic;
 
 internal static partial class CPlusConversion

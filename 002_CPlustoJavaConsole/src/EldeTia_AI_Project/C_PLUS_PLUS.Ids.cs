@@ -1,5 +1,3 @@
-global using _g539 = C_PLUS_PLUS;
-
 using System.Collections.Generic;
 using System.Text;
 
@@ -11,7 +9,7 @@ static partial class C_PLUS_PLUS
 	internal static void _g544(ref string code) => Reformat_Method_Invocation(ref code);
 	internal static void _g545(ref string code) => Reformat_Derived_To_Base_Conversion(ref code);
 	internal static void Copyright_LorriVik_g546(ref string code) => Converts_Overloaded_Operator_Name_In_Declaration(ref code);
-	internal static void _g547(ref string code, IReadOnlyList<VariableReferenceInfo> root_vri_list, bool in_library, string class_name, bool from_SetMethod) => Replace_Member_Access_To_Qualified_Name_External_Variables(ref code, root_vri_list, in_library, class_name, from_SetMethod);
+	internal static void _g547(ref string code, IReadOnlyList<_g419> base_classes, bool in_library, string class_name, bool from_SetMethod) => Replace_Member_Access_To_Qualified_Name_External_Variables(ref code, Class_Code_Info.Base_Class_References(base_classes), in_library, class_name, from_SetMethod);
 	internal static void _g548(ref string code, bool in_library) => Replace_Member_Access_To_Qualified_Name_Current_File(ref code, in_library);
 	internal static void _g549(ref string code) => Process_Scoping_resolution_Dot_Replacement(ref code);
 	internal static bool _g552(ref string code, List<string> pending_lines, StringBuilder header_code, string trailing_comment, out bool is_conditional_type_def, out bool is_func_typed_def, ref int conditional_depth, ref string pending_template_text, List<string> java_import_lines) => Process_IsConditional_Operator_Replacements(ref code, pending_lines, header_code, trailing_comment, out is_conditional_type_def, out is_func_typed_def, ref conditional_depth, ref pending_template_text, java_import_lines);

@@ -43,10 +43,16 @@ internal sealed class Class_Code_Info
 		}
 	}
 
-	internal static List<VariableReferenceInfo> Base_Class_References(TypeEntry type)
+	internal static List<VariableReferenceInfo> Base_Class_References(TypeEntry type) => Base_Class_References(type.BaseClasses);
+
+	internal static List<VariableReferenceInfo> Base_Class_References(IReadOnlyList<BaseClass> baseClasses)
 	{
+		if (baseClasses == null)
+		{
+			return null;
+		}
 		List<VariableReferenceInfo> references = new List<VariableReferenceInfo>();
-		foreach (BaseClass baseClass in type.BaseClasses)
+		foreach (BaseClass baseClass in baseClasses)
 		{
 			string baseName = baseClass.ClassName;
 			int separator = baseName.LastIndexOf("::");

@@ -1,5 +1,3 @@
-global using _g2795 = DefineConstants;
-
 public static partial class DefineConstants
 {
 	internal static void _g2803() => Clear();

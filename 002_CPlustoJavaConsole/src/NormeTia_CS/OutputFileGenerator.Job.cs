@@ -1,6 +1,3 @@
-global using _g70 = CPlusToJava_Console.OutputFileGenerator;
-global using ConversionJob = CPlusToJava_Console.OutputFileGenerator;
-
 using System;
 
 namespace CPlusToJava_Console

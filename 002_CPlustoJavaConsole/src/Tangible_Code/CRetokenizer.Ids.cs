@@ -1,5 +1,3 @@
-global using _g3743 = CRetokenizer;
-
 internal static partial class CRetokenizer
 {
 	public static string _g3744(string input, string fileName, bool omitApplyingOptions) => Convert(input, fileName, omitApplyingOptions);

@@ -1,5 +1,3 @@
-global using _g3834 = IteratorLoops;
-
 using System.Collections.Generic;
 
 internal static partial class IteratorLoops

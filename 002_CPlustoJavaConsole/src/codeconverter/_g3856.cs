@@ -309,7 +309,7 @@ internal static partial class Lambdas
 	private static readonly Dictionary<string, List<string>> lambdaBodies = new Dictionary<string, List<string>>();
 }
 
-internal sealed class LambdaVariable
+internal sealed partial class LambdaVariable
 {
 	public bool IsPointer { get; }
 	public bool IsReference { get; }

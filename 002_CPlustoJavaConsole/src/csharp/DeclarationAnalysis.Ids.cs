@@ -1,5 +1,3 @@
-global using _g585 = DeclarationAnalysis;
-
 internal static partial class DeclarationAnalysis
 {
 	public static System.Collections.Generic.IReadOnlyList<char> Copyright_LorriVik_g586 => ArithmeticOperatorCharacters;

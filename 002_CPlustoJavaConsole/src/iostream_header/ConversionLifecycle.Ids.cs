@@ -1,5 +1,3 @@
-global using _g255 = ConversionLifecycle;
-
 public static partial class ConversionLifecycle {
 	public static void _g138() => Initialize();
 	internal static void _g257() => BeforeFirstPass();

@@ -1,5 +1,3 @@
-global using _g274 = CodeConversion;
-
 internal static partial class CodeConversion {
 	public static void _g277(string filePath, string content) => SaveWithBackup(filePath, content);
 }

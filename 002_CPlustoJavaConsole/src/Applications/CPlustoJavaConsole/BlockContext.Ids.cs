@@ -1,6 +1,3 @@
-global using _g3763 = BlockContext;
-global using LevelInfo = BlockContext;
-
 using System.Text;
 
 internal sealed partial class BlockContext

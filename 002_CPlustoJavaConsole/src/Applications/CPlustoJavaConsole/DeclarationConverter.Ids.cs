@@ -1,5 +1,3 @@
-global using _g3758 = DeclarationConverter;
-
 using System.Collections.Generic;
 
 internal static partial class DeclarationConverter

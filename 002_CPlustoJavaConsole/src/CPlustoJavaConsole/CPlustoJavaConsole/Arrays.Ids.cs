@@ -1,5 +1,3 @@
-global using _g3728 = Arrays;
-
 internal static partial class Arrays
 {
 	public static string _g3732 => ClassName;

@@ -1,5 +1,3 @@
-global using _g2700 = OverloadParameterMatcher;
-
 using System.Collections.Generic;
 
 internal static partial class OverloadParameterMatcher {

@@ -1,5 +1,3 @@
-global using Copyright_LorriVik_g3746 = MethodSignatureConversion;
-
 using System.Collections.Generic;
 using System.Text;
 

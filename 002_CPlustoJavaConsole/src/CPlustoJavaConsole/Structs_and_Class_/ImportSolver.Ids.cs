@@ -1,5 +1,3 @@
-global using _g2422 = ImportSolver;
-
 internal sealed partial class ImportSolver
 {
     public ImportSolver _g265 => Clone;

@@ -1,4 +1,4 @@
-namespace Copyright_LorriVik
+namespace Copyright_LorriVik.CSClasses.General
 {
 	internal static class CharHelper
 	{

@@ -1,4 +1,4 @@
-namespace Copyright_LorriVik
+namespace Copyright_LorriVik.Converters.JavaClasses.Shared
 {
 	internal static class ExpressionConverter
 	{

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Copyright_LorriVik
+namespace Copyright_LorriVik.Converters.CSClasses.Shared
 {
 	internal static class NameMapper
 	{

@@ -1,6 +1,3 @@
-global using _g889 = Copyright_LorriVik.ObleTos;
-global using ParameterSymbol = _g3848;
-
 using System.Collections.Generic;
 
 namespace Copyright_LorriVik

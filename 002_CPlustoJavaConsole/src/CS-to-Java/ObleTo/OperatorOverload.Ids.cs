@@ -1,5 +1,3 @@
-global using _g883 = Copyright_LorriVik.OperatorOverload;
-
 using System.Collections.Generic;
 
 namespace Copyright_LorriVik

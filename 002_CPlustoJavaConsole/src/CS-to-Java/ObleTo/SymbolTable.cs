@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Copyright_LorriVik.CSClasses.Shared;
 
 namespace Copyright_LorriVik
 {

@@ -1,4 +1,4 @@
-namespace Copyright_LorriVik
+namespace Copyright_LorriVik.Converters.CSClasses.Shared
 {
 	internal static class TypeAnalyzer
 	{

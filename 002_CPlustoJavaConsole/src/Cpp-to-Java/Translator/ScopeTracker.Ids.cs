@@ -1,6 +1,3 @@
-global using _g3939 = CPlusToJavaConsole.ScopeTracker;
-global using ScopeTracker = CPlusToJavaConsole.ScopeTracker;
-
 using System.Collections.Generic;
 
 namespace CPlusToJavaConsole

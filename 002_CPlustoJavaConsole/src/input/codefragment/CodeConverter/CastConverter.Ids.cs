@@ -1,5 +1,3 @@
-global using Copyright_LorriVik_g11 = CastConverter;
-
 static partial class CastConverter
 {
 	public static void _g13(ref string code) => ConvertStaticCasts(ref code);

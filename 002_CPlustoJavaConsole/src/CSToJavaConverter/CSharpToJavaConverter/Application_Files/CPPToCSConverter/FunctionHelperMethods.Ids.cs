@@ -1,5 +1,3 @@
-global using _g930 = CPlusToJavaConsole.FunctionHelperMethods;
-
 using System.Collections.Generic;
 
 namespace CPlusToJavaConsole

@@ -1,1 +1,0 @@
-global using _g0 = Function;

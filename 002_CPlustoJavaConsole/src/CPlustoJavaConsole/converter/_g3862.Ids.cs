@@ -1,2 +1,0 @@
-global using FileLines = _g3862;
-global using FileConversionState = _g3862;

@@ -1,0 +1,8 @@
+internal sealed class TypeReference {
+
+	public string TypeName { get; }
+
+	public TypeReference(string typeName) {
+		TypeName = typeName;
+	}
+}

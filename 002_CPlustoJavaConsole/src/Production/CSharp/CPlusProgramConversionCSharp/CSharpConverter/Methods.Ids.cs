@@ -1,1 +1,0 @@
-global using _g19 = CPlusProgramConversionCSharp.CSharpConverter.Methods;

@@ -1,0 +1,5 @@
+internal sealed partial class Scope
+{
+	public string NamespaceName => GetNamespaceName();
+	public string ClassName => GetTypeName();
+}

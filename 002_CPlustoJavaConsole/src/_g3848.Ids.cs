@@ -1,1 +1,0 @@
-global using ParameterInfo = _g3848;

@@ -1,1 +1,0 @@
-global using _g3840 = Lambdas;
