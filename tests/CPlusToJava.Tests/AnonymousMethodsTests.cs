@@ -32,4 +32,16 @@ public class AnonymousMethodsTests
 		Assert.True(Typedef_Utility.Is_Conditional_TypeDef("typedef std::conditional<B, int, long>::type T;"));
 		Assert.False(Typedef_Utility.Is_Conditional_TypeDef("typedef int T;"));
 	}
+
+	[Fact]
+	public void BaseClassRecordsGiveTheirNamespaceAndClassName()
+	{
+		List<VariableReferenceInfo> references = Class_Code_Info.Base_Class_References(new List<MethodMapping> { new MethodMapping("geo::Shape", "geo.Shape", "Shape", "", false), new MethodMapping("Base", "Base", "Base", "", false) });
+
+		Assert.Equal("geo::Shape", references[0].Base_Name);
+		Assert.Equal("Shape", references[0].ClassName);
+		Assert.Equal("geo", references[0].Namespace_Name);
+		Assert.Equal("", references[1].Namespace_Name);
+		Assert.Null(Class_Code_Info.Base_Class_References((IReadOnlyList<MethodMapping>)null));
+	}
 }

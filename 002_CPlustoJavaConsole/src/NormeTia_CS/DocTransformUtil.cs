@@ -4,6 +4,6 @@ namespace CPlusToJava_Console
 	{
 		internal static string[] SplitLines(string text) => _g2940._g2965(text);
 
-		internal static string GetOutputPath(string inputPath, string outputFolder, string sourceFolder, bool outsideLiterals, bool caseSensitive) => _g2940._g2983(inputPath, sourceFolder, outputFolder, outsideLiterals, caseSensitive);
+		internal static string GetOutputPath(string inputPath, string sourceFolder, string targetFolder, bool outsideLiterals, bool caseSensitive) => _g2940._g2983(inputPath, sourceFolder, targetFolder, outsideLiterals, caseSensitive);
 	}
 }
