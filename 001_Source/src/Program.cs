@@ -6,6 +6,20 @@ static class Program
 	[STAThread]
 	static void Main(string[] args)
 	{
+		if (args.Length > 0)
+		{
+			ConsoleCommon.InitializeConsoleApp(args, out bool stop, out bool opt);
+			if (!stop)
+			{
+				if (opt)
+				{
+					Options.LoadFile(args[args.Length - 1].Trim());
+				}
+				PreprocessorCode.ConvertFromCommandLine(args, opt);
+			}
+			return;
+		}
+
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 		Common.MainForm = new frmMain();
