@@ -1,0 +1,27 @@
+using System;
+using System.Linq;
+using Xunit;
+
+public class SampleTests
+{
+	private static string Normalized(string text) => string.Join("\n", text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n').Select(line => line.TrimEnd())).Trim();
+
+	[Theory]
+	public void SampleConvertsToTheJavaItShows(Sample sample)
+	{
+		Samples.GetSourceAndTarget(sample, out string source, out string target);
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			try
+			{
+				ConversionRunner.ConvertSample(true, sample);
+				Assert.Equal(Normalized(target), Normalized(form.target_code));
+			}
+			finally
+			{
+				Common.MainForm = null;
+			}
+		}
+	}
+}
