@@ -24,5 +24,6 @@ internal static partial class ConversionState
 		OriginalLine = "";
 		TypeRegistry.Instance.Clear();
 		_g184._g187();
+		ConversionLifecycle.Initialize();
 	}
 }
