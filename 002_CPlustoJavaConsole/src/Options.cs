@@ -273,8 +273,8 @@ internal static partial class Options
 	internal static partial class Current
 	{
 		public static bool AssumeStdNamespace => CppInput.AssumeUsingNamespaceStdForSnippets;
-		public static bool CharPointerAsArray => !CppInput.ConvertCharPointersToStrings;
-		public static bool CharPointerAsPrefixedArray => Copyright_LorriVik_g3191._g3214("char_pointer_as_prefixed_array", false);
+		public static bool CharPointerAsArray => CppInput.ConvertCharArraysToStrings;
+		public static bool CharPointerAsPrefixedArray => CppInput.ConvertCharPointersToStrings;
 		public static bool ConvertCharArraysToStrings => CppInput.ConvertCharArraysToStrings;
 		public static bool ConvertCopyConstructors => CppInput.DetectCopyAssignmentOrConstruction;
 		public static bool PreserveValueSemantics => CppInput.DetectCopyAssignmentOrConstruction;

@@ -6,7 +6,20 @@ internal static class Utility
 
 	public static bool IsInsideBrackets(string code, int position, BracketKind kind) => _g222.Copyright_LorriVik_g241(code, position, kind);
 
-	public static int GetOpenBraceOrBracketIndex(string code, int closeIndex) => _g222._g240(code, closeIndex);
+	public static int GetOpenBraceOrBracketIndex(string code, int closeIndex)
+	{
+		int openIndex = _g222._g240(code, closeIndex);
+		while(openIndex > 0 && code[openIndex] == '[' && code.GetCharAtOrBefore(openIndex - 1) == ']')
+		{
+			int previousOpen = _g222._g240(code, code.LastIndexOf(']', openIndex - 1));
+			if(previousOpen == -1)
+			{
+				break;
+			}
+			openIndex = previousOpen;
+		}
+		return openIndex;
+	}
 
 	public static int GetCloseBraceOrBracketIndex(string code, int openIndex) => _g222._g250(code, openIndex);
 
