@@ -54,13 +54,7 @@ internal static class StringHelper
 		return text.Substring(0, text.Length - text.TrimStart().Length);
 	}
 
-	public static void RemoveAllDoubleSpaces(ref string text)
-	{
-		while (text.IndexOf("  ", StringComparison.Ordinal) > -1)
-		{
-			text = text.Replace("  ", " ");
-		}
-	}
+	public static void RemoveAllDoubleSpaces(ref string text) => _g2940._g2992(ref text);
 
 	public static string ReplaceAllOccurrences(string text, string find, string replacement, bool ignoreCase = false)
 	{
