@@ -45,6 +45,22 @@ public class PreprocessorTests
 		Assert.True(changed);
 		Assert.Equal("YY; XXL;", line);
 	}
+
+	[Fact]
+	public void DirectivesAreNormalizedInPlace()
+	{
+		string line = "\t#ifdef  FOO";
+		CPlustoJavaConsole.GlobalDeclarations.FixPreProcessorDirectives(ref line);
+		Assert.Equal("\t#if FOO", line);
+
+		line = "\t#elif ! defined(MAX_TEST)";
+		CPlustoJavaConsole.GlobalDeclarations.FixPreProcessorDirectives(ref line);
+		Assert.Equal("\t#elif ! MAX_TEST", line);
+
+		line = "#define TEST_STRING \"a  b\"";
+		CPlustoJavaConsole.GlobalDeclarations.FixPreProcessorDirectives(ref line);
+		Assert.Equal("#define TEST_STRING \"a  b\"", line);
+	}
 }
 
 public class TypedefTests
