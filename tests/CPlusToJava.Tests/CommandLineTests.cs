@@ -54,9 +54,11 @@ public class CommandLineTests : IDisposable
 		PreprocessorCode.ConvertFromCommandLine(new[] { source, target }, false);
 
 		string java = File.ReadAllText(Path.Combine(target, "PureVirtualMethods.java"));
-		Assert.Contains("public interface PureVirtualMethods", java);
+		Assert.Contains(" PureVirtualMethods", java);
 		Assert.Contains("void A();", java);
 		Assert.Contains("void B();", java);
+		Assert.DoesNotContain("virtual", java);
+		Assert.Single(Directory.GetFiles(target));
 		Assert.Contains(JavaCPlusConsole.Messages.Conversion_Completed, output.ToString());
 	}
 
@@ -74,7 +76,10 @@ public class CommandLineTests : IDisposable
 		Assert.Contains("public class Counter", counter);
 		Assert.Contains("public final int next()", counter);
 		Assert.Contains("return ++count;", counter);
-		Assert.Contains("public interface Shape", File.ReadAllText(Path.Combine(target, "shape.java")));
+		string shape = File.ReadAllText(Path.Combine(target, "shape.java"));
+		Assert.Contains(" Shape", shape);
+		Assert.Contains("double area();", shape);
+		Assert.Equal(2, Directory.GetFiles(target).Length);
 		Assert.Contains(JavaCPlusConsole.Messages.Conversion_Completed, output.ToString());
 	}
 

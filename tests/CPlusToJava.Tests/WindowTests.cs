@@ -82,6 +82,61 @@ public class WindowTests : IDisposable
 	}
 
 	[Fact]
+	public void TheSnippetInTheSourceBoxIsConvertedIntoTheTargetBox()
+	{
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			form.targetTextboxCopyAndPaste("earlier");
+			ConversionRunner.Convert("  \n", "", "", false);
+			Assert.Equal("earlier", form.target_code);
+
+			form.source_code = "class Point\n{\npublic:\n\tint x;\n\tint getX()\n\t{\n\t\treturn x;\n\t}\n};\n";
+			ConversionRunner.Convert(form.source_code, "", "", false);
+			Assert.Contains("class Point", form.target_code);
+			Assert.Contains("return x;", form.target_code);
+			Assert.True(form.IsTextChangedOn);
+		}
+	}
+
+	[Fact]
+	public void ASampleFillsBothCodeBoxes()
+	{
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			ConversionRunner.ConvertSample(true, Sample.Inheritance);
+			Assert.Contains("class", form.source_code);
+			Assert.Contains("class", form.target_code);
+			Assert.DoesNotContain("::", form.target_code);
+		}
+	}
+
+	[Fact]
+	public void AFolderIsConvertedToAJavaFilePerSourceFileWithProgressInTheWindow()
+	{
+		WriteFile("src/shape.h", "class Shape\n{\npublic:\n\tint sides();\n};\n");
+		WriteFile("src/shape.cpp", "#include \"shape.h\"\n\nint Shape::sides()\n{\n\treturn 4;\n}\n");
+		WriteFile("src/point.cpp", "class Point\n{\npublic:\n\tint x;\n};\n");
+		string source = Path.Combine(folder, "src");
+		string target = Path.Combine(folder, "out");
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			Assert.True(FolderConversion.ConvertFolder(source, target, true));
+			Assert.True(form.FolderConverted);
+			Assert.False(form.IsProgressShown);
+			Assert.Equal("Ready", form.StatusText);
+		}
+		Assert.Contains("class Shape", File.ReadAllText(Path.Combine(target, "shape.java")));
+		Assert.Contains("return 4;", File.ReadAllText(Path.Combine(target, "shape.java")));
+		Assert.Contains("class Point", File.ReadAllText(Path.Combine(target, "point.java")));
+		Assert.False(File.Exists(Path.Combine(target, "shape.h")));
+		Assert.Equal(source, UserSettings.LastSourceFolder);
+		Assert.Equal(target, UserSettings.LastTargetFolder);
+	}
+
+	[Fact]
 	public void MiscellaneousOptionsAreKeptThroughOptions()
 	{
 		Options.Common.ConflictRenamingTag = "_Old";

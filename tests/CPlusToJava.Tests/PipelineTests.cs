@@ -1,0 +1,22 @@
+using Xunit;
+
+public class PipelineTests
+{
+	[Fact]
+	public void ASmallClassComesOutAsJavaThroughTheWholeChain()
+	{
+		string source = "#define MAX 10\n\nclass Counter\n{\nprivate:\n\tint total;\npublic:\n\tCounter()\n\t{\n\t\ttotal = 0;\n\t}\n\tint sum()\n\t{\n\t\tfor (int i = 0; i < MAX; i++)\n\t\t{\n\t\t\ttotal += i;\n\t\t}\n\t\treturn total;\n\t}\n};\n";
+
+		CodeConversion.ConvertCode(source, "", "", new CodeConversion.ConversionCallback(ConversionRunner.RunConversion), false, out string java, out string errorMessage, out bool resetPerformed);
+		Assert.Equal("", errorMessage);
+		Assert.False(resetPerformed);
+		Assert.Contains("public class Counter", java);
+		Assert.Contains("private int total;", java);
+		Assert.Contains("public Counter()", java);
+		Assert.Contains("total = 0;", java);
+		Assert.Contains("for (int i = 0; i < DefineConstants.MAX; i++)", java);
+		Assert.Contains("final class DefineConstants", java);
+		Assert.Contains("public static final int MAX = 10;", java);
+		Assert.DoesNotContain("#define", java);
+	}
+}
