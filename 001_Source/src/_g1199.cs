@@ -34,7 +34,11 @@ internal class _g1199 : BaseForm
 		Button noneButton = new Button();
 		noneButton.Text = "Select None";
 		noneButton.Click += (sender, e) => CheckAll(false);
-		buttonPanel.Controls.AddRange(new Control[] { cancelButton, okButton, noneButton, allButton });
+		foreach (Button button in new Button[] { cancelButton, okButton, noneButton, allButton })
+		{
+			button.AutoSize = true;
+			buttonPanel.Controls.Add(button);
+		}
 		Controls.Add(fileList);
 		Controls.Add(buttonPanel);
 		AcceptButton = okButton;
