@@ -12,9 +12,13 @@ internal static class FinalPass
 
 	public static bool multiLineMarkHandling(string line, List<string> lines, ref int nextLine, string sectionComment)
 	{
-		if (line.IndexOf("\r\n") == -1 || nextLine < 0 || nextLine >= lines.Count)
+		if (nextLine < 0 || nextLine >= lines.Count)
 		{
 			return false;
+		}
+		if (line.IndexOf("\r\n") == -1)
+		{
+			return _g3105._g3147(line, lines, ref nextLine, sectionComment);
 		}
 		string[] parts = line.Split(new[] { "\r\n" }, System.StringSplitOptions.None);
 		if (sectionComment.Length > 0)
