@@ -35,4 +35,21 @@ public class ArraysTests
 		Assert.Equal("\t\tOpSample o = new OpSample();", Convert("\t\tOpSample o;", "o", "OpSample", ""));
 		Assert.Equal("\t\tx = o;", Convert("\t\tx = o;", "o", "OpSample", ""));
 	}
+
+	[Fact]
+	public void ArrayInstanceTakesEveryDimension()
+	{
+		string declarator = "x2[2][3]";
+		Function.RemoveArrayInstance(ref declarator, out string sized, out string empty);
+		Assert.Equal("x2", declarator);
+		Assert.Equal("[2][3]", sized);
+		Assert.Equal("[][]", empty);
+	}
+
+	[Fact]
+	public void ClassWithoutAccessLabelIsNotAStatementFragment()
+	{
+		Assert.False(DeclarationAnalysis.IsStatementFragment("class Arrays\r\n{\r\n\tint x1[2];\r\n\tvoid LocalArrays(int p1[])\r\n\t{\r\n\t}\r\n};"));
+		Assert.True(DeclarationAnalysis.IsStatementFragment("int x = 1;\r\nx++;"));
+	}
 }
