@@ -14,7 +14,17 @@ internal sealed partial class TypeRegistry
 
 	public static TypeRegistry Instance { get; } = new TypeRegistry();
 
-	public TypeEntry CurrentType { get; private set; }
+	private TypeEntry currentType;
+
+	public TypeEntry CurrentType
+	{
+		get
+		{
+			string trackedName = _g3939.Current._g2774;
+			return trackedName.Length > 0 ? FindExactType(trackedName) ?? currentType : currentType;
+		}
+		private set => currentType = value;
+	}
 
 	public void Clear()
 	{

@@ -4,11 +4,7 @@ internal sealed class Code_Info
 {
 	public static Code_Info Instance { get; } = new Code_Info();
 
-	public string Get_Current_Class_Name()
-	{
-		TypeEntry current = TypeRegistry.Instance.CurrentType;
-		return current == null ? "" : current.Name;
-	}
+	public string Get_Current_Class_Name() => _g3939.Current._g2765();
 
 	public IReadOnlyList<VariableReferenceInfo> Current_Base_Classes
 	{

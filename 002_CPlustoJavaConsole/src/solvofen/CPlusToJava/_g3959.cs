@@ -42,6 +42,8 @@ internal sealed class _g3959 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", true);
 		if (!isDeclaration && !firstPass)
 			CompleteCalls(ref line);
+		if (!firstPass)
+			ConvertMethodReferences(ref line, className);
 	}
 
 	public void _g3983(ref string line, string outerClassName, string className, StringBuilder builder, List<string> lines, ref int index, bool isDeclaration, bool firstPass, _g3862 context)
@@ -79,6 +81,16 @@ internal sealed class _g3959 : _g689
 			CompleteArguments(ref line, nameEnd);
 		wordStart = nameEnd;
 		return true;
+	}
+
+	private void ConvertMethodReferences(ref string line, string className)
+	{
+		string qualifiedName = className + "." + Name;
+		string reference = (_g695.Copyright_LorriVik_g406 ? className : _g1017._g1063) + "::" + Name;
+		int position = -1;
+		while ((position = _g2940.Copyright_LorriVik_g2991(line, qualifiedName, position + 1, true)) > -1)
+			if (!IsMemberAccess(line, position) && !_g2940._g2968(line, position + qualifiedName.Length, '(', true))
+				line = Copyright_LorriVik_g2916._g2918(line, position, qualifiedName.Length, reference);
 	}
 
 	private void CompleteCalls(ref string line)
