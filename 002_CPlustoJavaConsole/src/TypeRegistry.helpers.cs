@@ -24,10 +24,12 @@ internal sealed partial class TypeRegistry
 
 	public DataTypeKind GetElementType(string typeName) => GetPrimativeType(typeName);
 
+	private TypeEntry ScopeType => ScopeTracker.Current._g2774.Length > 0 ? FindExactType(ScopeTracker.Current._g2774) : CurrentType;
+
 	public bool IsPrimativeTypedInstance(string variableName)
 	{
 		string name = variableName.StartsWith("this.") ? variableName.Substring("this.".Length) : variableName;
-		MemberVariable member = CurrentType?.FindMember(name);
+		MemberVariable member = ScopeType?.FindMember(name);
 		string typeName = member != null ? member.TypeName : GetVariableType(name);
 		return primitiveTypeNames.Contains(typeName.Replace("const ", "").Replace("std::", "").Trim());
 	}
@@ -41,7 +43,7 @@ internal sealed partial class TypeRegistry
 	public void ParseBracedInitializerList(string variableName, out string typeName, out string extraBrackets, out string initializerCount)
 	{
 		string name = variableName.StartsWith("this.") ? variableName.Substring("this.".Length) : variableName;
-		MemberVariable member = CurrentType?.FindMember(name);
+		MemberVariable member = ScopeType?.FindMember(name);
 		typeName = member != null ? member.TypeName : GetVariableType(name);
 		extraBrackets = "";
 		initializerCount = member != null && member.ArraySize > 0 ? member.ArraySize.ToString() : "";
