@@ -7,6 +7,8 @@ public class SampleTests
 	private static string Normalized(string text) => string.Join("\n", text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n').Select(line => line.TrimEnd())).Trim();
 
 	[Theory]
+	[InlineData(Sample.DefaultParameterValues)]
+	[InlineData(Sample.Inheritance)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -1,4 +1,4 @@
 internal static partial class CRetokenizer
 {
-	public static string _g3744(string input, string fileName, bool omitApplyingOptions) => Convert(input, fileName, omitApplyingOptions);
+	public static string _g3744(string input, string fileName, bool omitApplyingOptions) => ConverterHelpers.IndentWithTabs(Convert(input, fileName, omitApplyingOptions));
 }
