@@ -36,7 +36,7 @@ internal static partial class StringExtensions
 	public static int IndexOfCode(this string text, char c, int startIndex) => Find(text, c.ToString(), startIndex, false, true, true);
 	public static int IndexOfToken(this string text, string value, int startIndex, bool caseSensitive) => Find(text, value, startIndex, true, caseSensitive, true);
 	public static int IndexOfToken(this string text, char c, int startIndex) => Find(text, c.ToString(), startIndex, true, true, true);
-	public static int IndexWordOutsideQuotes(this string text, string word, int startIndex, bool caseSensitive) => Find(text, word, startIndex, true, caseSensitive, true);
+	public static int IndexWordOutsideQuotes(this string text, string word, int startIndex, bool caseSensitive) => FindUnqualified(text, word, startIndex, caseSensitive);
 	public static int IndexOfWordOutsideQuotes(this string text, string word, int startIndex, bool caseSensitive) => Find(text, word, startIndex, true, caseSensitive, true);
 	public static int IndexOfExpression(this string text, string expression, int startIndex, bool caseSensitive) => Find(text, expression, startIndex, true, caseSensitive, true);
 	public static int GetIndexOfWordInsideCode(this string text, string word) => Find(text, word, 0, true, true, true);
