@@ -30,13 +30,18 @@ internal static class Copyright_LorriVik_g3376
 		int braceIndex = closingLine.LastIndexOf('}');
 		string typedefName = _g2253._g2262(closingLine, braceIndex + 1);
 		int keywordIndex = _g2940.Copyright_LorriVik_g2991(line, typeKeyword);
-		if (typedefName.Length == 0 || keywordIndex == -1)
+		if (keywordIndex == -1)
 		{
 			return;
 		}
 		int tagStart = keywordIndex + typeKeyword.Length;
 		string tag = _g2253._g2262(line, tagStart);
-		if (tag.Length > 0 && tag != typedefName)
+		if (typedefName.Length == 0 && tag.Length > 0)
+		{
+			line = _g2940._g2985(line, "typedef ", "", false, true);
+			return;
+		}
+		if (typedefName.Length == 0 || (tag.Length > 0 && tag != typedefName))
 		{
 			return;
 		}
