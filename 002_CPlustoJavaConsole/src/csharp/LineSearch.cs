@@ -30,17 +30,7 @@ internal static class LineSearch
 		}
 	}
 
-	public static bool IsLambda(string line, IReadOnlyList<string> lines, int index)
-	{
-		int openIndex = line.IndexOf('[');
-		int closeIndex = _g222._g250(line, openIndex);
-		if(closeIndex == -1)
-		{
-			return false;
-		}
-		string afterIntroducer = line.Substring(closeIndex + 1).TrimStart();
-		return (afterIntroducer.StartsWith("(") || afterIntroducer.StartsWith("{") || afterIntroducer.Length == 0) && _g965._g970(line, lines, index);
-	}
+	public static bool IsLambda(string line, IReadOnlyList<string> lines, int index) => _g965._g970(line, lines, index);
 
 	public static int FindFunctionSignatureBodyStart(IReadOnlyList<string> lines, int index)
 	{
