@@ -1,6 +1,6 @@
 public enum _g933
 {
 	HeaderState,
-	UninitializedCondition,
+	UninitializedCondition = HeaderState,
 	WaitingForClosingBrace
 }
