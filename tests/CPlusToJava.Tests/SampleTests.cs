@@ -7,7 +7,7 @@ public class SampleTests
 	private static string Normalized(string text) => string.Join("\n", text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n').Select(line => line.TrimEnd())).Trim();
 
 	[Theory]
-	[InlineData(Sample.DefaultParameterValues)]
+	[InlineData(Sample.Arrays)]
 	[InlineData(Sample.Inheritance)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
