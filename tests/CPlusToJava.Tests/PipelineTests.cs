@@ -2,6 +2,13 @@ using Xunit;
 
 public class PipelineTests
 {
+	internal static string ToJava(string source)
+	{
+		CodeConversion.ConvertCode(source, "", "", new CodeConversion.ConversionCallback(ConversionRunner.RunConversion), false, out string java, out string errorMessage, out _);
+		Assert.Equal("", errorMessage);
+		return java.Replace("\r\n", "\n");
+	}
+
 	[Fact]
 	public void ASmallClassComesOutAsJavaThroughTheWholeChain()
 	{

@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using Xunit;
+
+[Collection("App run state")]
+public class DeclarationPassTests
+{
+	[Fact]
+	public void AcquisitionPassesRecordNamespacedClassesBasesAndPureVirtualInterfaces()
+	{
+		string source = "namespace Geometry\r{\r\tclass Shape\r\t{\r\tpublic:\r\t\tvirtual double area() = 0;\r\t\tvirtual void draw(int x, int y) = 0;\r\t};\r\tclass Circle : public Shape\r\t{\r\tpublic:\r\t\tdouble area()\r\t\t{\r\t\t\treturn 1;\r\t\t}\r\t};\r}\r";
+		ConversionState.Reset();
+		bool convertMembers = true;
+		string code = _g449._g489(new List<string>(source.Split('\r')), true, false, "", "", ref convertMembers, new CPlusTypedef(), new Defines());
+		code = _g449.Copyright_LorriVik_g491(code, "");
+		foreach (_g582 pass in new[] { _g582.TypesAndStaticMembers, _g582.BaseClasses, _g582.Members, _g582.BaseClassMembers })
+		{
+			DeclarationAnalysis._g593(code, pass, false, convertMembers, "");
+		}
+
+		TypeEntry shape = TypeRegistry.Instance.FindType("Shape");
+		TypeEntry circle = TypeRegistry.Instance.FindType("Geometry::Circle");
+		Assert.Equal("Geometry.Shape", shape.QualifiedName);
+		Assert.True(shape.IsAbstract && shape.IsInterface);
+		Assert.Equal(new[] { "area", "draw" }, shape.AbstractMethods);
+		Assert.Equal("Geometry.Circle", circle.QualifiedName);
+		Assert.Equal("Shape", circle.BaseClasses[0].Name);
+		Assert.True(circle.HasMethod("area", 0));
+		Assert.False(circle.IsAbstract);
+	}
+
+	[Fact]
+	public void UsingAliasAndChainedTypedefAreResolvedToTheTypeTheyName()
+	{
+		string java = PipelineTests.ToJava("using Integer = int;\rtypedef Integer Counter;\rclass A\r{\r\tCounter c;\r\tInteger M(Integer p)\r\t{\r\t\treturn p;\r\t}\r};");
+		Assert.Contains("\tprivate int c;\n\tprivate int M(int p)\n", java);
+		Assert.DoesNotContain("Integer", java);
+		Assert.DoesNotContain("Counter", java);
+	}
+}

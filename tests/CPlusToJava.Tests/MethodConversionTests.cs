@@ -1,0 +1,33 @@
+using Xunit;
+
+[Collection("App run state")]
+public class MethodConversionTests
+{
+	[Fact]
+	public void DefaultParameterValuesBecomeOverloadsCallingTheFullMethod()
+	{
+		string java = PipelineTests.ToJava("class Sample\r{\rpublic:\r\tvoid Method2(int i = 0, int j = 1)\r\t{\r\t}\r\tvoid Method3(int i, int j = 1, int k = 2)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic final void Method2(int i)\n\t{\n\t\tMethod2(i, 1);\n\t}\n\tpublic final void Method2()\n\t{\n\t\tMethod2(0, 1);\n\t}\n", java);
+		Assert.Contains("// ORIGINAL LINE: void Method2(int i = 0, int j = 1)\n\tpublic final void Method2(int i, int j)\n", java);
+		Assert.Contains("\tpublic final void Method3(int i, int j)\n\t{\n\t\tMethod3(i, j, 2);\n\t}\n\tpublic final void Method3(int i)\n\t{\n\t\tMethod3(i, 1, 2);\n\t}\n", java);
+	}
+
+	[Fact]
+	public void PointerToMemberTypesBecomeFunctionalInterfacesCalledThroughInvoke()
+	{
+		string java = PipelineTests.ToJava("class FunctionPointers\r{\r\ttypedef void(FunctionPointers::*Foo1)();\r\tusing Foo2 = void(FunctionPointers::*)();\r\tvoid method()\r\t{\r\t\tFoo1 Ptr1 = &FunctionPointers::matchedMethod;\r\t\t(this->*Ptr1)();\r\t\tFoo2 Ptr2 = &FunctionPointers::matchedMethod;\r\t\t(this->*Ptr2)();\r\t}\r\tvoid matchedMethod()\r\t{\r\t}\r};");
+		Assert.Contains("\t@FunctionalInterface\n\tprivate interface Foo1\n\t{\n\t\tvoid invoke();\n\t}\n", java);
+		Assert.Contains("\t@FunctionalInterface\n\tprivate interface Foo2\n\t{\n\t\tvoid invoke();\n\t}\n", java);
+		Assert.Contains("\t\tPtr1.invoke();\n", java);
+		Assert.Contains("\t\tPtr2.invoke();\n", java);
+	}
+
+	[Fact]
+	public void LambdaLosesItsCapturesAndRangeForKeepsItsForm()
+	{
+		string java = PipelineTests.ToJava("void F(int *values, int count)\r{\r\tint total = 0;\r\tauto add = [&total] (int a) { total += a; };\r\tfor (int v : values)\r\t{\r\t\tadd(v);\r\t}\r}");
+		Assert.Contains(" = (int a) ->\n", java);
+		Assert.Contains("\tfor (int v : values)\n", java);
+		Assert.DoesNotContain("[&total]", java);
+	}
+}

@@ -1,0 +1,30 @@
+using Xunit;
+
+[Collection("App run state")]
+public class StatementConversionTests
+{
+	[Fact]
+	public void InitialiserListsBecomeAssignmentsAndDestructorsBecomeClose()
+	{
+		string java = PipelineTests.ToJava("class ClassOne\r{\rpublic:\r\tClassOne()\r\t{\r\t}\r\tvirtual ~ClassOne()\r\t{\r\t}\r};\rclass MemberInit\r{\r\tint m_val1;\r\tint m_val2;\r\tMemberInit(int value1) : m_val1(value1), m_val2(2)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic void close()\n\t{\n\t}\n", java);
+		Assert.Contains("\tprivate MemberInit(int value1)\n\t{\n\t\tthis.m_val1 = value1;\n\t\tthis.m_val2 = 2;\n\t}\n", java);
+		Assert.DoesNotContain("~", java);
+	}
+
+	[Fact]
+	public void DeclspecPropertyAccessorsBecomeGetAndSet()
+	{
+		string java = PipelineTests.ToJava("class X\r{\rpublic:\r\t__declspec(property(get = GetSize, put = PutSize)) int Size;\r\tint GetSize()\r\t{\r\t\treturn size_;\r\t}\r\tvoid PutSize(int size)\r\t{\r\t\tsize_ = size;\r\t}\rprivate:\r\tint size_;\r};");
+		Assert.Contains("\tpublic final int getSize()\n\t{\n\t\treturn size_;\n\t}\n\tpublic final void setSize(int size)\n\t{\n\t\tsize_ = size;\n\t}\n", java);
+		Assert.DoesNotContain("__declspec", java);
+	}
+
+	[Fact]
+	public void LocalObjectsConstructedWithArgumentsBecomeNewAndCinReadsConsoleInput()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rclass ExternalFoo\r{\r\tclass InternalFoo\r\t{\r\tpublic:\r\t\tInternalFoo(int x)\r\t\t{\r\t\t}\r\t};\r\tvoid CallInternalFoo(std::string a, std::string b)\r\t{\r\t\tInternalFoo y(1);\r\t\tInternalFoo u(1), v, w(2);\r\t\tstd::cin >> a >> b;\r\t}\r};");
+		Assert.Contains("\t\tInternalFoo y = new InternalFoo(1);\n\t\tInternalFoo u = new InternalFoo(1);\n\t\tInternalFoo v = new InternalFoo();\n\t\tInternalFoo w = new InternalFoo(2);\n", java);
+		Assert.Contains("\t\ta = ConsoleInput.readToWhiteSpace(true);\n\t\tb = ConsoleInput.readToWhiteSpace(true);\n", java);
+	}
+}
