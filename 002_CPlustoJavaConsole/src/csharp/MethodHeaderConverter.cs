@@ -26,7 +26,8 @@ internal static class MethodHeaderConverter
         TypeEntry currentType = TypeRegistry.Instance.CurrentType;
         if (isClassMember && currentType != null && memberName.Length > 0)
         {
-            if (TextUtil.IndexOfCode(header, "= 0", 0, true) > -1 || isInterface)
+            int closeParenIndex = header.LastIndexOf(')');
+            if (isInterface || closeParenIndex > -1 && header.Substring(closeParenIndex + 1).Replace(" ", "").Contains("=0"))
                 currentType.AddAbstractMethod(line.Trim());
             else
                 currentType.AddMethodDeclaration(memberName, line.Trim(), accessModifier);
