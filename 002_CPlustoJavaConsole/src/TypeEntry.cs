@@ -28,6 +28,8 @@ internal sealed partial class TypeEntry
 	public bool IsAbstract { get; private set; }
 	public bool IsException { get; private set; }
 	public bool HasEmptyDestructor { get; set; }
+	public bool HasDestructor { get; private set; }
+	public bool HasCopyConstructor { get; private set; }
 	public bool IsIncomplete { get; set; } = true;
 	public string Signature { get; private set; } = "";
 	public bool SignatureMissesTypename { get; private set; }
@@ -44,9 +46,16 @@ internal sealed partial class TypeEntry
 
 	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && DataMembers.Count == 0;
 
-	public void SetAbstract(bool isAbstract)
+	public void SetAbstract(bool isDestructorDeclaration)
 	{
-		IsAbstract = isAbstract;
+		HasDestructor = true;
+		if (isDestructorDeclaration)
+			IsAbstract = true;
+	}
+
+	public void MarkAbstract()
+	{
+		IsAbstract = true;
 	}
 
 	public void AddAbstractMethod(string line)
@@ -61,6 +70,8 @@ internal sealed partial class TypeEntry
 	public void AddMethodDeclaration(string name, string line, string access)
 	{
 		methodDeclarations[name] = line;
+		if (name == Name && IsCopyConstructorParameter(line))
+			HasCopyConstructor = true;
 		if (!methods.ContainsKey(name))
 		{
 			int parameterCount = GetDeclaredParameterCount(line);
@@ -160,6 +171,15 @@ internal sealed partial class TypeEntry
 		string name = Identifiers.GetQualifiedNameEndingAt(line, openParenIndex - 1);
 		int separatorIndex = name.LastIndexOf("::");
 		return separatorIndex > -1 ? name.Substring(separatorIndex + 2) : name;
+	}
+
+	private bool IsCopyConstructorParameter(string line)
+	{
+		int openParenIndex = line.IndexOf('(');
+		if (openParenIndex < 0 || GetDeclaredParameterCount(line) != 1)
+			return false;
+		string parameter = Brackets.GetContents(line, openParenIndex).Trim();
+		return TextUtil.IndexOfWord(parameter, Name, 0, true) > -1 && parameter.IndexOf('&') > -1 && parameter.IndexOf("&&") < 0;
 	}
 
 	private static int GetDeclaredParameterCount(string line)

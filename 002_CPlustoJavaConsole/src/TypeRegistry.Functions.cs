@@ -19,7 +19,7 @@ internal sealed partial class TypeRegistry
 		ownerType.AddMethod(methodName, isStatic || isPrivate, parameterCount, requiredParameterCount, methodName.StartsWith("operator"), MemberOrigin.UserCode, isPrivate, false);
 		if (isAbstract)
 		{
-			ownerType.SetAbstract(true);
+			ownerType.MarkAbstract();
 		}
 	}
 }

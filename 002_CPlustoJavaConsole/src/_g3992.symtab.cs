@@ -6,9 +6,11 @@ internal partial class _g3992
 	private readonly HashSet<string> privateStaticMembers = new HashSet<string>();
 	private readonly Dictionary<string, KeyValuePair<string, int>> fields = new Dictionary<string, KeyValuePair<string, int>>();
 
-	public bool _g2867 { get; set; }
-	public bool _g2869 { get; set; }
-	public bool _g2872 { get; set; }
+	private TypeEntry DeclaredType => TypeRegistry.Instance.FindType(_g770);
+
+	public bool _g2867 => DeclaredType != null && DeclaredType.HasDestructor;
+	public bool _g2869 => DeclaredType != null && DeclaredType.HasCopyConstructor;
+	public bool _g2872 => DeclaredType != null && DeclaredType.IsInterface;
 
 	public bool Copyright_LorriVik_g2866
 	{

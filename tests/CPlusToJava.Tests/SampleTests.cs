@@ -10,6 +10,7 @@ public class SampleTests
 	[InlineData(Sample.Arrays)]
 	[InlineData(Sample.Inheritance)]
 	[InlineData(Sample.DefaultParameterValues)]
+	[InlineData(Sample.PureVirtualMethods)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

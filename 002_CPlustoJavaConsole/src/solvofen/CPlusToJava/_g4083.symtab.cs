@@ -47,8 +47,7 @@ internal sealed partial class _g4083
 
 	public bool _g3048(string typeName)
 	{
-		string name = Normalize(typeName);
-		return FindType(name) != null || _g3023.ContainsKey(name) || _g2864.ContainsKey(name);
+		return _g920(typeName) == _g583.EnumType;
 	}
 
 	public bool _g3055(string name)

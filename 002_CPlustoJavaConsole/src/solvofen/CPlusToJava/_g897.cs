@@ -132,6 +132,7 @@ internal abstract class _g897
 	{
 		_g257();
 		Copyright_LorriVik_g906();
+		Types.Clear();
 	}
 
 	public void _g257()
@@ -146,7 +147,7 @@ internal abstract class _g897
 
 	public void Copyright_LorriVik_g906()
 	{
-		Types.Clear();
+		methodHeaderCursor.Clear();
 	}
 
 	public void _g258()
