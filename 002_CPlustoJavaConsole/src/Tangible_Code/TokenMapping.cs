@@ -66,7 +66,7 @@ internal static class TokenMapping
 		{
 			line = Tools.replaceInText(line, "->*", ".", true, true);
 		}
-		if (Tools.indexOfText(line, ".*", 0, true) > -1)
+		if (Tools.indexOfText(line, ".*", 0, true) > -1 && !line.TrimStart().StartsWith("import "))
 		{
 			line = Tools.replaceInText(line, ".*", ".", true, true);
 		}
