@@ -65,6 +65,26 @@ public class DeclarationTests
 	}
 
 	[Fact]
+	public void DeclaredDestructorsAndCopyConstructorsReachTheMainPassTypeNode()
+	{
+		TypeRegistry registry = TypeRegistry.Instance;
+		registry.Clear();
+		_g4083._g3940._g138();
+		registry.AddType("Resource", "Resource", _g583.ClassicUserDefinedType, null);
+		TypeEntry resource = registry.CurrentType;
+		resource.AddMethodDeclaration("Resource", "Resource(const Resource &other)", "public");
+		resource.SetAbstract(false);
+		registry.AddType("Plain", "Plain", _g583.ClassicUserDefinedType, null);
+		registry.CurrentType.AddMethodDeclaration("Plain", "Plain(int value, const Plain &other)", "public");
+
+		_g3992 resourceNode = _g4083._g3940._g3035("Resource", 0);
+		_g3992 plainNode = _g4083._g3940._g3035("Plain", 0);
+		Assert.True(resourceNode._g2867 && resourceNode._g2869 && !resourceNode._g2872);
+		Assert.False(resource.IsAbstract);
+		Assert.False(plainNode._g2867 || plainNode._g2869);
+	}
+
+	[Fact]
 	public void OperatorsAndConstructorsAreRecordedByName()
 	{
 		TypeRegistry registry = TypeRegistry.Instance;
