@@ -21,15 +21,15 @@ public class SignatureHelperTests
 	}
 
 	[Fact]
-	public void OperatorOverloadsBecomeNamedMethods()
+	public void OperatorOverloadsKeepTheOperatorForTheHeaderRename()
 	{
 		string line = "bool operator ==(OpSample other)";
 		Assert.True(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));
-		Assert.Equal("bool equalsTo(OpSample other)", line);
+		Assert.Equal("bool operator ==(OpSample other)", line);
 
 		line = "OpSample operator+(OpSample other)";
 		Assert.True(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));
-		Assert.Equal("OpSample add(OpSample other)", line);
+		Assert.Equal("OpSample operator +(OpSample other)", line);
 
 		line = "int size()";
 		Assert.False(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));

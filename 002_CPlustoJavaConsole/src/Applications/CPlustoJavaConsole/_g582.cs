@@ -1,7 +1,7 @@
 public enum _g582
 {
-	ClassStructAndNamespaceNames,
 	TypesAndStaticMembers,
+	ClassStructAndNamespaceNames = TypesAndStaticMembers,
 	BaseClasses,
 	Members,
 	BaseClassMembers

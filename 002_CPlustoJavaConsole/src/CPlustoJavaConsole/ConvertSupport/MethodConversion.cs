@@ -58,18 +58,17 @@ internal static class MethodConversion
 	public static bool OperatorOverloadMethodMatches(ref string line, int parameterListStartPos)
 	{
 		int operatorIndex = StringUtility.IndexOfWord(line, "operator", 0, true);
-		if (operatorIndex < 0)
+		if (operatorIndex < 0 || operatorIndex > parameterListStartPos)
 		{
 			return false;
 		}
 		int symbolStart = operatorIndex + "operator".Length;
-		string rest = line.Substring(symbolStart).TrimStart();
+		string symbol = line.Substring(symbolStart, parameterListStartPos - symbolStart).Trim();
 		foreach (KeyValuePair<string, string> operatorName in operatorMethodNames)
 		{
-			if (rest.StartsWith(operatorName.Key) && rest.Substring(operatorName.Key.Length).TrimStart().StartsWith("("))
+			if (symbol == operatorName.Key)
 			{
-				int symbolIndex = line.IndexOf(operatorName.Key, symbolStart);
-				line = line.Substring(0, operatorIndex) + operatorName.Value + line.Substring(symbolIndex + operatorName.Key.Length).TrimStart();
+				line = line.Substring(0, symbolStart) + " " + symbol + line.Substring(parameterListStartPos);
 				return true;
 			}
 		}

@@ -44,6 +44,25 @@ internal sealed class _g4007 : _g689
 	public void _g4015(ref string line, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
 	{
 		RenameWord(ref line, false);
+		if (!firstPass)
+			ConvertOperatorUsages(ref line, lines, ref index);
+	}
+
+	private void ConvertOperatorUsages(ref string line, List<string> lines, ref int index)
+	{
+		TypeEntry type = TypeRegistry.Instance.FindType(Copyright_LorriVik_g696.Copyright_LorriVik_g416);
+		List<_g883> overloads = type == null ? null : type.OperatorOverloads;
+		if (overloads == null || overloads.Count == 0)
+			return;
+		string name = IsRenamed ? _g3972 : Name;
+		int start = -1;
+		while ((start = _g2940.Copyright_LorriVik_g2991(line, name, start + 1, true)) > -1)
+		{
+			if (IsMemberAccess(line, start))
+				continue;
+			int end = start + name.Length;
+			_g875.ConvertOperatorUsages(ref line, name, Copyright_LorriVik_g696.Copyright_LorriVik_g416, overloads, lines, Copyright_LorriVik_g696._g3998, out _, ref index, ref start, ref end);
+		}
 	}
 
 	public bool Copyright_LorriVik_g4011(ref string line, ref int wordStart, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
