@@ -4,7 +4,6 @@ internal partial class _g3992
 {
 	public string _g770 { get; }
 	public IReadOnlyList<_g419> _g2782 { get; internal set; }
-	public bool _g4002 { get; set; }
 
 	public _g3992(string name, IReadOnlyList<_g419> baseTypes)
 	{

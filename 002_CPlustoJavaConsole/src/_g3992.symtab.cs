@@ -11,6 +11,7 @@ internal partial class _g3992
 	public bool _g2867 => DeclaredType != null && DeclaredType.HasDestructor;
 	public bool _g2869 => DeclaredType != null && DeclaredType.HasCopyConstructor;
 	public bool _g2872 => DeclaredType != null && DeclaredType.IsInterface;
+	public bool _g4002 => DeclaredType != null && DeclaredType.HasMethodNamed("operator<");
 
 	public bool Copyright_LorriVik_g2866
 	{

@@ -2,7 +2,7 @@ using System.Text;
 
 internal static partial class ConversionHelper
 {
-	public static bool IsWhiteSpace(string line) => line.Trim().Length == 0;
+	public static bool IsWhiteSpace(string line) => ConversionHelpers.StartsWithAccessModifier(line);
 	public static void AppendEnumFooter(StringBuilder builder, string line, string enumName, string underlyingTypeName, bool useMappings, bool threadSafe) => ConversionHelpers.AppendEnumMembers(builder, line, enumName, underlyingTypeName, useMappings, threadSafe);
 	public static void ConvertEnumUsage(ref string line, string variableName, string enumName, int startIndex, int endIndex) => ConversionHelpers.ConvertEnumUsage(ref line, variableName, enumName, startIndex, endIndex);
 	public static bool TryGetIntegralConversion(BasicType type, out IntegralConversionInfo conversion) => ConversionHelpers.TryGetUnsignedKind(type, out conversion);
