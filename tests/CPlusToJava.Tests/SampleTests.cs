@@ -9,6 +9,7 @@ public class SampleTests
 	[Theory]
 	[InlineData(Sample.Arrays)]
 	[InlineData(Sample.Inheritance)]
+	[InlineData(Sample.TypeDefSamples)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -230,6 +230,20 @@ public static partial class _g449
 				line = line.Insert(index + "unsigned".Length, " int");
 			}
 		}
+		index = -1;
+		while ((index = _g2940.Copyright_LorriVik_g2991(line, "long", index + 1, true)) > -1)
+		{
+			string rest = line.Substring(index + "long".Length);
+			string nextWord = _g2253._g2262(rest.TrimStart(), 0);
+			if (nextWord == "long")
+			{
+				line = line.Substring(0, index + "long".Length) + rest.TrimStart().Substring("long".Length);
+			}
+			else if (nextWord != "double")
+			{
+				line = line.Remove(index, "long".Length).Insert(index, "int");
+			}
+		}
 	}
 
 	private static void _g512(ref string line)
