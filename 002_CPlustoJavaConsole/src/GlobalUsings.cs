@@ -139,3 +139,4 @@ global using _g70 = CPlusToJava_Console.OutputFileGenerator;
 global using ConversionJob = CPlusToJava_Console.OutputFileGenerator;
 global using _g2795 = DefineConstants;
 global using FunctionPointerMember = MethodMapping;
+global using InterfaceMethod = NameMapping;

@@ -7,6 +7,8 @@ internal sealed partial class TypeRegistry
 		string returnTypeArrayBrackets, bool hasReturnValue, bool isDeclspecProperty, bool returnsPointer, bool returnsReference,
 		DataTypeKind returnTypeKind, string sourceContext, bool isStatic, bool isPrototype, bool isAbstract)
 	{
+		_g4083._g3940._g4088(methodName, functionPointerMemberName, isPublic, isPrivate, isGlobal, parameterCount, requiredParameterCount, parameters, returnsString, returnType, returnTypeArguments,
+			returnTypeArrayBrackets, hasReturnValue, isDeclspecProperty, returnsPointer, returnsReference, _g4083._g3940._g920(returnType), sourceContext, isStatic, isPrototype, isAbstract);
 		string fullReturnType = hasReturnValue ? (returnsString ? "String" : returnType + returnTypeArguments) + returnTypeArrayBrackets : "";
 		TypeEntry ownerType = isGlobal ? null : CurrentType;
 		if (ownerType == null)

@@ -10,6 +10,8 @@ public class SampleTests
 	[InlineData(Sample.Arrays)]
 	[InlineData(Sample.Inheritance)]
 	[InlineData(Sample.TypeDefSamples)]
+	[InlineData(Sample.FunctionPointers)]
+	[InlineData(Sample.DefaultParameterValues)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -10,7 +10,7 @@ internal sealed class _g3959 : _g689
 	public bool HasParameterTypeOverload { get; private set; }
 	public bool HasStaticOverload { get; private set; }
 
-	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, bool isStatic, int requiredArgumentCount, int argumentCount,
+	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, bool isStatic, int argumentCount, int requiredArgumentCount,
 		IReadOnlyList<_g3848> parameters, bool isVirtual, string returnType, string typeParameters, string throwsClause, bool isAbstract, bool keepName, bool isOperator,
 		bool isFinal, _g583 kind, _g4082 conflict, string convertedName, bool isOverloaded, bool isOverride, bool isFunctionPointer)
 		: base(shortClassName, qualifiedClassName, isPrivate, isProtected, kind, conflict, convertedName)

@@ -130,6 +130,10 @@ internal abstract class _g897
 
 	public void _g905()
 	{
+		_g3022.Clear();
+		_g3023.Clear();
+		_g3024.Clear();
+		_g2864.Clear();
 		_g257();
 		Copyright_LorriVik_g906();
 	}
@@ -137,10 +141,6 @@ internal abstract class _g897
 	public void _g257()
 	{
 		Copyright_LorriVik_g3021.Clear();
-		_g3022.Clear();
-		_g3023.Clear();
-		_g3024.Clear();
-		_g2864.Clear();
 		methodHeaderCursor.Clear();
 	}
 
