@@ -7,11 +7,12 @@ internal sealed class _g3959 : _g689
 	public IReadOnlyList<_g3848> _g2814 { get; }
 	public bool IsVirtual { get; }
 	public bool IsAbstract { get; }
+	public bool IsDeclspecProperty { get; }
 	public bool HasParameterTypeOverload { get; private set; }
 	public bool HasStaticOverload { get; private set; }
 
 	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, bool isStatic, int argumentCount, int requiredArgumentCount,
-		IReadOnlyList<_g3848> parameters, bool isVirtual, string returnType, string typeParameters, string throwsClause, bool isAbstract, bool keepName, bool isOperator,
+		IReadOnlyList<_g3848> parameters, bool isVirtual, string returnType, string typeParameters, string throwsClause, bool isAbstract, bool isDeclspecProperty, bool isOperator,
 		bool isFinal, _g583 kind, _g4082 conflict, string convertedName, bool isOverloaded, bool isOverride, bool isFunctionPointer)
 		: base(shortClassName, qualifiedClassName, isPrivate, isProtected, kind, conflict, convertedName)
 	{
@@ -19,6 +20,7 @@ internal sealed class _g3959 : _g689
 		_g2814 = parameters;
 		IsVirtual = isVirtual;
 		IsAbstract = isAbstract;
+		IsDeclspecProperty = isDeclspecProperty;
 	}
 
 	public override string Name => _g695._g402;

@@ -181,9 +181,10 @@ internal abstract class _g897
 	{
 		List<_g840> members = new List<_g840>();
 		string qualifiedClassName = _g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 : className;
-		if (_g2864.TryGetValue(qualifiedClassName, out List<_g4007> fields))
-			foreach (_g4007 field in fields)
-				members.Add(new _g840(field.Name));
+		if (_g3023.TryGetValue(qualifiedClassName, out List<_g3959> methods))
+			foreach (_g3959 method in methods)
+				if (method.IsDeclspecProperty)
+					members.Add(new _g840(method.Name));
 		return members;
 	}
 
