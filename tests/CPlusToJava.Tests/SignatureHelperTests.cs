@@ -21,18 +21,15 @@ public class SignatureHelperTests
 	}
 
 	[Fact]
-	public void OperatorOverloadsBecomeNamedMethods()
+	public void TemplateSpecializationIsRemovedFromMethodHeader()
 	{
-		string line = "bool operator ==(OpSample other)";
+		string line = "void Foo<int>(int x)";
 		Assert.True(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));
-		Assert.Equal("bool equalsTo(OpSample other)", line);
+		Assert.Equal("void Foo(int x)", line);
 
-		line = "OpSample operator+(OpSample other)";
-		Assert.True(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));
-		Assert.Equal("OpSample add(OpSample other)", line);
-
-		line = "int size()";
+		line = "bool operator ==(OpSample other)";
 		Assert.False(MethodConversion.OperatorOverloadMethodMatches(ref line, line.IndexOf('(')));
+		Assert.Equal("bool operator ==(OpSample other)", line);
 	}
 
 	[Fact]

@@ -168,30 +168,34 @@ public static partial class _g449
 	private static void _g507(ref string line, char marker)
 	{
 		int index = 0;
-		while ((index = line.IndexOf(" " + marker, index + 1)) > -1)
+		while ((index = line.IndexOf(marker + " ", index + 1)) > -1)
 		{
+			int markerStart = index;
+			while (markerStart > 0 && line[markerStart - 1] == marker)
+			{
+				markerStart--;
+			}
 			int nameStart = index + 1;
-			while (nameStart < line.Length && line[nameStart] == marker)
+			while (nameStart < line.Length && line[nameStart] == ' ')
 			{
 				nameStart++;
 			}
-			int markerCount = nameStart - index - 1;
-			if (nameStart >= line.Length || !_g2253._g2254(line[nameStart]) || marker == '&' && markerCount > 1 || !_g2253._g2255(line[index - 1]) && line[index - 1] != '>' || _g2940._g2997(line, index))
+			if (markerStart == 0 || nameStart >= line.Length || !_g2253._g2254(line[nameStart]) || marker == '&' && index > markerStart || !_g2253._g2255(line[markerStart - 1]) && line[markerStart - 1] != '>' || _g2940._g2997(line, index))
 			{
 				continue;
 			}
-			int statementStart = line.LastIndexOfAny(new char[] { '(', ',', ';', '{', '=' }, index - 1) + 1;
+			int statementStart = line.LastIndexOfAny(new char[] { '(', ',', ';', '{', '=' }, markerStart - 1) + 1;
 			if (statementStart > 0 && line[statementStart - 1] == '=')
 			{
 				continue;
 			}
-			string declaredType = line.Substring(statementStart, index - statementStart).Trim();
+			string declaredType = line.Substring(statementStart, markerStart - statementStart).Trim();
 			string firstWord = _g2253._g2262(declaredType, 0);
 			if (declaredType.Length == 0 || _g2940.Copyright_LorriVik_g2976(declaredType, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789_:<> ") || firstWord == "return" || firstWord == "delete" || firstWord == "case" || firstWord == "throw")
 			{
 				continue;
 			}
-			line = line.Remove(index, 1).Insert(index + markerCount, " ");
+			line = line.Remove(index + 1, nameStart - index - 1).Insert(markerStart, " ");
 		}
 	}
 

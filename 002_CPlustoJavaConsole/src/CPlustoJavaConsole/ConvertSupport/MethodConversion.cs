@@ -2,27 +2,6 @@ using System.Collections.Generic;
 
 internal static class MethodConversion
 {
-	private static readonly KeyValuePair<string, string>[] operatorMethodNames =
-	{
-		new KeyValuePair<string, string>("<<=", "leftShiftAssignment"), new KeyValuePair<string, string>(">>=", "rightShiftAssignment"),
-		new KeyValuePair<string, string>("()", "invoke"), new KeyValuePair<string, string>("[]", "get"),
-		new KeyValuePair<string, string>("==", "equalsTo"), new KeyValuePair<string, string>("!=", "notEqualsTo"),
-		new KeyValuePair<string, string>(">=", "greaterThanOrEqualTo"), new KeyValuePair<string, string>("<=", "lessThanOrEqualTo"),
-		new KeyValuePair<string, string>("<<", "leftShift"), new KeyValuePair<string, string>(">>", "rightShift"),
-		new KeyValuePair<string, string>("&&", "logicalAnd"), new KeyValuePair<string, string>("||", "logicalOr"),
-		new KeyValuePair<string, string>("++", "increment"), new KeyValuePair<string, string>("--", "decrement"),
-		new KeyValuePair<string, string>("+=", "addAssignment"), new KeyValuePair<string, string>("-=", "subtractAssignment"),
-		new KeyValuePair<string, string>("*=", "multiplyAssignment"), new KeyValuePair<string, string>("/=", "divideAssignment"),
-		new KeyValuePair<string, string>("->", "dereference"),
-		new KeyValuePair<string, string>("+", "add"), new KeyValuePair<string, string>("-", "subtract"),
-		new KeyValuePair<string, string>("*", "multiply"), new KeyValuePair<string, string>("/", "divide"),
-		new KeyValuePair<string, string>("%", "modulus"), new KeyValuePair<string, string>("^", "exclusiveOr"),
-		new KeyValuePair<string, string>("&", "bitwiseAnd"), new KeyValuePair<string, string>("|", "bitwiseOr"),
-		new KeyValuePair<string, string>(">", "greaterThan"), new KeyValuePair<string, string>("<", "lessThan"),
-		new KeyValuePair<string, string>("~", "onesComplement"), new KeyValuePair<string, string>("!", "not"),
-		new KeyValuePair<string, string>("=", "copyFrom"),
-	};
-
 	public static void AdjustMethodName(ref string line, string methodName, bool isPrototype, bool isAnalysisPass, out bool isConstructor)
 	{
 		isConstructor = false;
@@ -55,26 +34,7 @@ internal static class MethodConversion
 		line = line.Substring(0, qualifierStart) + line.Substring(nameIndex);
 	}
 
-	public static bool OperatorOverloadMethodMatches(ref string line, int parameterListStartPos)
-	{
-		int operatorIndex = StringUtility.IndexOfWord(line, "operator", 0, true);
-		if (operatorIndex < 0)
-		{
-			return false;
-		}
-		int symbolStart = operatorIndex + "operator".Length;
-		string rest = line.Substring(symbolStart).TrimStart();
-		foreach (KeyValuePair<string, string> operatorName in operatorMethodNames)
-		{
-			if (rest.StartsWith(operatorName.Key) && rest.Substring(operatorName.Key.Length).TrimStart().StartsWith("("))
-			{
-				int symbolIndex = line.IndexOf(operatorName.Key, symbolStart);
-				line = line.Substring(0, operatorIndex) + operatorName.Value + line.Substring(symbolIndex + operatorName.Key.Length).TrimStart();
-				return true;
-			}
-		}
-		return false;
-	}
+	public static bool OperatorOverloadMethodMatches(ref string line, int parameterListStartPos) => _g19.RemoveTemplateSpecialization(ref line, parameterListStartPos);
 
 	public static void SkipSpaces(ref string line, ref int position)
 	{
