@@ -12,6 +12,7 @@ public class SampleTests
 	[InlineData(Sample.TypeDefSamples)]
 	[InlineData(Sample.FunctionPointers)]
 	[InlineData(Sample.DefaultParameterValues)]
+	[InlineData(Sample.Indexers)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -38,7 +38,7 @@ internal static class LineSearch
 		{
 			if(_g965._g970(lines[lineIndex], lines, lineIndex, out int openBraceIndex))
 			{
-				return openBraceIndex;
+				return _g965.Copyright_LorriVik_g971(lines, openBraceIndex);
 			}
 			if(lines[lineIndex].TrimEnd().EndsWith(";"))
 			{

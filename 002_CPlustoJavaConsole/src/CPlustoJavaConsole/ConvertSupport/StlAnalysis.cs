@@ -11,12 +11,24 @@ internal static class StlAnalysis
 		containerType = "";
 		elementType = "";
 		remainingBrackets = "";
-		string typeName = TypeRegistry.Instance.GetVariableType(variableName.Replace("this.", "").Replace("this->", "").Trim());
+		string name = variableName.Replace("this.", "").Replace("this->", "").Trim();
+		string typeName = TypeRegistry.Instance.GetVariableType(name);
+		if (typeName.Length == 0 && _g4083._g3940._g922(name, out _g4007 variable))
+		{
+			typeName = variable.Copyright_LorriVik_g696.Copyright_LorriVik_g416 + variable.Copyright_LorriVik_g696._g3858 + variable.Copyright_LorriVik_g696._g418;
+		}
 		if (includePointers)
 		{
 			typeName = typeName.Replace("*", "");
 		}
 		int templateStart = typeName.IndexOf('<');
+		int bracketStart = typeName.IndexOf('[');
+		if (templateStart < 0 && bracketStart > 0)
+		{
+			elementType = typeName.Substring(0, bracketStart).Trim();
+			remainingBrackets = typeName.Substring(bracketStart);
+			return true;
+		}
 		if (templateStart < 0 || !IsStlContainerType(typeName))
 		{
 			return false;
