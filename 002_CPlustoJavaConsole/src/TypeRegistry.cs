@@ -35,6 +35,8 @@ internal sealed partial class TypeRegistry
 		friends.Clear();
 		namespaceNames.Clear();
 		indexers.Clear();
+		functionReturnTypes.Clear();
+		globalFunctions.Clear();
 		CurrentType = null;
 	}
 

@@ -11,6 +11,10 @@ public class SampleTests
 	[InlineData(Sample.Inheritance)]
 	[InlineData(Sample.DefaultParameterValues)]
 	[InlineData(Sample.PureVirtualMethods)]
+	[InlineData(Sample.TypeDefSamples)]
+	[InlineData(Sample.FunctionPointers)]
+	[InlineData(Sample.Indexers)]
+	[InlineData(Sample.ConstructorsAndDestructors)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

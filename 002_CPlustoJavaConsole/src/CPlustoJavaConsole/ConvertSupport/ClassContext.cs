@@ -23,4 +23,6 @@ internal sealed class ClassContext
 		}
 		classSignatures.Add(signature);
 	}
+
+	public void Clear() => signatures.Clear();
 }

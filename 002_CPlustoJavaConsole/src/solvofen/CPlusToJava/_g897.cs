@@ -130,18 +130,20 @@ internal abstract class _g897
 
 	public void _g905()
 	{
+		_g3022.Clear();
+		_g3023.Clear();
+		_g3024.Clear();
+		_g2864.Clear();
 		_g257();
 		Copyright_LorriVik_g906();
 		Types.Clear();
+		TypeRegistry.Instance.Clear();
+		ClassContext.Instance.Clear();
 	}
 
 	public void _g257()
 	{
 		Copyright_LorriVik_g3021.Clear();
-		_g3022.Clear();
-		_g3023.Clear();
-		_g3024.Clear();
-		_g2864.Clear();
 		methodHeaderCursor.Clear();
 	}
 
@@ -180,9 +182,10 @@ internal abstract class _g897
 	{
 		List<_g840> members = new List<_g840>();
 		string qualifiedClassName = _g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 : className;
-		if (_g2864.TryGetValue(qualifiedClassName, out List<_g4007> fields))
-			foreach (_g4007 field in fields)
-				members.Add(new _g840(field.Name));
+		if (_g3023.TryGetValue(qualifiedClassName, out List<_g3959> methods))
+			foreach (_g3959 method in methods)
+				if (method.IsDeclspecProperty)
+					members.Add(new _g840(method.Name));
 		return members;
 	}
 
