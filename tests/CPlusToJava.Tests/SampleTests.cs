@@ -15,6 +15,7 @@ public class SampleTests
 	[InlineData(Sample.FunctionPointers)]
 	[InlineData(Sample.Indexers)]
 	[InlineData(Sample.ConstructorsAndDestructors)]
+	[InlineData(Sample.DeclspecProperties)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -193,6 +193,7 @@ public static partial class _g449
                 line = line.Replace("} ;", "};");
 
                 _g2940._g2992(ref line);
+                MoveOpeningBraceToOwnLine(ref line, lines, k);
                 _g3105._g3179(ref line);
 
 
