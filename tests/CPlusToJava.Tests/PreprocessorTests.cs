@@ -12,6 +12,14 @@ public class PreprocessorTests
 		Assert.Contains("// C++ TO JAVA CONVERTER TASK: There is no preprocessor in Java:\n//#if XX\n\ta();\n//#elif FOO\n\tb();\n//#endif\n", java);
 	}
 
+	[Fact]
+	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
+	{
+		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");
+		Assert.Contains("public class S\n{\n\tpublic int i;\n\tpublic final void f(int j)\n\t{\n\t\ti = j;\n\t}\n", java);
+		Assert.Contains("\tpublic final void g()\n\t{\n\t}\n", java);
+	}
+
 	private static string ExpandMacros(Defines defines, string line)
 	{
 		defines._g2830(ref line, new HashSet<string>(), out _);
