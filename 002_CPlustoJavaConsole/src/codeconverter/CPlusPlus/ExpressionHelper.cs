@@ -13,7 +13,12 @@ internal static class ExpressionHelper
 
 	public static bool IsEnclosedInParentheses(string line, int start, int end)
 	{
-		return start > 0 && end < line.Length && line[start - 1] == '(' && line[end] == ')' && _g222._g230(line, start - 1) == end;
+		if (start <= 0 || end >= line.Length || line[start - 1] != '(' || line[end] != ')' || _g222._g230(line, start - 1) != end)
+		{
+			return false;
+		}
+		char beforeParenthesis = _g2940._g3007(line, start - 2);
+		return !_g2253._g2255(beforeParenthesis) && beforeParenthesis != ')' && beforeParenthesis != ']' && beforeParenthesis != '>';
 	}
 
 	public static bool IsIndexedCollectionType(string typeName)

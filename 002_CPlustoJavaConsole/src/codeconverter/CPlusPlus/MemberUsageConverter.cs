@@ -222,7 +222,7 @@ internal static class MemberUsageConverter
 
 	private static string GetKeyAndValue(string argument)
 	{
-		string pair = argument.StartsWith("std::") ? argument.Substring("std::".Length) : argument;
+		string pair = argument.StartsWith("std::") ? argument.Substring("std::".Length) : argument.StartsWith("std.") ? argument.Substring("std.".Length) : argument;
 		if (pair.StartsWith("{") && pair.EndsWith("}"))
 		{
 			return pair.Substring(1, pair.Length - 2).Trim();

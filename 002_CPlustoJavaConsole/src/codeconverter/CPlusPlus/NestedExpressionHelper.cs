@@ -18,6 +18,6 @@ internal static class NestedExpressionHelper
 		{
 			innerEnd--;
 		}
-		return innerStart <= innerEnd;
+		return innerStart <= innerEnd && _g2253._g2263(line, innerStart).Length != innerEnd + 1 - innerStart;
 	}
 }

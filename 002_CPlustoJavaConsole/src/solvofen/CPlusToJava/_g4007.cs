@@ -3,6 +3,7 @@ using System.Collections.Generic;
 internal sealed class _g4007 : _g689
 {
 	private readonly string name;
+	private ConvertTypeHelper usageConverter;
 
 	public bool IsField { get; }
 	public bool IsStatic { get; }
@@ -44,6 +45,26 @@ internal sealed class _g4007 : _g689
 	public void _g4015(ref string line, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
 	{
 		RenameWord(ref line, false);
+		if (!firstPass)
+			ConvertUsages(ref line, isDeclaration);
+	}
+
+	private void ConvertUsages(ref string line, bool isDeclaration)
+	{
+		string usedName = IsRenamed ? _g3972 : Name;
+		if (usageConverter == null)
+			usageConverter = new ConvertTypeHelper(Copyright_LorriVik_g696.Copyright_LorriVik_g416, Copyright_LorriVik_g696._g3998, Copyright_LorriVik_g696._g3999, Kind, Copyright_LorriVik_g696.IsLibraryType, Copyright_LorriVik_g696._g3858, Copyright_LorriVik_g696._g418);
+		int operatorSearchIndex = 0;
+		int position = -1;
+		while ((position = _g2940.Copyright_LorriVik_g2991(line, usedName, position + 1, true)) > -1)
+		{
+			if (IsMemberAccess(line, position))
+				continue;
+			int start = position;
+			int end = position + usedName.Length;
+			ConvertTypeHelper.ConvertUsage(usageConverter, ref line, isDeclaration, null, ref operatorSearchIndex, ref start, ref end, false);
+			position = end - 1;
+		}
 	}
 
 	public bool Copyright_LorriVik_g4011(ref string line, ref int wordStart, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)

@@ -151,7 +151,6 @@ internal abstract class _g897
 
 	public void _g258()
 	{
-		Copyright_LorriVik_g3021.Clear();
 		methodHeaderCursor.Clear();
 	}
 
