@@ -15,6 +15,10 @@ public class FinalPassTests
 		string call = "\t(this->*Ptr1)();";
 		TokenMapping.delegateAdjustments(ref call);
 		Assert.Equal("\tPtr1.invoke();", call);
+
+		string declaration = "\tHashMap<std::string, int> m; bool b; string s = \"bool\";";
+		TokenMapping.basicTokenRecognition(ref declaration);
+		Assert.Equal("\tHashMap<String, Integer> m; boolean b; String s = \"bool\";", declaration);
 	}
 
 	[Fact]

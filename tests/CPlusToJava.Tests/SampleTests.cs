@@ -16,6 +16,7 @@ public class SampleTests
 	[InlineData(Sample.Indexers)]
 	[InlineData(Sample.ConstructorsAndDestructors)]
 	[InlineData(Sample.DeclspecProperties)]
+	[InlineData(Sample.OperatorOverloading)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

@@ -81,5 +81,13 @@ internal static class TokenMapping
 				line = Tools.replaceInTextNotBuiltIn(line, nullToken, "null", true, true);
 			}
 		}
+		foreach (string basicType in new[] { "bool", "std::string", "std::wstring", "string", "wstring" })
+		{
+			if (Tools.indexOfToken(line, basicType, 0, true) > -1)
+			{
+				line = Tools.replaceInTextNotBuiltIn(line, basicType, basicType == "bool" ? "boolean" : "String", true, true);
+			}
+		}
+		ConversionHelpers.ConvertPrimitiveTypeArguments(ref line);
 	}
 }
