@@ -9,7 +9,7 @@ public class DeclarationRulesTests
 	{
 		string line = "std::vector<int> v; map<std::string, int> m; int list = 0;";
 		StlTypes.ConvertTypes(ref line);
-		Assert.Equal("ArrayList<int> v; TreeMap<std::string, int> m; int list = 0;", line);
+		Assert.Equal("java.util.ArrayList<int> v; java.util.TreeMap<std::string, int> m; int list = 0;", line);
 		Assert.True(StlTypes.IsStlType("std::unordered_map"));
 		Assert.False(StlTypes.IsStlType("Widget"));
 		Assert.Equal("HashMap", StlTypes.GetTargetName("unordered_map"));

@@ -61,6 +61,6 @@ internal static class _g2893
 
 	public static void _g2915(ref string text)
 	{
-		text = ContainerReference.Replace(text, match => _g2909(StdContainers.GetStlContainerKind(match.Groups[1].Value)));
+		text = ContainerReference.Replace(text, match => "java.util." + _g2909(StdContainers.GetStlContainerKind(match.Groups[1].Value)));
 	}
 }
