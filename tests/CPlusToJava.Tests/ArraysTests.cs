@@ -37,6 +37,22 @@ public class ArraysTests
 	}
 
 	[Fact]
+	public void ContainerInitialiserListsBecomeConstructions()
+	{
+		string line = "\t\tstd::vector<int> v1 = { 1, 2, 3 };";
+		int start = line.IndexOf("v1");
+		int end = start + 2;
+		new Declarations("std::vector", "<int>", "", false).ConvertUsage(ref line, ref start, ref end);
+		Assert.Equal("\t\tstd::vector<int> v1 = new std::vector<int>(Arrays.asList(1, 2, 3));", line);
+
+		line = "\t\tunordered_map<string, string> m = { {\"a\", \"b\"} };";
+		start = line.IndexOf(" m ") + 1;
+		end = start + 1;
+		new Declarations("unordered_map", "<string, string>", "", false).ConvertUsage(ref line, ref start, ref end);
+		Assert.Equal("\t\tunordered_map<string, string> m = new unordered_map<string, string>(Map.ofEntries(Map.entry(\"a\", \"b\")));", line);
+	}
+
+	[Fact]
 	public void ArrayInstanceTakesEveryDimension()
 	{
 		string declarator = "x2[2][3]";

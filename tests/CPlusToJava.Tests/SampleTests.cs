@@ -17,6 +17,7 @@ public class SampleTests
 	[InlineData(Sample.ConstructorsAndDestructors)]
 	[InlineData(Sample.DeclspecProperties)]
 	[InlineData(Sample.OperatorOverloading)]
+	[InlineData(Sample.Collections)]
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);

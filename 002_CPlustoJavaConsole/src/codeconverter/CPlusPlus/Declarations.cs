@@ -32,6 +32,16 @@ internal sealed class Declarations
 			{
 				line = line.Insert(end, " = new " + fullTypeName + "()");
 			}
+			else if (_g2940._g3005(line, end) == '=' && _g2893.Copyright_LorriVik_g2906(_typeName))
+			{
+				int valueStart = line.IndexOf('=', end) + 1;
+				int valueEnd = line.LastIndexOf(';');
+				string value = valueEnd > valueStart ? line.Substring(valueStart, valueEnd - valueStart) : "";
+				if (_g4095.Copyright_LorriVik_g4131(ref value, _templateArguments, _typeName))
+				{
+					line = line.Substring(0, valueStart) + " " + value + line.Substring(valueEnd);
+				}
+			}
 			return;
 		}
 		if (_g2940._g3005(line, end) != '[')
