@@ -26,7 +26,7 @@ public class MainPassLineTests
 		string first = lines[0];
 		_g2537._g2547(ref first, lines, 0);
 		Assert.Equal("int x = 1 + 2;", first);
-		Assert.Equal("", lines[1]);
+		Assert.Equal("ignore", lines[1]);
 		Assert.Equal("next", lines[2]);
 	}
 

@@ -6,9 +6,9 @@ public class PreprocessorTests
 	[Fact]
 	public void MacrosAreReplacedInLineAndDirectivesCommentedOutInAWholeConversion()
 	{
-		string java = PipelineTests.ToJava("#define XX YY\r#define MAX_TEST(y, z) y>z?y:z\r#define CONCAT(x,y) x##y\r#define STRINGIZE(s) #s\r#define CHARIZE(a) #@a\r#define VARIADIC(a, ...) SomeFunction(a, __VA_ARGS__)\rvoid Defines()\r{\r\tXX;\r\tint i = MAX_TEST(2, 3);\r\ty = CONCAT(A, B);\r\ty = STRINGIZE(test);\r\tx = CHARIZE(c);\r\tVARIADIC(x, y, z);\r\tint j = 1 + \\\r\t\t2;\r#if XX\r\ta();\r#elif FOO\r\tb();\r#endif\r}");
+		string java = PipelineTests.ToJava("#define XX YY\r#define MAX_TEST(y, z) y>z?y:z\r#define CONCAT(x,y) x##y\r#define STRINGIZE(s) #s\r#define CHARIZE(a) #@a\r#define VARIADIC(a, ...) SomeFunction(a, __VA_ARGS__)\r#define LONGSUM(a, b) \\\r\ta + b\rvoid Defines()\r{\r\tXX;\r\tint i = MAX_TEST(2, 3);\r\ty = CONCAT(A, B);\r\ty = STRINGIZE(test);\r\tx = CHARIZE(c);\r\tVARIADIC(x, y, z);\r\tint j = 1 + \\\r\t\t2;\r\tint k = LONGSUM(1, 2);\r#if XX\r\ta();\r#elif FOO\r\tb();\r#endif\r}");
 		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: The following #define macro was replaced in-line:\n// ORIGINAL LINE: #define CONCAT(x,y) x##y\n", java);
-		Assert.Contains("\tYY;\n\tint i = 2>3?2:3;\n\ty = AB;\n\ty = \"test\";\n\tx = 'c';\n\tSomeFunction(x, y, z);\n\tint j = 1 + 2;\n", java);
+		Assert.Contains("\tYY;\n\tint i = 2>3?2:3;\n\ty = AB;\n\ty = \"test\";\n\tx = 'c';\n\tSomeFunction(x, y, z);\n\tint j = 1 + 2;\n\tint k = 1 + 2;\n", java);
 		Assert.Contains("// C++ TO JAVA CONVERTER TASK: There is no preprocessor in Java:\n//#if XX\n\ta();\n//#elif FOO\n\tb();\n//#endif\n", java);
 	}
 

@@ -397,6 +397,7 @@ public static partial class _g449
                     }
                 }
 
+                _g2537._g2547(ref line, lines, k);
                 _g168._g169 = line;
 
                 if (!_g2940._g2968(line, 0, "#define"))

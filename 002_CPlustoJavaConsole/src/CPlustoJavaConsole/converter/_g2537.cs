@@ -11,7 +11,7 @@ internal static class _g2537
 		while (line.EndsWith("\\") && next < lines.Count)
 		{
 			line = line.Substring(0, line.Length - 1).TrimEnd() + " " + lines[next].Trim();
-			lines[next] = "";
+			lines[next] = "ignore";
 			next++;
 		}
 	}
