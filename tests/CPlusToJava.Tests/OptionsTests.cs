@@ -30,25 +30,8 @@ public class OptionsTests
 	}
 }
 
-public class SettingsStoreTests : IDisposable
+public class SettingsStoreTests : TemporarySettings
 {
-	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-settings-" + Guid.NewGuid().ToString("N"));
-	private readonly string previousFile = Copyright_LorriVik_g3191.SettingsFile;
-
-	public SettingsStoreTests()
-	{
-		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
-	}
-
-	public void Dispose()
-	{
-		Copyright_LorriVik_g3191.SettingsFile = previousFile;
-		if (Directory.Exists(folder))
-		{
-			Directory.Delete(folder, true);
-		}
-	}
-
 	private static void Reload()
 	{
 		Copyright_LorriVik_g3191.SettingsFile = Copyright_LorriVik_g3191.SettingsFile;

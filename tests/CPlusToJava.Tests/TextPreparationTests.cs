@@ -2,25 +2,8 @@ using System;
 using System.IO;
 using Xunit;
 
-public class TextPreparationTests : IDisposable
+public class TextPreparationTests : TemporarySettings
 {
-	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-prep-" + Guid.NewGuid().ToString("N"));
-	private readonly string previousFile = Copyright_LorriVik_g3191.SettingsFile;
-
-	public TextPreparationTests()
-	{
-		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
-	}
-
-	public void Dispose()
-	{
-		Copyright_LorriVik_g3191.SettingsFile = previousFile;
-		if (Directory.Exists(folder))
-		{
-			Directory.Delete(folder, true);
-		}
-	}
-
 	[Fact]
 	public void SourceTextIsCleanedBeforeSplitting()
 	{

@@ -6,22 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-public class WindowTests : IDisposable
+public class WindowTests : TemporarySettings
 {
-	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-window-" + Guid.NewGuid().ToString("N"));
-	private readonly string previousFile = Copyright_LorriVik_g3191.SettingsFile;
-
-	public WindowTests()
+	public override void Dispose()
 	{
-		Directory.CreateDirectory(folder);
-		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
-	}
-
-	public void Dispose()
-	{
-		Copyright_LorriVik_g3191.SettingsFile = previousFile;
 		Common.MainForm = null;
-		Directory.Delete(folder, true);
+		base.Dispose();
 	}
 
 	private string WriteFile(string name, string text)

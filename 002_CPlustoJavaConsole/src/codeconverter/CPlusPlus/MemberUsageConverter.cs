@@ -272,7 +272,7 @@ internal static class MemberUsageConverter
 		line = line.Substring(0, accessStart) + replacement + line.Substring(closeIndex + 1);
 	}
 
-	private static bool TryGetMemberCall(string line, int end, out int accessStart, out string name, out int openIndex, out int closeIndex)
+	internal static bool TryGetMemberCall(string line, int end, out int accessStart, out string name, out int openIndex, out int closeIndex)
 	{
 		name = "";
 		openIndex = -1;
