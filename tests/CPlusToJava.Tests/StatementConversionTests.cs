@@ -15,8 +15,9 @@ public class StatementConversionTests
 	[Fact]
 	public void DeclspecPropertyAccessorsBecomeGetAndSet()
 	{
-		string java = PipelineTests.ToJava("class X\r{\rpublic:\r\t__declspec(property(get = GetSize, put = PutSize)) int Size;\r\tint GetSize()\r\t{\r\t\treturn size_;\r\t}\r\tvoid PutSize(int size)\r\t{\r\t\tsize_ = size;\r\t}\rprivate:\r\tint size_;\r};");
+		string java = PipelineTests.ToJava("class X\r{\rpublic:\r\t__declspec(property(get = GetSize, put = PutSize)) int Size;\r\tint GetSize()\r\t{\r\t\treturn size_;\r\t}\r\tvoid PutSize(int size)\r\t{\r\t\tsize_ = size;\r\t}\r\tvoid Grow() // doubles the size\r\t{\r\t\tthis->Size = this->Size * 2;\r\t}\rprivate:\r\tint size_;\r};");
 		Assert.Contains("\tpublic final int getSize()\n\t{\n\t\treturn size_;\n\t}\n\tpublic final void setSize(int size)\n\t{\n\t\tsize_ = size;\n\t}\n", java);
+		Assert.Contains("\t\tthis.setSize(this.getSize() * 2);\n", java);
 		Assert.DoesNotContain("__declspec", java);
 	}
 

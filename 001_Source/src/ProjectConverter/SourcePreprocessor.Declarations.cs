@@ -4,5 +4,9 @@ internal static partial class SourcePreprocessor
 {
 	public static bool HasUsingNamespaceStd => _g449.Copyright_LorriVik_g456;
 
-	public static void Prepare(List<string> lines) => _g449._g515(lines);
+	public static void Prepare(List<string> lines)
+	{
+		_g449._g515(lines);
+		_g449._g504(lines);
+	}
 }

@@ -185,7 +185,11 @@ internal abstract class _g897
 		if (_g3023.TryGetValue(qualifiedClassName, out List<_g3959> methods))
 			foreach (_g3959 method in methods)
 				if (method.IsDeclspecProperty)
-					members.Add(new _g840(method.Name));
+				{
+					string propertyName = method.Name.StartsWith(_g585.GetterPrefix) ? method.Name.Substring(_g585.GetterPrefix.Length) : method.Name.Substring(_g585.SetterPrefix.Length);
+					if (!members.Exists(member => member._g408 == propertyName))
+						members.Add(new _g840(propertyName));
+				}
 		return members;
 	}
 
