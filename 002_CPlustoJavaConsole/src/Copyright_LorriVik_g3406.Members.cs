@@ -178,6 +178,10 @@ internal static partial class Copyright_LorriVik_g3406
 		{
 			typeName = _g3472(literalType);
 		}
+		else if (_g2253._g2258(expression) && _g4083._g3940._g922(expression, out _g4007 variable))
+		{
+			typeName = variable.Copyright_LorriVik_g696.Copyright_LorriVik_g416;
+		}
 		return typeName.Length > 0;
 	}
 

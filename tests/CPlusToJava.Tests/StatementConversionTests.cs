@@ -24,8 +24,9 @@ public class StatementConversionTests
 	[Fact]
 	public void LocalObjectsConstructedWithArgumentsBecomeNewAndCinReadsConsoleInput()
 	{
-		string java = PipelineTests.ToJava("#include <iostream>\rclass ExternalFoo\r{\r\tclass InternalFoo\r\t{\r\tpublic:\r\t\tInternalFoo(int x)\r\t\t{\r\t\t}\r\t};\r\tvoid CallInternalFoo(std::string a, std::string b)\r\t{\r\t\tInternalFoo y(1);\r\t\tInternalFoo u(1), v, w(2);\r\t\tstd::cin >> a >> b;\r\t}\r};");
+		string java = PipelineTests.ToJava("#include <iostream>\rclass ExternalFoo\r{\r\tclass InternalFoo\r\t{\r\tpublic:\r\t\tInternalFoo(int x)\r\t\t{\r\t\t}\r\t};\r\tvoid CallInternalFoo(std::string a, std::string b)\r\t{\r\t\tInternalFoo y(1);\r\t\tInternalFoo u(1), v, w(2);\r\t\tstd::cin >> a >> b;\r\t\tint count;\r\t\tstd::cin >> count;\r\t}\r};");
 		Assert.Contains("\t\tInternalFoo y = new InternalFoo(1);\n\t\tInternalFoo u = new InternalFoo(1);\n\t\tInternalFoo v = new InternalFoo();\n\t\tInternalFoo w = new InternalFoo(2);\n", java);
 		Assert.Contains("\t\ta = ConsoleInput.readToWhiteSpace(true);\n\t\tb = ConsoleInput.readToWhiteSpace(true);\n", java);
+		Assert.Contains("\t\tcount = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n", java);
 	}
 }
