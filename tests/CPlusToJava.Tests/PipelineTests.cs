@@ -26,4 +26,12 @@ public class PipelineTests
 		Assert.Contains("public static final int MAX = 10;", java);
 		Assert.DoesNotContain("#define", java);
 	}
+
+	[Fact]
+	public void GlobalFunctionsOfAFileGoIntoAGlobalsClass()
+	{
+		CodeConversion.ConvertCode("int Twice(int n)\n{\n\treturn n * 2;\n}\n", "twice.cpp", "twice.java", new CodeConversion.ConversionCallback(ConversionRunner.RunConversion), false, out string java, out string errorMessage, out _);
+		Assert.Equal("", errorMessage);
+		Assert.Contains("public final class Globals\n{\n\tpublic static int Twice(int n)\n\t{\n\t\treturn n * 2;\n\t}\n}", java.Replace("\r\n", "\n"));
+	}
 }

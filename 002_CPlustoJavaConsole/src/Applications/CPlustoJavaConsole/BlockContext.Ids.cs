@@ -14,7 +14,7 @@ internal sealed partial class BlockContext
 
     public void _g3769() => ConvertElseIfToElse();
 
-    public void _g3770(string line, StringBuilder output, ref string pendingComment, bool keepSemicolon) => AppendLine(line, output, ref pendingComment, keepSemicolon);
+    public void _g3770(string line, StringBuilder output, ref string pendingComment, bool keepSemicolon) => AppendLine(_g740._g754(output) && _g3939._g3940.Copyright_LorriVik_g2771.Length == 0 ? _g3662._g3673 + line : line, output, ref pendingComment, keepSemicolon);
 
     public void Copyright_LorriVik_g3771(ref string line, out bool isEnumCase) => ConvertEnumCaseLabel(ref line, out isEnumCase);
 
