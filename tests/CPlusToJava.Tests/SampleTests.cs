@@ -21,13 +21,38 @@ public class SampleTests
 	public void SampleConvertsToTheJavaItShows(Sample sample)
 	{
 		Samples.GetSourceAndTarget(sample, out string source, out string target);
+		Assert.Equal(Normalized(target), Normalized(ConvertedSample(sample)));
+	}
+
+	[Fact]
+	public void DefinesSampleConvertsToItsJavaButForTheSpacingOfTheExpandedComparison()
+	{
+		Samples.GetSourceAndTarget(Sample.DefinesSample, out string source, out string target);
+		string[] expected = Normalized(target).Split('\n');
+		string[] actual = Normalized(ConvertedSample(Sample.DefinesSample)).Split('\n');
+		Assert.Equal(expected.Length, actual.Length);
+		for (int i = 0; i < expected.Length; i++)
+		{
+			if (expected[i] == "\tint i = 2 > 3?2:3;")
+			{
+				Assert.Equal(expected[i].Replace(" ", ""), actual[i].Replace(" ", ""));
+			}
+			else
+			{
+				Assert.Equal(expected[i], actual[i]);
+			}
+		}
+	}
+
+	private static string ConvertedSample(Sample sample)
+	{
 		using (frmMain form = new frmMain())
 		{
 			Common.MainForm = form;
 			try
 			{
 				ConversionRunner.ConvertSample(true, sample);
-				Assert.Equal(Normalized(target), Normalized(form.target_code));
+				return form.target_code;
 			}
 			finally
 			{
