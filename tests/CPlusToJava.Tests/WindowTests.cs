@@ -81,10 +81,10 @@ public class WindowTests : TemporarySettings
 			ConversionRunner.Convert("  \n", "", "", false);
 			Assert.Equal("earlier", form.target_code);
 
-			form.source_code = "class Point\n{\npublic:\n\tint x;\n\tint getX()\n\t{\n\t\treturn x;\n\t}\n};\n";
+			form.source_code = "class Point\n{\npublic:\n\tint x;\n\tint getX()\n\t{\n\t\tint y = x; /* copy */\n\t\treturn y;\n\t}\n};\n";
 			ConversionRunner.Convert(form.source_code, "", "", false);
 			Assert.Contains("class Point", form.target_code);
-			Assert.Contains("return x;", form.target_code);
+			Assert.Contains("\n\t\treturn y;", form.target_code.Replace("\r\n", "\n"));
 			Assert.True(form.IsTextChangedOn);
 		}
 	}

@@ -70,7 +70,7 @@ internal static partial class ConversionRunner
 		try
 		{
 			bool importsFound;
-			SourcePreprocessor.Preprocess(source, firstOption, secondOption, out importsFound);
+			source = SourcePreprocessor.Preprocess(source, firstOption, secondOption, out importsFound);
 			if (App.IsAborted)
 				return;
 
