@@ -50,7 +50,7 @@ internal static partial class StringExtensions
 	public static string ReplaceWholeWord(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, false);
 	public static string ReplaceInsideCode(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, true);
 	public static string ReplaceWholeWordInsideCode(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, true);
-	public static string ReplaceWordInsideCode(this string text, string word, string replacement) => ReplaceAll(text, word, replacement, true, true, true);
+	public static string ReplaceWordInsideCode(this string text, string word, string replacement) => ReplaceAll(text, word, replacement, true, true, true, true);
 	public static string ReplaceWordInsideCode(this string text, string word, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, word, replacement, wholeWord, caseSensitive, true);
 	public static string ReplaceWordWithOptionalTrailing(this string text, string word, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, word, replacement, wholeWord, caseSensitive, true);
 
@@ -166,14 +166,14 @@ internal static partial class StringExtensions
 		return -1;
 	}
 
-	private static string ReplaceAll(string text, string find, string replacement, bool wholeWord, bool caseSensitive, bool codeOnly)
+	private static string ReplaceAll(string text, string find, string replacement, bool wholeWord, bool caseSensitive, bool codeOnly, bool unqualifiedOnly = false)
 	{
 		bool[] skipped = codeOnly ? LiteralOrCommentMask(text) : null;
 		StringBuilder result = new StringBuilder(text.Length);
 		int index = 0;
 		while (index < text.Length)
 		{
-			if (IsAt(text, index, find, wholeWord, caseSensitive) && (skipped == null || !skipped[index]))
+			if (IsAt(text, index, find, wholeWord, caseSensitive) && (skipped == null || !skipped[index]) && (!unqualifiedOnly || index == 0 || text[index - 1] != '.'))
 			{
 				result.Append(replacement);
 				index += find.Length;

@@ -13,6 +13,13 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AConstantInAnExpandedMacroIsQualifiedOnce()
+	{
+		string java = PipelineTests.ToJava("#define MAXV 100\r#define MINV -MAXV\r#define RANGE (MAXV - MINV)\rvoid f()\r{\r\tint r = RANGE;\r\tint m = MINV + MAXV;\r}\r");
+		Assert.Contains("\tint r = (DefineConstants.MAXV - -DefineConstants.MAXV);\n\tint m = -DefineConstants.MAXV + DefineConstants.MAXV;\n", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");
