@@ -20,6 +20,15 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AnInitializerListOverSeveralLinesIsOneStatement()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint arr[] = {\r\t\t1, 2,\r\t\t3\r\t};\r\tstd::vector<int> v = {\r\t\t1,\r\t\t2\r\t};\r\tint z = 0;\r}\r");
+		Assert.Contains("\tint[] arr = { 1, 2, 3 };\n", java);
+		Assert.Contains("\tArrayList<Integer> v = new ArrayList<Integer>(Arrays.asList(1, 2));\n", java);
+		Assert.Contains("\tint z = 0;\n}", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");

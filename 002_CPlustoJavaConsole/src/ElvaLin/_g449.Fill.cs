@@ -133,7 +133,14 @@ public static partial class _g449
 		{
 			return;
 		}
-		int depth = ParenthesisBalance(code);
+		char open = '(';
+		char close = ')';
+		if (code.EndsWith("{") && code.Substring(0, code.Length - 1).TrimEnd().EndsWith("="))
+		{
+			open = '{';
+			close = '}';
+		}
+		int depth = ParenthesisBalance(code, open, close);
 		if (depth > 0)
 		{
 			for (int index = lineIndex + 1; index < lines.Count; index++)
@@ -143,7 +150,7 @@ public static partial class _g449
 				{
 					break;
 				}
-				depth += ParenthesisBalance(following);
+				depth += ParenthesisBalance(following, open, close);
 				if (depth <= 0)
 				{
 					continueLineIndex = index;
@@ -464,16 +471,16 @@ public static partial class _g449
 		line = _g2940.Copyright_LorriVik_g2961(line) + field + ";";
 	}
 
-	private static int ParenthesisBalance(string code)
+	private static int ParenthesisBalance(string code, char open, char close)
 	{
 		int balance = 0;
 		for (int i = 0; i < code.Length; i++)
 		{
-			if (code[i] == '(' && !_g2940._g2997(code, i))
+			if (code[i] == open && !_g2940._g2997(code, i))
 			{
 				balance++;
 			}
-			else if (code[i] == ')' && !_g2940._g2997(code, i))
+			else if (code[i] == close && !_g2940._g2997(code, i))
 			{
 				balance--;
 			}
