@@ -29,6 +29,14 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AQualifiedNposBecomesMinusOne()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tif (s.find(\"a\") == std::string::npos)\r\t{\r\t\treturn;\r\t}\r\tint w = std::wstring::npos;\r}\r");
+		Assert.Contains("\tif (s.find(\"a\") == -1)\n", java);
+		Assert.Contains("\tint w = -1;\n", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");

@@ -214,12 +214,12 @@ public static partial class _g449
 									_g513(ref line);
 									if (line.IndexOf(':') > -1)
 									{
-										line = _g2940._g2985(line, "string::npos", "-1", true, true);
 										line = _g2940._g2985(line, "std::string::npos", "-1", true, true);
-										line = _g2940._g2985(line, "wstring::npos", "-1", true, true);
+										line = _g2940._g2985(line, "string::npos", "-1", true, true);
 										line = _g2940._g2985(line, "std::wstring::npos", "-1", true, true);
-										line = _g2940._g2985(line, "u16string::npos", "-1", true, true);
+										line = _g2940._g2985(line, "wstring::npos", "-1", true, true);
 										line = _g2940._g2985(line, "std::u16string::npos", "-1", true, true);
+										line = _g2940._g2985(line, "u16string::npos", "-1", true, true);
 									}
 									_g512(ref line);
 									if (line == "ignore")
