@@ -37,6 +37,13 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AMacroNamingItselfIsExpandedOnce()
+	{
+		string java = PipelineTests.ToJava("#define SELF SELF + 1\r#define X Y\r#define Y X\rvoid f()\r{\r\tint b = SELF;\r\tint a = X;\r}\r");
+		Assert.Contains("\tint b = SELF + 1;\n\tint a = X;\n", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");

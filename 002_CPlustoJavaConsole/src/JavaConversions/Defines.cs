@@ -141,7 +141,7 @@ public sealed partial class Defines
 
 		if (useTempFlag)
 		{
-			value = value.ReplaceWordInsideCode(referencedField, referencedField + "ConverterTempFlag_", true, true);
+			value = value.ReplaceWordInsideCode(referencedField, referencedField + "TangibleTempFlag_", true, true);
 		}
 
 		conditionDefinesDictionary[referencedField].Add(new ConditionDefineData(value, maxParametersToRead));
