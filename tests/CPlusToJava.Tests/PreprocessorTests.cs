@@ -44,6 +44,13 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AQualifiedEndlBecomesANewLine()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tstd::cout << \"x\" << std::endl;\r\ty = std::endl;\r}\r");
+		Assert.Contains("\tSystem.out.print(\"x\" + \"\\n\");\n\ty = \"\\n\";\n", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");

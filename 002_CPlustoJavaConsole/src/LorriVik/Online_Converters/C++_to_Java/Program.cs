@@ -275,6 +275,7 @@ public static partial class _g449
             }
         }
 
+        line = _g2940._g2985(line, "std::endl", "\"\\n\"", true, true);
         line = _g2940._g2985(line, "endl", "\"\\n\"", true, true);
 
         line = _g2940._g2985(line, "nullptr", Copyright_LorriVik_g2436._g2478, true, true);
