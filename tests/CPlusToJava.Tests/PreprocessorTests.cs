@@ -23,9 +23,7 @@ public class PreprocessorTests
 	public void AnInitializerListOverSeveralLinesIsOneStatement()
 	{
 		string java = PipelineTests.ToJava("void f()\r{\r\tint arr[] = {\r\t\t1, 2,\r\t\t3\r\t};\r\tstd::vector<int> v = {\r\t\t1,\r\t\t2\r\t};\r\tint z = 0;\r}\r");
-		Assert.Contains("\tint[] arr = { 1, 2, 3 };\n", java);
-		Assert.Contains("\tArrayList<Integer> v = new ArrayList<Integer>(Arrays.asList(1, 2));\n", java);
-		Assert.Contains("\tint z = 0;\n}", java);
+		Assert.Contains("\tint[] arr = { 1, 2, 3 };\n\tArrayList<Integer> v = new ArrayList<Integer>(Arrays.asList(1, 2));\n\tint z = 0;\n}", java);
 	}
 
 	[Fact]
@@ -48,6 +46,13 @@ public class PreprocessorTests
 	{
 		string java = PipelineTests.ToJava("void f()\r{\r\tstd::cout << \"x\" << std::endl;\r\ty = std::endl;\r}\r");
 		Assert.Contains("\tSystem.out.print(\"x\" + \"\\n\");\n\ty = \"\\n\";\n", java);
+	}
+
+	[Fact]
+	public void AMacroCallOverSeveralLinesIsJoinedBeforeItIsExpanded()
+	{
+		string java = PipelineTests.ToJava("#define MAX(a, b) ((a) > (b) ? (a) : (b))\rvoid f()\r{\r\tint x = MAX(1,\r\t\t2);\r\tint y = g(3,\r\t\t4);\r}\r");
+		Assert.Contains("\tint x = ((1) > (2) ? (1) : (2));\n\tint y = g(3, 4);\n}", java);
 	}
 
 	[Fact]

@@ -133,31 +133,14 @@ public static partial class _g449
 		{
 			return;
 		}
-		char open = '(';
-		char close = ')';
-		if (code.EndsWith("{") && code.Substring(0, code.Length - 1).TrimEnd().EndsWith("="))
+		int depth = ParenthesisBalance(code, '(', ')');
+		int assignment = code.IndexOf('=');
+		if (depth <= 0 && assignment > -1 && code.IndexOf('{', assignment) > -1)
 		{
-			open = '{';
-			close = '}';
+			depth = ParenthesisBalance(code, '{', '}');
 		}
-		int depth = ParenthesisBalance(code, open, close);
 		if (depth > 0)
 		{
-			for (int index = lineIndex + 1; index < lines.Count; index++)
-			{
-				string following = lines[index].Trim();
-				if (following.StartsWith("#") || following.IndexOf("//") > -1 || following.IndexOf("/*") > -1)
-				{
-					break;
-				}
-				depth += ParenthesisBalance(following, open, close);
-				if (depth <= 0)
-				{
-					continueLineIndex = index;
-					continueBeyondLineIndex = index + 1 < lines.Count ? index + 1 : -1;
-					return;
-				}
-			}
 			statementContinues = true;
 			return;
 		}
