@@ -13,6 +13,49 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AConstantInAnExpandedMacroIsQualifiedOnce()
+	{
+		string java = PipelineTests.ToJava("#define MAXV 100\r#define MINV -MAXV\r#define RANGE (MAXV - MINV)\rvoid f()\r{\r\tint r = RANGE;\r\tint m = MINV + MAXV;\r}\r");
+		Assert.Contains("\tint r = (DefineConstants.MAXV - -DefineConstants.MAXV);\n\tint m = -DefineConstants.MAXV + DefineConstants.MAXV;\n", java);
+	}
+
+	[Fact]
+	public void AnInitializerListOverSeveralLinesIsOneStatement()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint arr[] = {\r\t\t1, 2,\r\t\t3\r\t};\r\tstd::vector<int> v = {\r\t\t1,\r\t\t2\r\t};\r\tint z = 0;\r}\r");
+		Assert.Contains("\tint[] arr = { 1, 2, 3 };\n\tArrayList<Integer> v = new ArrayList<Integer>(Arrays.asList(1, 2));\n\tint z = 0;\n}", java);
+	}
+
+	[Fact]
+	public void AQualifiedNposBecomesMinusOne()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tif (s.find(\"a\") == std::string::npos)\r\t{\r\t\treturn;\r\t}\r\tint w = std::wstring::npos;\r}\r");
+		Assert.Contains("\tif (s.find(\"a\") == -1)\n", java);
+		Assert.Contains("\tint w = -1;\n", java);
+	}
+
+	[Fact]
+	public void AMacroNamingItselfIsExpandedOnce()
+	{
+		string java = PipelineTests.ToJava("#define SELF SELF + 1\r#define X Y\r#define Y X\rvoid f()\r{\r\tint b = SELF;\r\tint a = X;\r}\r");
+		Assert.Contains("\tint b = SELF + 1;\n\tint a = X;\n", java);
+	}
+
+	[Fact]
+	public void AQualifiedEndlBecomesANewLine()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tstd::cout << \"x\" << std::endl;\r\ty = std::endl;\r}\r");
+		Assert.Contains("\tSystem.out.print(\"x\" + \"\\n\");\n\ty = \"\\n\";\n", java);
+	}
+
+	[Fact]
+	public void AMacroCallOverSeveralLinesIsJoinedBeforeItIsExpanded()
+	{
+		string java = PipelineTests.ToJava("#define MAX(a, b) ((a) > (b) ? (a) : (b))\rvoid f()\r{\r\tint x = MAX(1,\r\t\t2);\r\tint y = g(3,\r\t\t4);\r}\r");
+		Assert.Contains("\tint x = ((1) > (2) ? (1) : (2));\n\tint y = g(3, 4);\n}", java);
+	}
+
+	[Fact]
 	public void AnOpeningBraceOrEmptyBodyEndingAHeaderLineGoesOnLinesOfItsOwn()
 	{
 		string java = PipelineTests.ToJava("struct S {\r\tint i;\r\tvoid f(int j) { \r\t\ti = j;\r\t}\r\tvoid g();\r};\rvoid S::g(){}\r");

@@ -133,24 +133,14 @@ public static partial class _g449
 		{
 			return;
 		}
-		int depth = ParenthesisBalance(code);
+		int depth = ParenthesisBalance(code, '(', ')');
+		int assignment = code.IndexOf('=');
+		if (depth <= 0 && assignment > -1 && code.IndexOf('{', assignment) > -1)
+		{
+			depth = ParenthesisBalance(code, '{', '}');
+		}
 		if (depth > 0)
 		{
-			for (int index = lineIndex + 1; index < lines.Count; index++)
-			{
-				string following = lines[index].Trim();
-				if (following.StartsWith("#") || following.IndexOf("//") > -1 || following.IndexOf("/*") > -1)
-				{
-					break;
-				}
-				depth += ParenthesisBalance(following);
-				if (depth <= 0)
-				{
-					continueLineIndex = index;
-					continueBeyondLineIndex = index + 1 < lines.Count ? index + 1 : -1;
-					return;
-				}
-			}
 			statementContinues = true;
 			return;
 		}
@@ -464,16 +454,16 @@ public static partial class _g449
 		line = _g2940.Copyright_LorriVik_g2961(line) + field + ";";
 	}
 
-	private static int ParenthesisBalance(string code)
+	private static int ParenthesisBalance(string code, char open, char close)
 	{
 		int balance = 0;
 		for (int i = 0; i < code.Length; i++)
 		{
-			if (code[i] == '(' && !_g2940._g2997(code, i))
+			if (code[i] == open && !_g2940._g2997(code, i))
 			{
 				balance++;
 			}
-			else if (code[i] == ')' && !_g2940._g2997(code, i))
+			else if (code[i] == close && !_g2940._g2997(code, i))
 			{
 				balance--;
 			}
