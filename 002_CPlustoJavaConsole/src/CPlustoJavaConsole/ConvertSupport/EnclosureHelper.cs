@@ -12,7 +12,7 @@ internal static class EnclosureHelper
 
 	public static int GetAngleBracketEndPos(string line, int openPos) => _g222._g252(line, openPos);
 
-	public static string GetParameterListText(string line, int openPos) => _g222._g228(line, openPos);
+	public static string GetParameterListText(string line, int openPos) => _g222._g228(line, openPos).Length == 0 ? "" : _g222._g227(line, openPos);
 
 	public static bool IsInsideEnclosure(string line, int position, EnclosureType kind) => _g222.Copyright_LorriVik_g241(line, position, kind);
 }

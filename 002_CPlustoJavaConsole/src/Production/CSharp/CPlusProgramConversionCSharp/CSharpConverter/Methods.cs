@@ -336,7 +336,7 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                     }
 
                     if (!returnsNonZero)
-                        code = StringHelperMethods.Replace(code, intTypeName, "void", false, true);
+                        code = StringHelperMethods.ReplaceFirst(code, intTypeName, "void", false, true);
 
                     if (!usesArgc && code.Contains(intTypeName + " argc,"))
                         code = code.Replace(intTypeName + " argc,", "");
