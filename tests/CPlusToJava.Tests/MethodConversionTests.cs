@@ -30,4 +30,20 @@ public class MethodConversionTests
 		Assert.Contains("\tfor (int v : values)\n", java);
 		Assert.DoesNotContain("[&total]", java);
 	}
+
+	[Fact]
+	public void MainWithUnusedArgcKeepsOnlyTheArgsParameter()
+	{
+		string java = PipelineTests.ToJava("int main(int argc, char **argv)\r{\r\treturn 0;\r}\rvoid h( char **names)\r{\r}");
+		Assert.Contains("\tpublic static void main(String[] args)\n", java);
+		Assert.Contains("void h(String[] names)\n", java);
+	}
+
+	[Fact]
+	public void TemplateHeaderOnItsOwnLineMakesGenericMethodsAndClasses()
+	{
+		string java = PipelineTests.ToJava("template <typename T>\rT maxOf(T a, T b)\r{\r\treturn a > b ? a : b;\r}\rtemplate <typename T,\r\ttypename U>\rclass Box\r{\rpublic:\r\tvoid set(T x)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic static <T> T maxOf(T a, T b)\n\t{\n\t\treturn a > b ? a : b;\n\t}\n", java);
+		Assert.Contains("public class Box<T, U>\n{\n\tpublic final void set(T x)\n", java);
+	}
 }

@@ -393,7 +393,7 @@ public static partial class _g449
 	private static void _g524(ref string line, List<string> lines, int lineIndex, ref string nextLine, ref int nextLineIndex, ref string convertedLineComment)
 	{
 		string header = line.Trim();
-		if (nextLineIndex == -1 || _g222._g230(header, header.IndexOf('<')) != header.Length - 1)
+		if (nextLineIndex == -1 || _g222._g230(header, header.IndexOf('<')) != -1)
 		{
 			return;
 		}
