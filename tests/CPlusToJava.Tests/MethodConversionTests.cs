@@ -46,4 +46,14 @@ public class MethodConversionTests
 		Assert.Contains("\tpublic static <T> T maxOf(T a, T b)\n\t{\n\t\treturn a > b ? a : b;\n\t}\n", java);
 		Assert.Contains("public class Box<T, U>\n{\n\tpublic final void set(T x)\n", java);
 	}
+
+	[Fact]
+	public void ConstAndNoexceptLeaveTheMethodHeaderWithANote()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tint g() const\r\t{\r\t\treturn 1;\r\t}\r\tvirtual int f() const = 0;\r\tconst char *name()\r\t{\r\t\treturn \"x\";\r\t}\r\tvoid h() noexcept\r\t{\r\t}\r};");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: 'const' methods are not available in Java:\n// ORIGINAL LINE: int g() const\n\tpublic final int g()\n", java);
+		Assert.Contains("\tpublic abstract int f();\n", java);
+		Assert.Contains("\tpublic final String name()\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: There is no equivalent in Java to 'noexcept':\n// ORIGINAL LINE: void h() noexcept\n\tpublic final void h()\n", java);
+	}
 }

@@ -405,6 +405,9 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                 RemoveMethodModifersIfFollowingCloseParenthesis(ref code, lastCloseParenthesisIndex);
 
             RemoveCallingConventionModifiers(ref code);
+            RemoveUnavailableMethodModifiers(ref code, methodName, isDeclaration, !isMethodHeader, out _);
+            int methodNameOffset = StringHelperMethods.IndexOfWholeWord(code, methodName, 0, true);
+            RemoveLeadingConstModifiers(ref code, ref methodNameOffset);
 
             int indexOfExplicitParameter = StringHelperMethods.IndexOfWholeWord(code, LanguageKeywords.ThisKeyword + " ", 0, true);
             if (indexOfExplicitParameter > -1)
