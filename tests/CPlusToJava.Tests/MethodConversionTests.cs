@@ -56,4 +56,12 @@ public class MethodConversionTests
 		Assert.Contains("\tpublic final String name()\n", java);
 		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: There is no equivalent in Java to 'noexcept':\n// ORIGINAL LINE: void h() noexcept\n\tpublic final void h()\n", java);
 	}
+
+	[Fact]
+	public void FunctionPointerParameterBecomesAFunctionalInterfaceNamedAfterIt()
+	{
+		string java = PipelineTests.ToJava("class K\r{\rpublic:\r\tvoid each(void (*visit)(int), int n)\r\t{\r\t}\r};");
+		Assert.Contains("\t@FunctionalInterface\n\tinterface visitDelegate\n\t{\n\t\tvoid invoke(int unnamedParameter);\n\t}\n", java);
+		Assert.Contains("\tpublic final void each(visitDelegate visit, int n)\n", java);
+	}
 }

@@ -16,7 +16,7 @@ internal static class TypeAnalysis
 
 	public static bool IsPotentialCPPFunctionDefinition(string parameter, bool convertToPointerSyntax, out string convertedDeclaration) => DeclarationAnalysis.IsFunctionPointerDeclaration(parameter, convertToPointerSyntax, out convertedDeclaration);
 
-	public static string ExtractFunctionNameFromPotentialCPPFunctionDefinition(string functionDefinition) => DeclarationAnalysis.GetFunctionPointerAlias(functionDefinition, out int _);
+	public static string ExtractFunctionNameFromPotentialCPPFunctionDefinition(string functionDefinition) => DeclarationAnalysis.GetMethodName(functionDefinition);
 
 	public static bool IsArrayExpression(string name, List<string> lines, int startIndex, bool restrictToScope) => DeclarationAnalysis.IsVariableIncremented(name, lines, startIndex, restrictToScope);
 
