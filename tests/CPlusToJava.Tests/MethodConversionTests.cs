@@ -64,4 +64,12 @@ public class MethodConversionTests
 		Assert.Contains("\t@FunctionalInterface\n\tinterface visitDelegate\n\t{\n\t\tvoid invoke(int unnamedParameter);\n\t}\n", java);
 		Assert.Contains("\tpublic final void each(visitDelegate visit, int n)\n", java);
 	}
+
+	[Fact]
+	public void FunctionPointerFieldIsDeclaredWithoutConstruction()
+	{
+		string java = PipelineTests.ToJava("class W\r{\r\tint (*op)(int, int);\r};");
+		Assert.Contains("\t@FunctionalInterface\n\tprivate interface opDelegate\n\t{\n\t\tint invoke(int unnamedParameter, int unnamedParameter2);\n\t}\n", java);
+		Assert.Contains("\tprivate opDelegate op;\n", java);
+	}
 }
