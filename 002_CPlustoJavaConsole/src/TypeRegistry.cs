@@ -62,7 +62,7 @@ internal sealed partial class TypeRegistry
 		}
 
 		CurrentType = new TypeEntry(name, fullName, typeParameters, category, baseClasses);
-		types.Add(CurrentType);
+		types.Add(currentType);
 		_g4083._g3940.Copyright_LorriVik_g3036(fullName, typeParameterCount);
 	}
 
