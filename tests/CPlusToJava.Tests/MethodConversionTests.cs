@@ -72,4 +72,12 @@ public class MethodConversionTests
 		Assert.Contains("\t@FunctionalInterface\n\tprivate interface opDelegate\n\t{\n\t\tint invoke(int unnamedParameter, int unnamedParameter2);\n\t}\n", java);
 		Assert.Contains("\tprivate opDelegate op;\n", java);
 	}
+
+	[Fact]
+	public void NonVirtualMethodWithAConstParameterIsStillFinal()
+	{
+		string java = PipelineTests.ToJava("class B\r{\rpublic:\r\tvoid g(const int &v)\r\t{\r\t}\r\tvirtual void h(const int &v)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic final void g(final int v)\n", java);
+		Assert.Contains("\tpublic void h(final int v)\n", java);
+	}
 }

@@ -1442,7 +1442,7 @@ sealed partial class _g3862
 		}
 		bool hasVirtual = _g2940.Copyright_LorriVik_g2991(line, _g1017.Copyright_LorriVik_g1071, 0, true) > -1;
 		bool hasOverride = _g2940.Copyright_LorriVik_g2991(line, _g1017._g1050, 0, true) > -1;
-		bool hasFinal = _g2940.Copyright_LorriVik_g2991(line, _g1017._g1035, 0, true) > -1;
+		bool hasFinal = _g2940.Copyright_LorriVik_g2991(line, _g1017._g1035, 0, true) > -1 && _g2940.Copyright_LorriVik_g2991(line, _g1017._g1035, 0, true) < line.IndexOf('(');
 		if (hasVirtual)
 		{
 			if (hasFinal)
