@@ -80,4 +80,12 @@ public class MethodConversionTests
 		Assert.Contains("\tpublic final void g(final int v)\n", java);
 		Assert.Contains("\tpublic void h(final int v)\n", java);
 	}
+
+	[Fact]
+	public void ParameterUsagesAreConvertedLikeLocals()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\r#include <string>\rvoid f(std::vector<int> v, std::string s)\r{\r\tv.push_back(1);\r\tbool e = s.empty();\r}");
+		Assert.Contains("\tv.add(1);\n", java);
+		Assert.Contains("\tboolean e = s.isEmpty();\n", java);
+	}
 }
