@@ -61,8 +61,9 @@ internal sealed partial class TypeRegistry
 			return;
 		}
 
-		CurrentType = new TypeEntry(name, fullName, typeParameters, category, baseClasses);
-		types.Add(currentType);
+		TypeEntry type = new TypeEntry(name, fullName, typeParameters, category, baseClasses);
+		CurrentType = type;
+		types.Add(type);
 		_g4083._g3940.Copyright_LorriVik_g3036(fullName, typeParameterCount);
 	}
 
