@@ -88,4 +88,13 @@ public class MethodConversionTests
 		Assert.Contains("\tv.add(1);\n", java);
 		Assert.Contains("\tboolean e = s.isEmpty();\n", java);
 	}
+
+	[Fact]
+	public void EllipsisParameterBecomesTheLegacyParamArray()
+	{
+		string java = PipelineTests.ToJava("int sum(int count, ...)\r{\r\tva_list args;\r\tva_start(args, count);\r\tint first = va_arg(args, int);\r\tva_end(args);\r\treturn first;\r}");
+		Assert.Contains("int sum(int count, Object... legacyParamArray)\n", java);
+		Assert.Contains("\tint paramCount = -1;\n", java);
+		Assert.Contains("\tint first = (int)legacyParamArray[paramCount];\n", java);
+	}
 }

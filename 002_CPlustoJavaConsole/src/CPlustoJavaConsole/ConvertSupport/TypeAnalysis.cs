@@ -27,7 +27,7 @@ internal static class TypeAnalysis
 
 	public static bool IsVarArgs(string parameterDeclaration)
 	{
-		return Copyright_LorriVik_g2916._g2924(parameterDeclaration.Trim(), "...");
+		return parameterDeclaration.Trim() != "..." && parameterDeclaration.IndexOf("...") > -1;
 	}
 
 	public static bool IsStringType(string typeName)
