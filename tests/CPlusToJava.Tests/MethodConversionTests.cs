@@ -30,4 +30,71 @@ public class MethodConversionTests
 		Assert.Contains("\tfor (int v : values)\n", java);
 		Assert.DoesNotContain("[&total]", java);
 	}
+
+	[Fact]
+	public void MainWithUnusedArgcKeepsOnlyTheArgsParameter()
+	{
+		string java = PipelineTests.ToJava("int main(int argc, char **argv)\r{\r\treturn 0;\r}\rvoid h( char **names)\r{\r}");
+		Assert.Contains("\tpublic static void main(String[] args)\n", java);
+		Assert.Contains("void h(String[] names)\n", java);
+	}
+
+	[Fact]
+	public void TemplateHeaderOnItsOwnLineMakesGenericMethodsAndClasses()
+	{
+		string java = PipelineTests.ToJava("template <typename T>\rT maxOf(T a, T b)\r{\r\treturn a > b ? a : b;\r}\rtemplate <typename T,\r\ttypename U>\rclass Box\r{\rpublic:\r\tvoid set(T x)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic static <T> T maxOf(T a, T b)\n\t{\n\t\treturn a > b ? a : b;\n\t}\n", java);
+		Assert.Contains("public class Box<T, U>\n{\n\tpublic final void set(T x)\n", java);
+	}
+
+	[Fact]
+	public void ConstAndNoexceptLeaveTheMethodHeaderWithANote()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tint g() const\r\t{\r\t\treturn 1;\r\t}\r\tvirtual int f() const = 0;\r\tconst char *name()\r\t{\r\t\treturn \"x\";\r\t}\r\tvoid h() noexcept\r\t{\r\t}\r};");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: 'const' methods are not available in Java:\n// ORIGINAL LINE: int g() const\n\tpublic final int g()\n", java);
+		Assert.Contains("\tpublic abstract int f();\n", java);
+		Assert.Contains("\tpublic final String name()\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: There is no equivalent in Java to 'noexcept':\n// ORIGINAL LINE: void h() noexcept\n\tpublic final void h()\n", java);
+	}
+
+	[Fact]
+	public void FunctionPointerParameterBecomesAFunctionalInterfaceNamedAfterIt()
+	{
+		string java = PipelineTests.ToJava("class K\r{\rpublic:\r\tvoid each(void (*visit)(int), int n)\r\t{\r\t}\r};");
+		Assert.Contains("\t@FunctionalInterface\n\tinterface visitDelegate\n\t{\n\t\tvoid invoke(int unnamedParameter);\n\t}\n", java);
+		Assert.Contains("\tpublic final void each(visitDelegate visit, int n)\n", java);
+	}
+
+	[Fact]
+	public void FunctionPointerFieldIsDeclaredWithoutConstruction()
+	{
+		string java = PipelineTests.ToJava("class W\r{\r\tint (*op)(int, int);\r};");
+		Assert.Contains("\t@FunctionalInterface\n\tprivate interface opDelegate\n\t{\n\t\tint invoke(int unnamedParameter, int unnamedParameter2);\n\t}\n", java);
+		Assert.Contains("\tprivate opDelegate op;\n", java);
+	}
+
+	[Fact]
+	public void NonVirtualMethodWithAConstParameterIsStillFinal()
+	{
+		string java = PipelineTests.ToJava("class B\r{\rpublic:\r\tvoid g(const int &v)\r\t{\r\t}\r\tvirtual void h(const int &v)\r\t{\r\t}\r};");
+		Assert.Contains("\tpublic final void g(final int v)\n", java);
+		Assert.Contains("\tpublic void h(final int v)\n", java);
+	}
+
+	[Fact]
+	public void ParameterUsagesAreConvertedLikeLocals()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\r#include <string>\rvoid f(std::vector<int> v, std::string s)\r{\r\tv.push_back(1);\r\tbool e = s.empty();\r}");
+		Assert.Contains("\tv.add(1);\n", java);
+		Assert.Contains("\tboolean e = s.isEmpty();\n", java);
+	}
+
+	[Fact]
+	public void EllipsisParameterBecomesTheLegacyParamArray()
+	{
+		string java = PipelineTests.ToJava("int sum(int count, ...)\r{\r\tva_list args;\r\tva_start(args, count);\r\tint first = va_arg(args, int);\r\tva_end(args);\r\treturn first;\r}");
+		Assert.Contains("int sum(int count, Object... legacyParamArray)\n", java);
+		Assert.Contains("\tint paramCount = -1;\n", java);
+		Assert.Contains("\tint first = (int)legacyParamArray[paramCount];\n", java);
+	}
 }

@@ -336,7 +336,7 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                     }
 
                     if (!returnsNonZero)
-                        code = StringHelperMethods.Replace(code, intTypeName, "void", false, true);
+                        code = StringHelperMethods.ReplaceFirst(code, intTypeName, "void", false, true);
 
                     if (!usesArgc && code.Contains(intTypeName + " argc,"))
                         code = code.Replace(intTypeName + " argc,", "");
@@ -405,6 +405,9 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                 RemoveMethodModifersIfFollowingCloseParenthesis(ref code, lastCloseParenthesisIndex);
 
             RemoveCallingConventionModifiers(ref code);
+            RemoveUnavailableMethodModifiers(ref code, methodName, isDeclaration, !isMethodHeader, out _);
+            int methodNameOffset = StringHelperMethods.IndexOfWholeWord(code, methodName, 0, true);
+            RemoveLeadingConstModifiers(ref code, ref methodNameOffset);
 
             int indexOfExplicitParameter = StringHelperMethods.IndexOfWholeWord(code, LanguageKeywords.ThisKeyword + " ", 0, true);
             if (indexOfExplicitParameter > -1)
