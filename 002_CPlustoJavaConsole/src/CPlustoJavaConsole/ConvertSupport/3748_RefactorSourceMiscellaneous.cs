@@ -603,6 +603,11 @@ internal static partial class MethodSignatureConversion
 					}
 
 					TypeRegistry.Instance.AddType(methodName, classNameFinalForm, DataTypeKind.FunctionPointerType, (List<FunctionPointerMember>)null);
+					TypeEntry functionPointerType = TypeRegistry.Instance.FindExactType(classNameFinalForm);
+					if (functionPointerType != null && functionPointerType.Signature.Length == 0)
+					{
+						functionPointerType.SetSignature(line, false);
+					}
 
 					if (addToFileDeclarations)
 					{

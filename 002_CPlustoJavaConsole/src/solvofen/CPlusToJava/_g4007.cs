@@ -32,6 +32,8 @@ internal sealed class _g4007 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", false);
 		if (className.Length > 0 && IsStatic)
 			RenameAfter(ref line, className + ".", false);
+		if (!firstPass && Kind == _g583.FunctionPointerType)
+			ConvertFunctionPointerCalls(ref line);
 	}
 
 	public void _g4014(ref string line, string outerClassName, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
@@ -68,6 +70,14 @@ internal sealed class _g4007 : _g689
 			ConvertTypeHelper.ConvertUsage(usageConverter, ref line, isDeclaration, null, ref operatorSearchIndex, ref start, ref end, false);
 			position = end - 1;
 		}
+		ConvertFunctionPointerCalls(ref line);
+	}
+
+	private void ConvertFunctionPointerCalls(ref string line)
+	{
+		if (usageConverter == null)
+			usageConverter = new ConvertTypeHelper(Copyright_LorriVik_g696.Copyright_LorriVik_g416, Copyright_LorriVik_g696._g3998, Copyright_LorriVik_g696._g3999, Kind, Copyright_LorriVik_g696.IsLibraryType, Copyright_LorriVik_g696._g3858, Copyright_LorriVik_g696._g418);
+		usageConverter.ConvertFunctionPointerCalls(ref line, new VariableInfo(IsRenamed ? _g3972 : Name, Copyright_LorriVik_g696.Copyright_LorriVik_g416, 0, 0), null, IsStatic, "");
 	}
 
 	private void ConvertOperatorUsages(ref string line, List<string> lines, ref int index)
