@@ -107,4 +107,12 @@ public class MethodConversionTests
 		Assert.Contains("\t\top.invoke(3);\n", java);
 		Assert.Contains("\t\tg.invoke(4);\n", java);
 	}
+
+	[Fact]
+	public void ArgumentsForReferenceParametersPassThroughARefObjectAndAreWrittenBack()
+	{
+		string java = PipelineTests.ToJava("class Counter\r{\rpublic:\r\tvoid inc(int &n)\r\t{\r\t\tn = n + 1;\r\t}\r\tvoid run()\r\t{\r\t\tint x = 1;\r\t\tinc(x);\r\t\tif (x > 0)\r\t\t\tinc(x);\r\t}\r};");
+		Assert.Contains("\t\tint x = 1;\n\t\tRefObject<Integer> tempRef_x = new RefObject<Integer>(x);\n\t\tinc(tempRef_x);\n\t\tx = tempRef_x.argValue;\n", java);
+		Assert.Contains("\t\tif (x > 0)\n\t\t{\n\t\t\tRefObject<Integer> tempRef_x2 = new RefObject<Integer>(x);\n\t\t\tinc(tempRef_x2);\n\t\t\tx = tempRef_x2.argValue;\n\t\t}\n", java);
+	}
 }

@@ -7,6 +7,6 @@ public enum _g3104
 	WhileBlock,
 	DoWhileBlock,
 	SwitchBlock,
-	NoBlock,
-	OtherBlock
+	OtherBlock,
+	NoBlock = None
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 internal sealed class _g3959 : _g689
@@ -10,6 +11,7 @@ internal sealed class _g3959 : _g689
 	public bool IsDeclspecProperty { get; }
 	public bool HasParameterTypeOverload { get; private set; }
 	public bool HasStaticOverload { get; private set; }
+	private readonly MethodMappingInfo referenceArguments;
 
 	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, bool isStatic, int argumentCount, int requiredArgumentCount,
 		IReadOnlyList<_g3848> parameters, bool isVirtual, string returnType, string typeParameters, string throwsClause, bool isAbstract, bool isDeclspecProperty, bool isOperator,
@@ -21,6 +23,8 @@ internal sealed class _g3959 : _g689
 		IsVirtual = isVirtual;
 		IsAbstract = isAbstract;
 		IsDeclspecProperty = isDeclspecProperty;
+		if (parameters != null && parameters.Any(parameter => parameter._g3849))
+			referenceArguments = new MethodMappingInfo(name, shortClassName, shortClassName, shortClassName == "Globals", false, shortClassName != "Globals", argumentCount, requiredArgumentCount, parameters, false, "", "", "", false, false, false, false, kind, _g4082.None, "", true, true, false);
 	}
 
 	public override string Name => _g695._g402;
@@ -44,6 +48,8 @@ internal sealed class _g3959 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", true);
 		if (!isDeclaration && !firstPass)
 			CompleteCalls(ref line);
+		if (!isDeclaration && !firstPass && referenceArguments != null)
+			referenceArguments.ConvertCalls(ref line, className, className, builder, lines, ref index, isDeclaration, false, context);
 		if (!firstPass)
 			ConvertMethodReferences(ref line, className);
 	}

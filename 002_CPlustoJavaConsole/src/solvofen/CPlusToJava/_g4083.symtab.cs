@@ -67,7 +67,8 @@ internal sealed partial class _g4083
 
 	public bool _g3058(string methodName)
 	{
-		return FindMethod(_g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 : GlobalsClassName, methodName) != null;
+		_g3959 method = FindMethod(_g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 : GlobalsClassName, methodName);
+		return method != null && method.Conflict != _g4082.None;
 	}
 
 	public bool _g3059(string methodName, string convertedName)
