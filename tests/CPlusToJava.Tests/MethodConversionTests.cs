@@ -111,8 +111,9 @@ public class MethodConversionTests
 	[Fact]
 	public void ArgumentsForReferenceParametersPassThroughARefObjectAndAreWrittenBack()
 	{
-		string java = PipelineTests.ToJava("class Counter\r{\rpublic:\r\tvoid inc(int &n)\r\t{\r\t\tn = n + 1;\r\t}\r\tvoid run()\r\t{\r\t\tint x = 1;\r\t\tinc(x);\r\t\tif (x > 0)\r\t\t\tinc(x);\r\t}\r};");
+		string java = PipelineTests.ToJava("class Counter\r{\rpublic:\r\tvoid inc(int &n)\r\t{\r\t\tn = n + 1;\r\t}\r\tvoid run()\r\t{\r\t\tint x = 1;\r\t\tinc(x);\r\t\tif (x > 0)\r\t\t\tinc(x);\r\t}\r\tint get(int &n)\r\t{\r\t\tn = 0;\r\t\treturn n;\r\t}\r\tint last()\r\t{\r\t\tint y = 1;\r\t\treturn get(y);\r\t}\r};");
 		Assert.Contains("\t\tint x = 1;\n\t\tRefObject<Integer> tempRef_x = new RefObject<Integer>(x);\n\t\tinc(tempRef_x);\n\t\tx = tempRef_x.argValue;\n", java);
 		Assert.Contains("\t\tif (x > 0)\n\t\t{\n\t\t\tRefObject<Integer> tempRef_x2 = new RefObject<Integer>(x);\n\t\t\tinc(tempRef_x2);\n\t\t\tx = tempRef_x2.argValue;\n\t\t}\n", java);
+		Assert.Contains("\t\tRefObject<Integer> tempRef_y = new RefObject<Integer>(y);\n\t\tvar tempVar = get(tempRef_y);\n\t\ty = tempRef_y.argValue;\n\t\treturn tempVar;\n", java);
 	}
 }
