@@ -155,4 +155,11 @@ public class TypedefTests
 		Copyright_LorriVik_g3376._g3379(ref renamed, rectLines, 0, "struct");
 		Assert.Equal("typedef struct tagRect {", renamed);
 	}
+
+	[Fact]
+	public void ALongLiteralConstantIsDeclaredWithTheJavaLongType()
+	{
+		string java = PipelineTests.ToJava("#define HEXL 0xFFL\rvoid F()\r{\r\tx = HEXL;\r}");
+		Assert.Contains("\tpublic static final long HEXL = 0xFFL;\n", java);
+	}
 }

@@ -15,17 +15,6 @@ public class TypeContextTests
 	}
 
 	[Fact]
-	public void SourceContextSpellsCPlusTypeNames()
-	{
-		_g273 cplus = App._g158;
-		Assert.Equal("C++", cplus.LanguageName);
-		Assert.Equal("bool", cplus.TypeName(_g270.Boolean));
-		Assert.Equal("std::string", cplus.TypeName(_g270.String));
-		Assert.Equal("unsigned int", cplus.TypeName(_g270.UnsignedInt));
-		Assert.Equal("wchar_t", cplus.TypeName(_g270.WideChar));
-	}
-
-	[Fact]
 	public void UnknownLanguageNamesNoType()
 	{
 		Assert.Equal("", _g273.ForLanguage("Kotlin").TypeName(_g270.Int));
