@@ -95,6 +95,7 @@ internal sealed partial class TypeRegistry
 			javaName = "";
 		}
 		variables[name] = typeName + templateArguments + arrayBrackets;
+		_g4083._g3940._g4085(name, typeName, lambdaIndex, isPointer, isReference, _g4083._g3940._g920(typeName), isString, templateArguments, arrayBrackets, isConst);
 		return new ParameterEntry(name, typeName, lambdaIndex, isPointer, isReference, kind, isString, templateArguments, arrayBrackets, javaName);
 	}
 

@@ -9,4 +9,11 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("void F()\r{\r\tint f = static_cast<int>(g);\r\tint h = (int)k;\r}");
 		Assert.Contains("\tint f = (int)g;\n\tint h = (int)k;\n", java);
 	}
+
+	[Fact]
+	public void ContainerAndStringMembersOfParametersAndFieldsBecomeJavaCalls()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\r#include <string>\rclass Bag\r{\r\tstd::vector<int> items;\r\tstd::string name;\r\tvoid Add(std::vector<int>& target, const std::string& label, int x)\r\t{\r\t\ttarget.push_back(x);\r\t\titems.push_back(x);\r\t\tthis->items.pop_back();\r\t\tint n = label.size();\r\t\tbool e = name.empty();\r\t}\r};");
+		Assert.Contains("\t\ttarget.argValue.add(x);\n\t\titems.add(x);\n\t\tthis.items.remove(this.items.size() - 1);\n\t\tint n = label.length();\n\t\tboolean e = name.isEmpty();\n", java);
+	}
 }

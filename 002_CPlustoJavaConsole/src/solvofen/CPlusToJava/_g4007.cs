@@ -32,6 +32,11 @@ internal sealed class _g4007 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", false);
 		if (className.Length > 0 && IsStatic)
 			RenameAfter(ref line, className + ".", false);
+		if (!firstPass && !_g4083._g3940._g3055(Name))
+		{
+			ConvertUsages(ref line, isDeclaration);
+			ConvertOperatorUsages(ref line, lines, ref index);
+		}
 	}
 
 	public void _g4014(ref string line, string outerClassName, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
@@ -61,9 +66,13 @@ internal sealed class _g4007 : _g689
 		int position = -1;
 		while ((position = _g2940.Copyright_LorriVik_g2991(line, usedName, position + 1, true)) > -1)
 		{
-			if (IsMemberAccess(line, position))
-				continue;
 			int start = position;
+			if (IsMemberAccess(line, position))
+			{
+				if (!IsField || !line.Substring(0, position).EndsWith(_g1017._g1063 + "."))
+					continue;
+				start = position - _g1017._g1063.Length - 1;
+			}
 			int end = position + usedName.Length;
 			ConvertTypeHelper.ConvertUsage(usageConverter, ref line, isDeclaration, null, ref operatorSearchIndex, ref start, ref end, false);
 			position = end - 1;
