@@ -60,7 +60,7 @@ public class CollectionsTests
 		line = "t = s.substr(1, n);";
 		start = 4; end = 5;
 		MemberUsageConverter.ConvertStringUsage(ref line, "s", ref start, ref end);
-		Assert.Equal("t = s.substring(1, 1 + n);", line);
+		Assert.Equal("t = s.substring(1, n);", line);
 		line = "c = s[2];";
 		MemberUsageConverter.ConvertStringUsage(ref line, "s", ref start, ref end);
 		Assert.Equal("c = s.charAt(2);", line);

@@ -16,4 +16,13 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <vector>\r#include <string>\rclass Bag\r{\r\tstd::vector<int> items;\r\tstd::string name;\r\tvoid Add(std::vector<int>& target, const std::string& label, int x)\r\t{\r\t\ttarget.push_back(x);\r\t\titems.push_back(x);\r\t\tthis->items.pop_back();\r\t\tint n = label.size();\r\t\tbool e = name.empty();\r\t}\r};");
 		Assert.Contains("\t\ttarget.argValue.add(x);\n\t\titems.add(x);\n\t\tthis.items.remove(this.items.size() - 1);\n\t\tint n = label.length();\n\t\tboolean e = name.isEmpty();\n", java);
 	}
+
+	[Fact]
+	public void SubstrKeepsOneEndIndexAndCharacterStringsAreReadThroughCharAt()
+	{
+		string java = PipelineTests.ToJava("#include <string>\rvoid F(std::string s, const char* name)\r{\r\tstd::string u = s.substr(a, b);\r\tchar arr[] = \"ghi\";\r\tchar c = arr[1];\r\tconst char* q = \"abc\";\r\tchar d = q[2] + name[0];\r}");
+		Assert.Contains("\tString u = s.substring(a, a + b);\n", java);
+		Assert.Contains("\tchar c = arr.charAt(1);\n", java);
+		Assert.Contains("\tchar d = q.charAt(2) + name.charAt(0);\n", java);
+	}
 }

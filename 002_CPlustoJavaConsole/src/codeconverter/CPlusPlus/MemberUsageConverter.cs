@@ -8,7 +8,7 @@ internal static class MemberUsageConverter
 	private static readonly Dictionary<string, string> StackMethods = new Dictionary<string, string> { { "emplace", "push" }, { "top", "peek" }, { "empty", "isEmpty" } };
 	private static readonly Dictionary<string, string> MapMethods = new Dictionary<string, string> { { "erase", "remove" }, { "count", "containsKey" }, { "at", "get" }, { "empty", "isEmpty" } };
 	private static readonly Dictionary<string, string> SetMethods = new Dictionary<string, string> { { "insert", "add" }, { "emplace", "add" }, { "erase", "remove" }, { "count", "contains" }, { "empty", "isEmpty" } };
-	private static readonly Dictionary<string, string> StringMethods = new Dictionary<string, string> { { "size", "length" }, { "empty", "isEmpty" }, { "find", "indexOf" }, { "rfind", "lastIndexOf" }, { "at", "charAt" }, { "compare", "compareTo" } };
+	private static readonly Dictionary<string, string> StringMethods = new Dictionary<string, string> { { "size", "length" }, { "substr", "substring" }, { "empty", "isEmpty" }, { "find", "indexOf" }, { "rfind", "lastIndexOf" }, { "at", "charAt" }, { "compare", "compareTo" } };
 	private static readonly Dictionary<string, string> ExceptionMethods = new Dictionary<string, string> { { "what", "getMessage" } };
 	private static readonly Dictionary<string, string> ClassMethods = new Dictionary<string, string> { { "name", "getName" } };
 	private static readonly Dictionary<string, string> PairMembers = new Dictionary<string, string> { { "first", "getKey()" }, { "second", "getValue()" } };
@@ -151,25 +151,27 @@ internal static class MemberUsageConverter
 				ReplaceMemberCall(ref line, accessStart, closeIndex, "");
 				return;
 			}
-			if (member == "substr")
-			{
-				string[] arguments = StringHelperCPlus.GetCommaSeparatedListFromParenthesesQuoteOrTemplateArgumentSeparator(argument, ',', true);
-				string substring = arguments.Length == 2 ? arguments[0] + ", " + arguments[0] + " + " + arguments[1] : argument;
-				ReplaceMemberCall(ref line, accessStart, closeIndex, ".substring(" + substring + ")");
-				return;
-			}
 		}
-		if (_g2940._g3005(line, end) == '[')
+		if (ConvertCharacterAccess(ref line, end))
 		{
-			int openBracket = line.IndexOf('[', end);
-			int closeBracket = _g222._g230(line, openBracket);
-			if (closeBracket > -1 && !IsAssignedTo(line, closeBracket + 1))
-			{
-				line = line.Substring(0, end) + ".charAt(" + line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim() + ")" + line.Substring(closeBracket + 1);
-			}
 			return;
 		}
 		RenameMemberCall(ref line, end, StringMethods);
+	}
+
+	public static bool ConvertCharacterAccess(ref string line, int end)
+	{
+		if (_g2940._g3005(line, end) != '[')
+		{
+			return false;
+		}
+		int openBracket = line.IndexOf('[', end);
+		int closeBracket = _g222._g230(line, openBracket);
+		if (closeBracket > -1 && !IsAssignedTo(line, closeBracket + 1))
+		{
+			line = line.Substring(0, end) + ".charAt(" + line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim() + ")" + line.Substring(closeBracket + 1);
+		}
+		return true;
 	}
 
 	private static bool ConvertIndexer(ref string line, string expression, int end, string getMethod, string setMethod)

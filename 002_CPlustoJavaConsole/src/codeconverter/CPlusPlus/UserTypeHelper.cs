@@ -92,7 +92,7 @@ internal static partial class UserTypeHelper
 
 	public static void ConvertCharPointerDereference(ref string line, ref int start, ref int end)
 	{
-		if (!IsPrecededByUnaryOperator(line, start, '*', out int operatorIndex))
+		if (MemberUsageConverter.ConvertCharacterAccess(ref line, end) || !IsPrecededByUnaryOperator(line, start, '*', out int operatorIndex))
 		{
 			return;
 		}
