@@ -25,4 +25,11 @@ public class TypeConversionTests
 		Assert.Contains("\tchar c = arr.charAt(1);\n", java);
 		Assert.Contains("\tchar d = q.charAt(2) + name.charAt(0);\n", java);
 	}
+
+	[Fact]
+	public void OverloadedOperatorsOnParametersAndFieldsBecomeMethodCalls()
+	{
+		string java = PipelineTests.ToJava("class Money\r{\rpublic:\r\tMoney operator+(const Money& other) const;\r\tbool operator!() const;\r\tMoney& operator+=(const Money& other);\r};\r\rMoney Money::operator+(const Money& other) const\r{\r\treturn other;\r}\r\rbool Money::operator!() const\r{\r\treturn false;\r}\r\rMoney& Money::operator+=(const Money& other)\r{\r\treturn *this;\r}\r\rclass Wallet\r{\r\tMoney total;\r\tvoid Add(const Money& m)\r\t{\r\t\ttotal += m;\r\t\tMoney s = m + total;\r\t\tif (!m)\r\t\t{\r\t\t}\r\t}\r};");
+		Assert.Contains("\t\ttotal.addAssignment(m);\n\t\tMoney s = m.add(total);\n\t\tif (m.not())\n", java);
+	}
 }
