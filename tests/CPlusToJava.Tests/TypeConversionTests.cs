@@ -32,4 +32,12 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("class Money\r{\rpublic:\r\tMoney operator+(const Money& other) const;\r\tbool operator!() const;\r\tMoney& operator+=(const Money& other);\r};\r\rMoney Money::operator+(const Money& other) const\r{\r\treturn other;\r}\r\rbool Money::operator!() const\r{\r\treturn false;\r}\r\rMoney& Money::operator+=(const Money& other)\r{\r\treturn *this;\r}\r\rclass Wallet\r{\r\tMoney total;\r\tvoid Add(const Money& m)\r\t{\r\t\ttotal += m;\r\t\tMoney s = m + total;\r\t\tif (!m)\r\t\t{\r\t\t}\r\t}\r};");
 		Assert.Contains("\t\ttotal.addAssignment(m);\n\t\tMoney s = m.add(total);\n\t\tif (m.not())\n", java);
 	}
+
+	[Fact]
+	public void AnArrayOfObjectsIsFilledThroughTheArraysHelperClassWhichIsAdded()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tint x;\r};\rclass Bar\r{\r\tFoo items[3];\r};");
+		Assert.Contains("\tprivate Foo[] items = Arrays.initializeWithDefaultFooInstances(3);\n", java);
+		Assert.Contains("public final class Arrays\n{\n\tpublic static Foo[] initializeWithDefaultFooInstances(int length)\n", java);
+	}
 }
