@@ -40,4 +40,12 @@ public class TypeConversionTests
 		Assert.Contains("\tprivate Foo[] items = Arrays.initializeWithDefaultFooInstances(3);\n", java);
 		Assert.Contains("public final class Arrays\n{\n\tpublic static Foo[] initializeWithDefaultFooInstances(int length)\n", java);
 	}
+
+	[Fact]
+	public void AVectorBuiltWithASizeIsFilledThroughTheVectorHelper()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rvoid F(int n)\r{\r\tstd::vector<std::vector<int>> grid(3, std::vector<int>(4, 0));\r\tstd::vector<int> v(10);\r\tstd::vector<int> w(n, 7);\r\tstd::vector<int> c(v);\r}");
+		Assert.Contains("\tArrayList<ArrayList<Integer>> grid = VectorHelper.nestedArrayList(3, 4, 0);\n\tArrayList<Integer> v = VectorHelper.initializedArrayList(10, 0);\n\tArrayList<Integer> w = VectorHelper.initializedArrayList(n, 7);\n\tArrayList<Integer> c = new ArrayList<Integer>(v);\n", java);
+		Assert.Contains("public final class VectorHelper", java);
+	}
 }

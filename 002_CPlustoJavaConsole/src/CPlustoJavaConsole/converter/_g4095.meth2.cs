@@ -68,7 +68,7 @@ internal static partial class _g4095
 		{
 			return;
 		}
-		Match match = Regex.Match(line, @"^(?<indent>\s*)(?<type>(?:std::)?(?:vector|ArrayList)\s*<(?<element>[^;()<>]*(?:<[^;()<>]*>[^;()<>]*)*)>)\s+(?<name>[A-Za-z_]\w*)\s*\((?<args>[^;]*)\)\s*;\s*$");
+		Match match = Regex.Match(line, @"^(?<indent>\s*)(?<type>(?:std::)?(?:vector|ArrayList)\s*<(?<element>[^;()<>]*(?:<[^;()<>]*>[^;()<>]*)*)>)\s+(?<name>[A-Za-z_]\w*)\s*(?:=\s*new\s+(?:std::)?(?:vector|ArrayList)\s*<[^;]*?>\s*)?\((?<args>[^;]*)\)\s*;\s*$");
 		if (!match.Success)
 		{
 			return;
@@ -78,10 +78,16 @@ internal static partial class _g4095
 		{
 			return;
 		}
+		if (arguments.Length == 1 && _g4083._g3940._g922(arguments[0], out _g4007 source) && _g2893.Copyright_LorriVik_g2906(source.Copyright_LorriVik_g696.Copyright_LorriVik_g416))
+		{
+			return;
+		}
 		string element = match.Groups["element"].Value.Trim();
 		string value = arguments.Length == 2 ? arguments[1].Trim() : DefaultValue(element);
 		string type = match.Groups["type"].Value;
-		line = match.Groups["indent"].Value + type + " " + match.Groups["name"].Value + " = " + HelperClasses.VectorHelperClassNamePackageQualified + ".initializedArrayList(" + arguments[0].Trim() + ", " + value + ");";
+		Match inner = Regex.Match(value, @"^(?:std::)?(?:vector|ArrayList)\s*<[^;]*?>\s*\((?<args>[^;]*)\)$");
+		string creation = inner.Success ? ".nestedArrayList(" + arguments[0].Trim() + ", " + inner.Groups["args"].Value.Trim() + ");" : ".initializedArrayList(" + arguments[0].Trim() + ", " + value + ");";
+		line = match.Groups["indent"].Value + type + " " + match.Groups["name"].Value + " = " + HelperClasses.VectorHelperClassNamePackageQualified + creation;
 		_g3817._g3825(Copyright_LorriVik_g3816.VectorHelper);
 	}
 
