@@ -48,4 +48,12 @@ public class TypeConversionTests
 		Assert.Contains("\tArrayList<ArrayList<Integer>> grid = VectorHelper.nestedArrayList(3, 4, 0);\n\tArrayList<Integer> v = VectorHelper.initializedArrayList(10, 0);\n\tArrayList<Integer> w = VectorHelper.initializedArrayList(n, 7);\n\tArrayList<Integer> c = new ArrayList<Integer>(v);\n", java);
 		Assert.Contains("public final class VectorHelper", java);
 	}
+
+	[Fact]
+	public void SwapAndNumericLimitsAreReadAfterTheMainPassQualifiedThem()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rvoid F()\r{\r\tstd::vector<int> v;\r\tstd::vector<int> u;\r\tstd::swap(v, u);\r\tint big = std::numeric_limits<int>::max();\r\tdouble lo = std::numeric_limits<double>::lowest();\r}");
+		Assert.Contains("\t{\n\t\tvar swapTemp = v;\n\t\tv = u;\n\t\tu = swapTemp;\n\t}\n", java);
+		Assert.Contains("\tint big = Integer.MAX_VALUE;\n\tdouble lo = -Double.MAX_VALUE;\n", java);
+	}
 }

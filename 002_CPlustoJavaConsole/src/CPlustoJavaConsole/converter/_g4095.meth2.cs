@@ -103,13 +103,17 @@ internal static partial class _g4095
 
 	internal static void _g4124(ref string line)
 	{
-		line = Regex.Replace(line, @"\b(?:std::)?numeric_limits\s*<\s*(?<type>(?:unsigned\s+)?[a-z_ ]+?)\s*>\s*::\s*(?<bound>max|min|lowest)\s*\(\s*\)", match =>
+		line = Regex.Replace(line, @"\b(?:std(?:::|\.))?numeric_limits\s*<\s*(?<type>(?:unsigned\s+)?[A-Za-z_ ]+?)\s*>\s*(?:::|\.)\s*(?<bound>max|min|lowest)\s*\(\s*\)", match =>
 		{
 			string type = Regex.Replace(match.Groups["type"].Value, @"^unsigned\s+", "");
 			string boxed;
 			if (!LimitTypes.TryGetValue(type, out boxed))
 			{
-				return match.Value;
+				if (!LimitTypes.ContainsValue(type))
+				{
+					return match.Value;
+				}
+				boxed = type;
 			}
 			string bound = match.Groups["bound"].Value == "max" ? "MAX_VALUE" : "MIN_VALUE";
 			if (match.Groups["bound"].Value == "lowest" && (boxed == "Float" || boxed == "Double"))
@@ -122,7 +126,7 @@ internal static partial class _g4095
 
 	internal static bool _g4125(ref string line, StringBuilder output)
 	{
-		Match match = Regex.Match(line, @"^(?<indent>\s*)(?:std::)?swap\s*\(\s*(?<a>[^(),]+?)\s*,\s*(?<b>[^(),]+?)\s*\)\s*;\s*$");
+		Match match = Regex.Match(line, @"^(?<indent>\s*)(?:std(?:::|\.))?swap\s*\(\s*(?<a>[^(),]+?)\s*,\s*(?<b>[^(),]+?)\s*\)\s*;\s*$");
 		if (!match.Success)
 		{
 			return false;
