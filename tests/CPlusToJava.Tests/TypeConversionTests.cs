@@ -56,4 +56,11 @@ public class TypeConversionTests
 		Assert.Contains("\t{\n\t\tvar swapTemp = v;\n\t\tv = u;\n\t\tu = swapTemp;\n\t}\n", java);
 		Assert.Contains("\tint big = Integer.MAX_VALUE;\n\tdouble lo = -Double.MAX_VALUE;\n", java);
 	}
+
+	[Fact]
+	public void AnIncrementedElementOfAVectorOrMapIsSetToItsValuePlusOne()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\r#include <map>\rvoid F()\r{\r\tstd::vector<int> v;\r\tstd::map<int, int> m;\r\tv[2]--;\r\tm[k]++;\r}");
+		Assert.Contains("\tv.set(2, v.get(2) - 1);\n\tm.put(k, m.get(k) + 1);\n", java);
+	}
 }

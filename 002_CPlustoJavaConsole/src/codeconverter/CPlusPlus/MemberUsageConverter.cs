@@ -187,6 +187,12 @@ internal static class MemberUsageConverter
 			return false;
 		}
 		string key = line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim();
+		string after = line.Substring(closeBracket + 1).Trim();
+		if ((after == "++;" || after == "--;") && line.Substring(0, end).Trim() == expression)
+		{
+			line = line.Substring(0, end) + "." + setMethod + "(" + key + ", " + expression + "." + getMethod + "(" + key + ") " + after[0] + " 1);";
+			return true;
+		}
 		if (!IsAssignedTo(line, closeBracket + 1))
 		{
 			line = line.Substring(0, end) + "." + getMethod + "(" + key + ")" + line.Substring(closeBracket + 1);
