@@ -63,4 +63,12 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <vector>\r#include <map>\rvoid F()\r{\r\tstd::vector<int> v;\r\tstd::map<int, int> m;\r\tv[2]--;\r\tm[k]++;\r}");
 		Assert.Contains("\tv.set(2, v.get(2) - 1);\n\tm.put(k, m.get(k) + 1);\n", java);
 	}
+
+	[Fact]
+	public void AnExplicitConversionOperatorBecomesACamelCaseToMethod()
+	{
+		string java = PipelineTests.ToJava("class Num\r{\rpublic:\r\tint v;\r\texplicit operator bool()\r\t{\r\t\treturn v != 0;\r\t}\r\texplicit operator unsigned int()\r\t{\r\t\treturn v;\r\t}\r};");
+		Assert.Contains("\tpublic boolean toBool()\n", java);
+		Assert.Contains(" toUnsignedInt()\n", java);
+	}
 }

@@ -129,7 +129,7 @@ internal static partial class _g2940
 		{
 			if(IsIdentifierChar(c))
 			{
-				result.Append(startWord && result.Length > 0 ? char.ToUpperInvariant(c) : c);
+				result.Append(startWord || result.Length == 0 ? char.ToUpperInvariant(c) : c);
 				startWord = false;
 			}
 			else
