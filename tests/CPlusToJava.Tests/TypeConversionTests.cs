@@ -71,4 +71,12 @@ public class TypeConversionTests
 		Assert.Contains("\tpublic boolean toBool()\n", java);
 		Assert.Contains(" toUnsignedInt()\n", java);
 	}
+
+	[Fact]
+	public void APointerGivenANewArrayOrIndexedBecomesAnArray()
+	{
+		string java = PipelineTests.ToJava("void F(int n)\r{\r\tint* p = new int[n];\r\tdouble* d = new double[10];\r\tint arr[3] = {1, 2, 3};\r\tint* q = arr;\r\tint s = q[1];\r}");
+		Assert.Contains("\tint[] p = new int[n];\n\tdouble[] d = new double[10];\n", java);
+		Assert.Contains("\tint[] q = arr;\n", java);
+	}
 }

@@ -33,7 +33,7 @@ internal static class Utility
 
 	public static int GetNumRankOpenBracketsFromNewArray(string code, int openIndex)
 	{
-		int emptyPairs = 0;
+		int ranks = 0;
 		int index = openIndex;
 		while(index > -1 && index < code.Length && code[index] == '[')
 		{
@@ -42,17 +42,14 @@ internal static class Utility
 			{
 				break;
 			}
-			if(_g222._g228(code, index, closeIndex).Length == 0)
-			{
-				emptyPairs++;
-			}
+			ranks++;
 			index = closeIndex + 1;
 			while(index < code.Length && char.IsWhiteSpace(code[index]))
 			{
 				index++;
 			}
 		}
-		return emptyPairs;
+		return ranks;
 	}
 
 	public static bool ListsAreEqual(IReadOnlyList<string> first, IReadOnlyList<string> second)
