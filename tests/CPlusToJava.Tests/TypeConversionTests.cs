@@ -79,4 +79,12 @@ public class TypeConversionTests
 		Assert.Contains("\tint[] p = new int[n];\n\tdouble[] d = new double[10];\n", java);
 		Assert.Contains("\tint[] q = arr;\n", java);
 	}
+
+	[Fact]
+	public void APointerToPointerIsAJavaArrayOfArrays()
+	{
+		string java = PipelineTests.ToJava("void F(int* p)\r{\r\tint** pp = &p;\r}");
+		Assert.Contains("\tint[][] pp = p;\n", java);
+		Assert.DoesNotContain("[,]", java);
+	}
 }

@@ -1,4 +1,4 @@
 internal static class ArrayRank
 {
-    public static string GetBrackets(int rank) => rank < 1 ? "" : "[" + new string(',', rank - 1) + "]";
+    public static string GetBrackets(int rank) => TextUtil.Repeat(rank, "[]");
 }
