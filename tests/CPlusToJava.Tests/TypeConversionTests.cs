@@ -87,4 +87,12 @@ public class TypeConversionTests
 		Assert.Contains("\tint[][] pp = p;\n", java);
 		Assert.DoesNotContain("[,]", java);
 	}
+
+	[Fact]
+	public void AStdPairTypeBecomesThePairHelperClass()
+	{
+		string java = PipelineTests.ToJava("#include <utility>\r#include <vector>\rvoid F()\r{\r\tstd::pair<int, int> p = std::make_pair(1, 2);\r\tstd::vector<std::pair<int, int>> v;\r}");
+		Assert.Contains("\tPair<Integer, Integer> p = new Pair<>(1, 2);\n\tArrayList<Pair<Integer, Integer>> v = new ArrayList<Pair<Integer, Integer>>();\n", java);
+		Assert.Contains("public final class Pair<T1, T2>", java);
+	}
 }

@@ -99,6 +99,7 @@ internal static partial class _g4095
 	internal static void _g4112(ref string line)
 	{
 		line = Regex.Replace(line, @"\b(?:std::)?make_pair\s*\(", "new " + HelperClasses.PairTupleClassNamePackageQualified + "<>(");
+		line = Regex.Replace(line, @"(?<![\w.])(?:std(?:::|\.))?pair\s*<", HelperClasses.PairTupleClassNamePackageQualified + "<");
 	}
 
 	internal static void _g4124(ref string line)
