@@ -95,4 +95,11 @@ public class TypeConversionTests
 		Assert.Contains("\tPair<Integer, Integer> p = new Pair<>(1, 2);\n\tArrayList<Pair<Integer, Integer>> v = new ArrayList<Pair<Integer, Integer>>();\n", java);
 		Assert.Contains("public final class Pair<T1, T2>", java);
 	}
+
+	[Fact]
+	public void AFieldShadowedByAParameterIsConvertedWhereThisQualifiesIt()
+	{
+		string java = PipelineTests.ToJava("#include <string>\rclass Person\r{\r\tstd::string name;\rpublic:\r\tvoid SetName(std::string name)\r\t{\r\t\tthis->name = name;\r\t\tint a = name.size();\r\t\tint b = this->name.size();\r\t}\r};");
+		Assert.Contains("\t\tthis.name = name;\n\t\tint a = name.length();\n\t\tint b = this.name.length();\n", java);
+	}
 }

@@ -32,10 +32,12 @@ internal sealed class _g4007 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", false);
 		if (className.Length > 0 && IsStatic)
 			RenameAfter(ref line, className + ".", false);
-		if (!firstPass && !_g4083._g3940._g3055(Name))
+		if (!firstPass)
 		{
-			ConvertUsages(ref line, isDeclaration);
-			ConvertOperatorUsages(ref line, lines, ref index);
+			bool shadowed = _g4083._g3940._g3055(Name);
+			ConvertUsages(ref line, isDeclaration, shadowed);
+			if (!shadowed)
+				ConvertOperatorUsages(ref line, lines, ref index);
 		}
 	}
 
@@ -52,12 +54,12 @@ internal sealed class _g4007 : _g689
 		RenameWord(ref line, false);
 		if (!firstPass)
 		{
-			ConvertUsages(ref line, isDeclaration);
+			ConvertUsages(ref line, isDeclaration, false);
 			ConvertOperatorUsages(ref line, lines, ref index);
 		}
 	}
 
-	private void ConvertUsages(ref string line, bool isDeclaration)
+	private void ConvertUsages(ref string line, bool isDeclaration, bool qualifiedOnly)
 	{
 		string usedName = IsRenamed ? _g3972 : Name;
 		if (usageConverter == null)
@@ -73,6 +75,8 @@ internal sealed class _g4007 : _g689
 					continue;
 				start = position - _g1017._g1063.Length - 1;
 			}
+			else if (qualifiedOnly)
+				continue;
 			int end = position + usedName.Length;
 			ConvertTypeHelper.ConvertUsage(usageConverter, ref line, isDeclaration, null, ref operatorSearchIndex, ref start, ref end, false);
 			position = end - 1;
