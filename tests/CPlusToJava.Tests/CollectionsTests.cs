@@ -39,7 +39,7 @@ public class CollectionsTests
 		Assert.Equal("\t\tint j = myDictionary.get(s);", ConvertMap("\t\tint j = myDictionary[s];"));
 		Assert.Equal("\t\tmyDictionary.remove(s);", ConvertMap("\t\tmyDictionary.erase(s);"));
 		Assert.Equal("\t\tbool b = myDictionary.isEmpty();", ConvertMap("\t\tbool b = myDictionary.empty();"));
-		Assert.Equal("if (myDictionary.containsKey(k) > 0)", ConvertMap("if (myDictionary.count(k) > 0)"));
+		Assert.Equal("if (myDictionary.containsKey(k))", ConvertMap("if (myDictionary.count(k) > 0)"));
 	}
 
 	[Fact]

@@ -102,4 +102,11 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <string>\rclass Person\r{\r\tstd::string name;\rpublic:\r\tvoid SetName(std::string name)\r\t{\r\t\tthis->name = name;\r\t\tint a = name.size();\r\t\tint b = this->name.size();\r\t}\r};");
 		Assert.Contains("\t\tthis.name = name;\n\t\tint a = name.length();\n\t\tint b = this.name.length();\n", java);
 	}
+
+	[Fact]
+	public void FindComparedWithEndAndCountComparedWithZeroBecomeMembershipTests()
+	{
+		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F()\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tbool a = m.find(1) != m.end();\r\tbool b = m.find(2) == m.end();\r\tbool c = s.count(3) > 0 || s.count(4) == 0;\r}");
+		Assert.Contains("\tboolean a = m.containsKey(1);\n\tboolean b = !m.containsKey(2);\n\tboolean c = s.contains(3) || !s.contains(4);\n", java);
+	}
 }

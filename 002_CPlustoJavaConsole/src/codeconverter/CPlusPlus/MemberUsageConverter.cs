@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 internal static class MemberUsageConverter
 {
@@ -94,12 +95,37 @@ internal static class MemberUsageConverter
 			ReplaceMemberCall(ref line, accessStart, closeIndex, ".put(" + GetKeyAndValue(argument) + ")");
 			return;
 		}
+		if (ConvertMembershipTest(ref line, expression, start, end, "containsKey"))
+		{
+			return;
+		}
 		RenameMemberCall(ref line, end, MapMethods);
 	}
 
 	public static void ConvertSetUsage(ref string line, string expression, ref int start, ref int end)
 	{
+		if (ConvertMembershipTest(ref line, expression, start, end, "contains"))
+		{
+			return;
+		}
 		RenameMemberCall(ref line, end, SetMethods);
+	}
+
+	private static bool ConvertMembershipTest(ref string line, string expression, int start, int end, string javaName)
+	{
+		if (!TryGetMemberCall(line, end, out _, out string name, out int openIndex, out int closeIndex) || openIndex == -1 || (name != "find" && name != "count"))
+		{
+			return false;
+		}
+		string rest = line.Substring(closeIndex + 1);
+		Match comparison = Regex.Match(rest, name == "find" ? @"^\s*(?<op>[!=])=\s*" + Regex.Escape(expression) + @"\s*\.\s*c?end\s*\(\s*\)" : @"^\s*(?<op>[!=]=|>)\s*0\b");
+		if (!comparison.Success)
+		{
+			return false;
+		}
+		bool negate = comparison.Groups["op"].Value == (name == "find" ? "=" : "==");
+		line = line.Substring(0, start) + (negate ? "!" : "") + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + rest.Substring(comparison.Length);
+		return true;
 	}
 
 	public static void ConvertCollectionUsage(ref string line, string expression, bool isStringIterator, bool isMapCollection, ref int start, ref int end)
