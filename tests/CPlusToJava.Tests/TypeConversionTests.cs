@@ -109,4 +109,11 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F()\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tbool a = m.find(1) != m.end();\r\tbool b = m.find(2) == m.end();\r\tbool c = s.count(3) > 0 || s.count(4) == 0;\r}");
 		Assert.Contains("\tboolean a = m.containsKey(1);\n\tboolean b = !m.containsKey(2);\n\tboolean c = s.contains(3) || !s.contains(4);\n", java);
 	}
+
+	[Fact]
+	public void VectorInsertAndEraseAtBeginPlusAnOffsetUseTheIndex()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rvoid F(int i)\r{\r\tstd::vector<int> v;\r\tv.insert(v.begin(), 5);\r\tv.insert(v.begin() + i, 6);\r\tv.erase(v.begin() + i + 1);\r}");
+		Assert.Contains("\tv.add(0, 5);\n\tv.add(i, 6);\n\tv.remove(i + 1);\n", java);
+	}
 }

@@ -63,6 +63,17 @@ internal static class MemberUsageConverter
 				case "pop_back":
 					ReplaceMemberCall(ref line, accessStart, closeIndex, ".remove(" + expression + ".size() - 1)");
 					return;
+				case "insert":
+				case "erase":
+					string[] arguments = StringHelperCPlus.GetCommaSeparatedListFromParenthesesQuoteOrTemplateArgumentSeparator(line.Substring(openIndex + 1, closeIndex - openIndex - 1), ',', true);
+					Match position = Regex.Match(arguments[0], @"^" + Regex.Escape(expression) + @"\s*\.\s*c?begin\s*\(\s*\)\s*(?:\+\s*(?<index>.+))?$");
+					if (position.Success && arguments.Length == (name == "insert" ? 2 : 1))
+					{
+						string index = position.Groups["index"].Success ? position.Groups["index"].Value.Trim() : "0";
+						ReplaceMemberCall(ref line, accessStart, closeIndex, name == "insert" ? ".add(" + index + ", " + arguments[1] + ")" : ".remove(" + index + ")");
+						return;
+					}
+					break;
 			}
 		}
 		RenameMemberCall(ref line, end, ArrayListMethods);
