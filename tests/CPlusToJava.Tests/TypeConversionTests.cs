@@ -81,10 +81,11 @@ public class TypeConversionTests
 	}
 
 	[Fact]
-	public void APointerToPointerIsAJavaArrayOfArrays()
+	public void APointerToPointerIsAJavaArrayOfArraysOnlyWhereItIsUsedAsOne()
 	{
-		string java = PipelineTests.ToJava("void F(int* p)\r{\r\tint** pp = &p;\r}");
-		Assert.Contains("\tint[][] pp = p;\n", java);
+		string java = PipelineTests.ToJava("void F(int* p)\r{\r\tint** pp = &p;\r\tint** grid = make();\r\tgrid[1][2] = 3;\r}");
+		Assert.Contains("\tint[] pp = p;\n", java);
+		Assert.Contains("\tint[][] grid = make();\n", java);
 		Assert.DoesNotContain("[,]", java);
 	}
 

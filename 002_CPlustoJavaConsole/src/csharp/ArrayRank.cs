@@ -1,4 +1,4 @@
 internal static class ArrayRank
 {
-    public static string GetBrackets(int rank) => TextUtil.Repeat(rank, "[]");
+    public static string GetBrackets(int rank) => TextUtil.Repeat(rank - 1, "[]");
 }
