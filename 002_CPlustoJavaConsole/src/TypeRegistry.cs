@@ -166,6 +166,8 @@ internal sealed partial class TypeRegistry
 
 	public TypeCategory GetCategory(string typeName)
 	{
+		if (_g3939._g3940._g2747(typeName))
+			return TypeCategory.TemplateTypeParameter;
 		TypeEntry type = FindType(typeName);
 		return type == null ? TypeCategory.FundamentalType : type.Category;
 	}

@@ -36,4 +36,14 @@ public class DeclarationPassTests
 		Assert.DoesNotContain("Integer", java);
 		Assert.DoesNotContain("Counter", java);
 	}
+
+	[Fact]
+	public void ClassTemplateBecomesAGenericClassWithTypeParameterFieldsAndLocalsSetToNull()
+	{
+		string java = PipelineTests.ToJava("template <typename T> class Box\n{\npublic:\n\tT value;\n};\ntemplate <typename K,\n\ttypename V>\nclass Two\n{\npublic:\n\tK k;\n};\ntemplate <typename U>\nU pick(U a)\n{\n\tU r;\n\treturn r;\n}\n");
+		Assert.Contains("// ORIGINAL LINE: template <typename T>\npublic class Box<T>\n{\n\tpublic T value = null;\n}\n", java);
+		Assert.Contains("public class Two<K, V>\n{\n\tpublic K k = null;\n}\n", java);
+		Assert.Contains("\tpublic static <U> U pick(U a)\n\t{\n\t\tU r = null;\n", java);
+		Assert.DoesNotContain("variable templates", java);
+	}
 }

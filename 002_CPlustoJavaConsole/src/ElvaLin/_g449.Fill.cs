@@ -393,27 +393,21 @@ public static partial class _g449
 	private static void _g524(ref string line, List<string> lines, int lineIndex, ref string nextLine, ref int nextLineIndex, ref string convertedLineComment)
 	{
 		string header = line.Trim();
-		if (nextLineIndex == -1 || _g222._g230(header, header.IndexOf('<')) != header.Length - 1)
+		int closeAngle = _g222._g230(header, header.IndexOf('<'));
+		if (closeAngle == -1 || closeAngle == header.Length - 1)
 		{
 			return;
 		}
-		string declaration = lines[nextLineIndex].Trim();
-		string declarationComment;
-		Copyright_LorriVik_g191._g200(ref declaration, out declarationComment);
-		if (declarationComment.Length > 0)
+		string declaration = header.Substring(closeAngle + 1).Trim();
+		if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(declaration, "requires"))
 		{
-			convertedLineComment = convertedLineComment.Length > 0 ? convertedLineComment + " " + declarationComment : declarationComment;
+			return;
 		}
-		line = line.TrimEnd() + " " + declaration.Trim();
-		lines[nextLineIndex] = "ignore";
-		nextLineIndex = _g3105.Copyright_LorriVik_g3156(lines, nextLineIndex + 1, true);
-		nextLine = "";
-		if (nextLineIndex > -1)
-		{
-			nextLine = lines[nextLineIndex].Trim();
-			string ignoredComment;
-			Copyright_LorriVik_g191._g200(ref nextLine, out ignoredComment);
-		}
+		string indentation = _g2940.Copyright_LorriVik_g2961(line);
+		line = indentation + header.Substring(0, closeAngle + 1);
+		lines.Insert(lineIndex + 1, indentation + declaration);
+		nextLineIndex = lineIndex + 1;
+		nextLine = declaration;
 	}
 
 	internal static void Copyright_LorriVik_g526(ref string line, bool isFieldDeclaration)
