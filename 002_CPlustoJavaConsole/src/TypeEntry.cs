@@ -30,7 +30,7 @@ internal sealed partial class TypeEntry
 	public bool HasEmptyDestructor { get; set; }
 	public bool HasDestructor { get; private set; }
 	public bool HasCopyConstructor { get; private set; }
-	public bool IsIncomplete { get; set; } = true;
+	public bool IsIncomplete => IsInterface;
 	public string Signature { get; private set; } = "";
 	public bool SignatureMissesTypename { get; private set; }
 
@@ -44,7 +44,7 @@ internal sealed partial class TypeEntry
 
 	public bool IsValueType => Category == TypeCategory.EnumType || Category == TypeCategory.FundamentalType;
 
-	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && DataMembers.Count == 0;
+	public bool IsInterface => IsAbstract && abstractMethods.Count > 0 && abstractMethods.Count == methodDeclarations.Count && DataMembers.Count == 0 && _g4083._g3940._g3035(QualifiedName)?.HasFields != true;
 
 	public void SetAbstract(bool isDestructorDeclaration)
 	{

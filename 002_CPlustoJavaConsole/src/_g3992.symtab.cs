@@ -61,6 +61,8 @@ internal partial class _g3992
 		fields[fieldName] = new KeyValuePair<string, int>(typeName, arraySize);
 	}
 
+	public bool HasFields => fields.Count > 0;
+
 	public bool TryGetField(string fieldName, out string typeName, out int arraySize)
 	{
 		bool found = fields.TryGetValue(fieldName, out KeyValuePair<string, int> field);

@@ -46,4 +46,14 @@ public class DeclarationPassTests
 		Assert.Contains("\tpublic static <U> U pick(U a)\n\t{\n\t\tU r = null;\n", java);
 		Assert.DoesNotContain("variable templates", java);
 	}
+
+	[Fact]
+	public void AClassBaseIsExtendedAndAPureVirtualBaseIsImplemented()
+	{
+		string java = PipelineTests.ToJava("class IPrint\n{\npublic:\n\tvirtual void print() = 0;\n};\nclass Base\n{\npublic:\n\tint id;\n\tvirtual int calc() = 0;\n};\nclass Derived : public Base, public IPrint\n{\npublic:\n\tvoid print()\n\t{\n\t}\n\tint calc()\n\t{\n\t\treturn 2;\n\t}\n};\nclass V : virtual public Base\n{\n};\nclass Doc : public IPrint\n{\n};\n");
+		Assert.Contains("public abstract class Base\n", java);
+		Assert.Contains("public class Derived extends Base implements IPrint\n", java);
+		Assert.Contains("public class V extends Base\n", java);
+		Assert.Contains("public class Doc implements IPrint\n", java);
+	}
 }
