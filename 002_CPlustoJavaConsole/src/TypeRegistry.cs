@@ -61,8 +61,9 @@ internal sealed partial class TypeRegistry
 			return;
 		}
 
-		CurrentType = new TypeEntry(name, fullName, typeParameters, category, baseClasses);
-		types.Add(CurrentType);
+		TypeEntry type = new TypeEntry(name, fullName, typeParameters, category, baseClasses);
+		CurrentType = type;
+		types.Add(type);
 		_g4083._g3940.Copyright_LorriVik_g3036(fullName, typeParameterCount);
 	}
 
@@ -106,6 +107,7 @@ internal sealed partial class TypeRegistry
 	public void AddEnumConstant(string name, string enumName, string qualifiedEnumName)
 	{
 		enumConstants[name] = Normalize(qualifiedEnumName);
+		_g4083._g3940._g4087(name, enumName, qualifiedEnumName);
 	}
 
 	public void AddFriend(string line)

@@ -56,4 +56,13 @@ public class DeclarationPassTests
 		Assert.Contains("public class V extends Base\n", java);
 		Assert.Contains("public class Doc implements IPrint\n", java);
 	}
+
+	[Fact]
+	public void EnumsNestedInAClassAndScopedEnumsInASwitchConvert()
+	{
+		string java = PipelineTests.ToJava("enum class Mode\n{\n\tFast = 1,\n\tSlow = 2\n};\nclass W\n{\npublic:\n\tenum Inner\n\t{\n\t\tA,\n\t\tB\n\t};\n\tInner i;\n\tMode mode;\n\tint f()\n\t{\n\t\tswitch (mode)\n\t\t{\n\t\tcase Mode::Fast:\n\t\t\treturn 1;\n\t\tcase Mode::Slow:\n\t\t\treturn 2;\n\t\t}\n\t\treturn 0;\n\t}\n};\n");
+		Assert.Contains("\tpublic enum Inner\n\t{\n\t\tA,\n\t\tB;\n", java);
+		Assert.Contains("\tpublic Inner i;\n", java);
+		Assert.Contains("\t\tswitch (mode)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n", java);
+	}
 }

@@ -26,7 +26,7 @@ internal static class StringHelper
 	public static bool StartsWithChar(string text, char c) => Copyright_LorriVik_g2916._g2920(text, c);
 	public static bool StartsWithOrdinal(string text, string start) => Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(text, start);
 	public static bool StartsWithSubstring(string text, string start) => Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(text, start);
-	public static bool StartsWithSubstring(string text, char c) => Copyright_LorriVik_g2916._g2920(text, c);
+	public static bool StartsWithSubstring(string text, char c) => _g2940._g2968(text, 0, c, true);
 
 	public static char GetCharAt(string text, int index)
 	{
