@@ -65,4 +65,12 @@ public class DeclarationPassTests
 		Assert.Contains("\tpublic Inner i;\n", java);
 		Assert.Contains("\t\tswitch (mode)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n", java);
 	}
+
+	[Fact]
+	public void ForwardDeclarationsAreCommentedOutAndANestedOneTakesItsOutOfClassDefinition()
+	{
+		string java = PipelineTests.ToJava("class Fwd;\nclass Outer\n{\npublic:\n\tclass Inner;\n\tint x;\n};\nclass Outer::Inner\n{\npublic:\n\tint y;\n};\n");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: Java does not need forward class declarations:\n// ORIGINAL LINE: class Fwd;\n//class Fwd;\n", java);
+		Assert.Contains("public class Outer\n{\n\tpublic static class Inner\n\t{\n\t\tpublic int y;\n\t}\n\tpublic int x;\n}\n", java);
+	}
 }

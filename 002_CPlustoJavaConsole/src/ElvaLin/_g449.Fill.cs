@@ -257,7 +257,7 @@ public static partial class _g449
 		{
 			return;
 		}
-		foreach (string keyword in new[] { "class ", "struct ", "union ", "enum class ", "enum struct " })
+		foreach (string keyword in new[] { "union ", "enum class ", "enum struct " })
 		{
 			if (declaration.StartsWith(keyword) && _g2253._g2258(declaration.Substring(keyword.Length, declaration.Length - keyword.Length - 1).Trim()))
 			{
