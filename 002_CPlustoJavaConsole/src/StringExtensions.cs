@@ -22,7 +22,7 @@ internal static partial class StringExtensions
 	public static string GetInsideParenText(this string text, int openIndex, int closeIndex) => text.Substring(openIndex + 1, closeIndex - openIndex - 1);
 
 	public static bool Contains_AtIndex(this string text, int index, string value, bool wholeWord, bool caseSensitive) => IsAt(text, index, value, wholeWord, caseSensitive);
-	public static bool SubstrEquals(this string text, int index, string value, bool wholeWord, bool caseSensitive) => IsAt(text, index, value, wholeWord, caseSensitive);
+	public static bool SubstrEquals(this string text, int index, string value, bool skipWhitespace, bool caseSensitive) => _g2940._g2968(text, index, value, skipWhitespace, caseSensitive);
 	public static bool TestForWordAtIndex(this string text, int index, string value, bool wholeWord, bool caseSensitive) => IsAt(text, index, value, wholeWord, caseSensitive);
 	public static bool TestForWordAtIndex(this string text, int index, char c, bool caseSensitive) => IsAt(text, index, c.ToString(), false, caseSensitive);
 	public static bool SubstrEndsWith(this string text, int endIndex, string value, bool wholeWord, bool caseSensitive) => IsAt(text, endIndex + 1 - value.Length, value, wholeWord, caseSensitive);

@@ -73,4 +73,12 @@ public class DeclarationPassTests
 		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: Java does not need forward class declarations:\n// ORIGINAL LINE: class Fwd;\n//class Fwd;\n", java);
 		Assert.Contains("public class Outer\n{\n\tpublic static class Inner\n\t{\n\t\tpublic int y;\n\t}\n\tpublic int x;\n}\n", java);
 	}
+
+	[Fact]
+	public void ATypedefInsideAClassIsReplacedAndItsLineDropped()
+	{
+		string java = PipelineTests.ToJava("class H\n{\npublic:\n\ttypedef int Count;\n\tCount n;\n\tvoid f()\n\t{\n\t\tCount k = 0;\n\t}\n};\n");
+		Assert.Contains("public class H\n{\n\tpublic int n;\n\tpublic final void f()\n\t{\n\t\tint k = 0;\n", java);
+		Assert.DoesNotContain("typedef", java);
+	}
 }
