@@ -81,4 +81,13 @@ public class DeclarationPassTests
 		Assert.Contains("public class H\n{\n\tpublic int n;\n\tpublic final void f()\n\t{\n\t\tint k = 0;\n", java);
 		Assert.DoesNotContain("typedef", java);
 	}
+
+	[Fact]
+	public void ANamespaceAliasIsCommentedOutAndItsUsesNameTheNamespace()
+	{
+		string java = PipelineTests.ToJava("namespace Deep\n{\n\tnamespace Inner\n\t{\n\t\tclass T\n\t\t{\n\t\tpublic:\n\t\t\tstatic int k;\n\t\t};\n\t}\n}\nnamespace DI = Deep::Inner;\nclass A\n{\npublic:\n\tDI::T t;\n\tint f()\n\t{\n\t\treturn DI::T::k;\n\t}\n};\n");
+		Assert.Contains("// C++ TO JAVA CONVERTER TASK: There is no Java equivalent to C++ namespace aliases:\n//namespace DI = Deep::Inner;\n", java);
+		Assert.Contains("\tpublic Deep.Inner.T t = new Deep.Inner.T();\n", java);
+		Assert.Contains("\t\treturn Deep.Inner.T.k;\n", java);
+	}
 }

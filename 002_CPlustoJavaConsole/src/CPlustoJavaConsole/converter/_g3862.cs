@@ -642,7 +642,7 @@ sealed partial class _g3862
 									int position = -1;
 									while ((position = _g2940.Copyright_LorriVik_g2991(laterLine, alias, position + 1, true)) > -1)
 									{
-										if (position + alias.Length < laterLine.Length && laterLine[position + alias.Length] == '.')
+										if (position + alias.Length < laterLine.Length && laterLine[position + alias.Length] == ':')
 										{
 											laterLine = Copyright_LorriVik_g2916._g2918(laterLine, position, alias.Length, aliasTarget.Replace(".", "::"));
 										}
