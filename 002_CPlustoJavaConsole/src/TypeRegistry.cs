@@ -145,7 +145,11 @@ internal sealed partial class TypeRegistry
 			?? FindExactType(fullName);
 	}
 
-	public TypeEntry FindTypeByFullName(string qualifiedName, int typeParameterCount) => FindExactType(qualifiedName, typeParameterCount);
+	public TypeEntry FindTypeByFullName(string qualifiedName, int typeParameterCount)
+	{
+		string namespacePath = _g3939._g3940.Copyright_LorriVik_g2771;
+		return (namespacePath.Length > 0 ? FindExactType(namespacePath + "." + qualifiedName, typeParameterCount) : null) ?? FindExactType(qualifiedName, typeParameterCount);
+	}
 
 	public TypeEntry FindType(string name)
 	{

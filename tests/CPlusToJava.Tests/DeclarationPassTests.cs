@@ -90,4 +90,12 @@ public class DeclarationPassTests
 		Assert.Contains("\tpublic Deep.Inner.T t = new Deep.Inner.T();\n", java);
 		Assert.Contains("\t\treturn Deep.Inner.T.k;\n", java);
 	}
+
+	[Fact]
+	public void AnAbstractClassOrInterfaceInsideANamespaceKeepsItsKind()
+	{
+		string java = PipelineTests.ToJava("namespace G\n{\n\tclass IShape\n\t{\n\tpublic:\n\t\tvirtual double area() = 0;\n\t};\n\tclass Outer\n\t{\n\tpublic:\n\t\tclass Base\n\t\t{\n\t\tpublic:\n\t\t\tvirtual void f() = 0;\n\t\t\tvoid g()\n\t\t\t{\n\t\t\t}\n\t\t};\n\t};\n}\n");
+		Assert.Contains("public interface IShape\n{\n\tdouble area();\n}\n", java);
+		Assert.Contains("\tpublic abstract static class Base\n\t{\n\t\tpublic abstract void f();\n", java);
+	}
 }
