@@ -98,4 +98,14 @@ public class DeclarationPassTests
 		Assert.Contains("public interface IShape\n{\n\tdouble area();\n}\n", java);
 		Assert.Contains("\tpublic abstract static class Base\n\t{\n\t\tpublic abstract void f();\n", java);
 	}
+
+	[Fact]
+	public void ATypedefNamingAStructOrEnumDefinitionIsReplacedByTheTag()
+	{
+		string java = PipelineTests.ToJava("typedef struct tagPoint\n{\n\tint x;\n} POINT, *PPOINT;\ntypedef enum Col\n{\n\tR,\n\tG\n} Color;\nclass H\n{\npublic:\n\tPOINT p;\n\tColor c;\n\tvoid f()\n\t{\n\t\tPOINT q;\n\t}\n};\n");
+		Assert.Contains("public class tagPoint\n{\n\tpublic int x;\n}\npublic enum Col\n{\n\tR,\n\tG;\n", java);
+		Assert.Contains("public class H\n{\n\tpublic tagPoint p = new tagPoint();\n\tpublic Col c;\n\tpublic final void f()\n\t{\n\t\ttagPoint q = new tagPoint();\n", java);
+		Assert.DoesNotContain("POINT", java);
+		Assert.DoesNotContain("Color", java);
+	}
 }

@@ -110,6 +110,7 @@ public class TypedefTests
 		string renamed = "typedef struct tagRect {";
 		List<string> rectLines = new List<string> { renamed, "} Rect;" };
 		Copyright_LorriVik_g3376._g3379(ref renamed, rectLines, 0, "struct");
-		Assert.Equal("typedef struct tagRect {", renamed);
+		Assert.Equal("struct tagRect {", renamed);
+		Assert.Equal("};", rectLines[1]);
 	}
 }

@@ -41,9 +41,17 @@ internal static class Copyright_LorriVik_g3376
 			line = _g2940._g2985(line, "typedef ", "", false, true);
 			return;
 		}
-		if (typedefName.Length == 0 || (tag.Length > 0 && tag != typedefName))
+		if (typedefName.Length == 0)
 		{
 			return;
+		}
+		if (tag.Length > 0 && tag != typedefName)
+		{
+			for (int index = closingLineIndex + 1; index < lines.Count; index++)
+			{
+				lines[index] = _g2940._g2985(lines[index], typedefName, tag, true, true);
+			}
+			typedefName = tag;
 		}
 
 		closingLine = closingLine.Substring(0, braceIndex + 1) + ";";

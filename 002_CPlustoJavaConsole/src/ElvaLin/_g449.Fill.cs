@@ -7,6 +7,8 @@ public static partial class _g449
 		public void IncrementBraceCount() => scopes.IncrementBraceCount();
 
 		public void DecrementBraceCount() => scopes.DecrementBraceCount();
+
+		public void DecrementBraceCount(out T scope) => scopes.DecrementBraceCount(out scope);
 	}
 
 	private static readonly string[] IntegralTypeSpellings =
@@ -383,8 +385,17 @@ public static partial class _g449
 			else
 			{
 				namespaces.DecrementBraceCount();
-				types.DecrementBraceCount();
+				types.DecrementBraceCount(out _g464 closedType);
 				scopeLevel--;
+				string typedefNames = line.Substring(i + 1).Trim().TrimEnd(';').Trim();
+				if (closedType != null && closedType.IsMarked && closedType.BraceCount == 0 && typedefNames.Length > 0)
+				{
+					foreach (string typedefName in _g2940.Copyright_LorriVik_g2986(typedefNames, ',', false))
+					{
+						typedefHandler._g2850("typedef " + closedType.Name + " " + typedefName.Trim().TrimStart('*', '&').Trim() + ";", _g487(namespaces, types), out bool alreadyDefined, false, 0, scopeLevel, namespaces._g472, types._g472);
+					}
+					line = line.Substring(0, i + 1) + ";";
+				}
 			}
 		}
 		typedefHandler._g2849(ref line, false, _g487(namespaces, types), scopeLevel, namespaces._g472, types._g472);
