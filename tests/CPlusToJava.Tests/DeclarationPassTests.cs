@@ -36,4 +36,76 @@ public class DeclarationPassTests
 		Assert.DoesNotContain("Integer", java);
 		Assert.DoesNotContain("Counter", java);
 	}
+
+	[Fact]
+	public void ClassTemplateBecomesAGenericClassWithTypeParameterFieldsAndLocalsSetToNull()
+	{
+		string java = PipelineTests.ToJava("template <typename T> class Box\n{\npublic:\n\tT value;\n};\ntemplate <typename K,\n\ttypename V>\nclass Two\n{\npublic:\n\tK k;\n};\ntemplate <typename U>\nU pick(U a)\n{\n\tU r;\n\treturn r;\n}\n");
+		Assert.Contains("// ORIGINAL LINE: template <typename T>\npublic class Box<T>\n{\n\tpublic T value = null;\n}\n", java);
+		Assert.Contains("public class Two<K, V>\n{\n\tpublic K k = null;\n}\n", java);
+		Assert.Contains("\tpublic static <U> U pick(U a)\n\t{\n\t\tU r = null;\n", java);
+		Assert.DoesNotContain("variable templates", java);
+	}
+
+	[Fact]
+	public void AClassBaseIsExtendedAndAPureVirtualBaseIsImplemented()
+	{
+		string java = PipelineTests.ToJava("class IPrint\n{\npublic:\n\tvirtual void print() = 0;\n};\nclass Base\n{\npublic:\n\tint id;\n\tvirtual int calc() = 0;\n};\nclass Derived : public Base, public IPrint\n{\npublic:\n\tvoid print()\n\t{\n\t}\n\tint calc()\n\t{\n\t\treturn 2;\n\t}\n};\nclass V : virtual public Base\n{\n};\nclass Doc : public IPrint\n{\n};\n");
+		Assert.Contains("public abstract class Base\n", java);
+		Assert.Contains("public class Derived extends Base implements IPrint\n", java);
+		Assert.Contains("public class V extends Base\n", java);
+		Assert.Contains("public class Doc implements IPrint\n", java);
+	}
+
+	[Fact]
+	public void EnumsNestedInAClassAndScopedEnumsInASwitchConvert()
+	{
+		string java = PipelineTests.ToJava("enum class Mode\n{\n\tFast = 1,\n\tSlow = 2\n};\nclass W\n{\npublic:\n\tenum Inner\n\t{\n\t\tA,\n\t\tB\n\t};\n\tInner i;\n\tMode mode;\n\tint f()\n\t{\n\t\tswitch (mode)\n\t\t{\n\t\tcase Mode::Fast:\n\t\t\treturn 1;\n\t\tcase Mode::Slow:\n\t\t\treturn 2;\n\t\t}\n\t\treturn 0;\n\t}\n};\n");
+		Assert.Contains("\tpublic enum Inner\n\t{\n\t\tA,\n\t\tB;\n", java);
+		Assert.Contains("\tpublic Inner i;\n", java);
+		Assert.Contains("\t\tswitch (mode)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n", java);
+	}
+
+	[Fact]
+	public void ForwardDeclarationsAreCommentedOutAndANestedOneTakesItsOutOfClassDefinition()
+	{
+		string java = PipelineTests.ToJava("class Fwd;\nclass Outer\n{\npublic:\n\tclass Inner;\n\tint x;\n};\nclass Outer::Inner\n{\npublic:\n\tint y;\n};\n");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: Java does not need forward class declarations:\n// ORIGINAL LINE: class Fwd;\n//class Fwd;\n", java);
+		Assert.Contains("public class Outer\n{\n\tpublic static class Inner\n\t{\n\t\tpublic int y;\n\t}\n\tpublic int x;\n}\n", java);
+	}
+
+	[Fact]
+	public void ATypedefInsideAClassIsReplacedAndItsLineDropped()
+	{
+		string java = PipelineTests.ToJava("class H\n{\npublic:\n\ttypedef int Count;\n\tCount n;\n\tvoid f()\n\t{\n\t\tCount k = 0;\n\t}\n};\n");
+		Assert.Contains("public class H\n{\n\tpublic int n;\n\tpublic final void f()\n\t{\n\t\tint k = 0;\n", java);
+		Assert.DoesNotContain("typedef", java);
+	}
+
+	[Fact]
+	public void ANamespaceAliasIsCommentedOutAndItsUsesNameTheNamespace()
+	{
+		string java = PipelineTests.ToJava("namespace Deep\n{\n\tnamespace Inner\n\t{\n\t\tclass T\n\t\t{\n\t\tpublic:\n\t\t\tstatic int k;\n\t\t};\n\t}\n}\nnamespace DI = Deep::Inner;\nclass A\n{\npublic:\n\tDI::T t;\n\tint f()\n\t{\n\t\treturn DI::T::k;\n\t}\n};\n");
+		Assert.Contains("// C++ TO JAVA CONVERTER TASK: There is no Java equivalent to C++ namespace aliases:\n//namespace DI = Deep::Inner;\n", java);
+		Assert.Contains("\tpublic Deep.Inner.T t = new Deep.Inner.T();\n", java);
+		Assert.Contains("\t\treturn Deep.Inner.T.k;\n", java);
+	}
+
+	[Fact]
+	public void AnAbstractClassOrInterfaceInsideANamespaceKeepsItsKind()
+	{
+		string java = PipelineTests.ToJava("namespace G\n{\n\tclass IShape\n\t{\n\tpublic:\n\t\tvirtual double area() = 0;\n\t};\n\tclass Outer\n\t{\n\tpublic:\n\t\tclass Base\n\t\t{\n\t\tpublic:\n\t\t\tvirtual void f() = 0;\n\t\t\tvoid g()\n\t\t\t{\n\t\t\t}\n\t\t};\n\t};\n}\n");
+		Assert.Contains("public interface IShape\n{\n\tdouble area();\n}\n", java);
+		Assert.Contains("\tpublic abstract static class Base\n\t{\n\t\tpublic abstract void f();\n", java);
+	}
+
+	[Fact]
+	public void ATypedefNamingAStructOrEnumDefinitionIsReplacedByTheTag()
+	{
+		string java = PipelineTests.ToJava("typedef struct tagPoint\n{\n\tint x;\n} POINT, *PPOINT;\ntypedef enum Col\n{\n\tR,\n\tG\n} Color;\nclass H\n{\npublic:\n\tPOINT p;\n\tColor c;\n\tvoid f()\n\t{\n\t\tPOINT q;\n\t}\n};\n");
+		Assert.Contains("public class tagPoint\n{\n\tpublic int x;\n}\npublic enum Col\n{\n\tR,\n\tG;\n", java);
+		Assert.Contains("public class H\n{\n\tpublic tagPoint p = new tagPoint();\n\tpublic Col c;\n\tpublic final void f()\n\t{\n\t\ttagPoint q = new tagPoint();\n", java);
+		Assert.DoesNotContain("POINT", java);
+		Assert.DoesNotContain("Color", java);
+	}
 }
