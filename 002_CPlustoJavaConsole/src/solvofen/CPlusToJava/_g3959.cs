@@ -6,20 +6,18 @@ internal sealed class _g3959 : _g689
 	public Copyright_LorriVik_g401 _g695 { get; }
 	public IReadOnlyList<_g3848> _g2814 { get; }
 	public bool IsVirtual { get; }
-	public bool IsAbstract { get; }
 	public bool IsDeclspecProperty { get; }
 	public bool HasParameterTypeOverload { get; private set; }
 	public bool HasStaticOverload { get; private set; }
 
-	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPrivate, bool isProtected, bool isStatic, int argumentCount, int requiredArgumentCount,
-		IReadOnlyList<_g3848> parameters, bool isVirtual, string returnType, string typeParameters, string throwsClause, bool isAbstract, bool isDeclspecProperty, bool isOperator,
-		bool isFinal, _g583 kind, _g4082 conflict, string convertedName, bool isOverloaded, bool isOverride, bool isFunctionPointer)
-		: base(shortClassName, qualifiedClassName, isPrivate, isProtected, kind, conflict, convertedName)
+	public _g3959(string name, string shortClassName, string qualifiedClassName, bool isPublic, bool isPrivate, bool isGlobal, int argumentCount, int requiredArgumentCount,
+		IReadOnlyList<_g3848> parameters, bool returnsString, string returnType, string returnTypeArguments, string returnTypeArrayBrackets, bool hasReturnValue, bool isDeclspecProperty, bool returnsPointer,
+		bool returnsReference, _g583 kind, _g4082 conflict, string convertedName, bool isOverloaded, bool isStatic, bool isVirtual)
+		: base(shortClassName, qualifiedClassName, isPrivate, !isPublic && !isPrivate, kind, conflict, convertedName)
 	{
-		_g695 = new Copyright_LorriVik_g401(name, false, name == shortClassName, isStatic, argumentCount, requiredArgumentCount, false, isStatic, true);
+		_g695 = new Copyright_LorriVik_g401(name, false, name == shortClassName, isStatic || isGlobal, argumentCount, requiredArgumentCount, false, isStatic || isGlobal, true);
 		_g2814 = parameters;
 		IsVirtual = isVirtual;
-		IsAbstract = isAbstract;
 		IsDeclspecProperty = isDeclspecProperty;
 	}
 
