@@ -127,6 +127,24 @@ public class WindowTests : TemporarySettings
 	}
 
 	[Fact]
+	public void AnIncludedHeadersCodeIsReadForItsTypesButWrittenOnlyInTheHeadersOwnJava()
+	{
+		WriteFile("src/util.h", "#pragma once\nclass Util\n{\npublic:\n\tint twice(int n)\n\t{\n\t\treturn n * 2;\n\t}\n};\n");
+		WriteFile("src/main.cpp", "#include \"util.h\"\nclass Main\n{\npublic:\n\tint run()\n\t{\n\t\tUtil u;\n\t\treturn u.twice(2);\n\t}\n};\n");
+		string target = Path.Combine(folder, "out");
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			Assert.True(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), target, true));
+		}
+		string mainJava = File.ReadAllText(Path.Combine(target, "main.java"));
+		Assert.DoesNotContain("class Util", mainJava);
+		Assert.DoesNotContain("n * 2", mainJava);
+		Assert.Contains("Util u = new Util();", mainJava);
+		Assert.Contains("public class Util", File.ReadAllText(Path.Combine(target, "util.java")));
+	}
+
+	[Fact]
 	public void MiscellaneousOptionsAreKeptThroughOptions()
 	{
 		Options.Common.ConflictRenamingTag = "_Old";

@@ -37,6 +37,21 @@ internal static class CommentsToSectionsPass
 	public static bool CommandIsInternalToTranslator(List<string> lines, string line, int lineIndex)
 	{
 		string text = line.Trim();
+		if (text == CommentHandler.LineCommentStart + "Tangible Process Only Start")
+		{
+			bool suspended = false;
+			for (int i = lineIndex + 1; i < lines.Count && lines[i].Trim() != CommentHandler.LineCommentStart + "Tangible Process Only End"; i++)
+			{
+				if (lines[i].Trim().StartsWith(CommentHandler.LineCommentStart + "Tangible Process Only Suspend"))
+				{
+					suspended = lines[i].Trim().EndsWith("Start");
+				}
+				else if (!suspended)
+				{
+					lines[i] = "ignore";
+				}
+			}
+		}
 		return text.StartsWith(CommentHandler.LineCommentStart + "Tangible Process Only") || text.StartsWith(CommentHandler.LineCommentStart + "Tangible Header File End") || text.StartsWith(CommentHandler.LineCommentStart + "Tangible Original File Option") || text.StartsWith(CommentHandler.LineCommentStart + "Tangible Anonymous Namespace End");
 	}
 }
