@@ -130,7 +130,7 @@ public class WindowTests : TemporarySettings
 	public void AnIncludedHeadersCodeIsReadForItsTypesButWrittenOnlyInTheHeadersOwnJava()
 	{
 		WriteFile("src/util.h", "#pragma once\nclass Util\n{\npublic:\n\tint twice(int n)\n\t{\n\t\treturn n * 2;\n\t}\n};\n");
-		WriteFile("src/main.cpp", "#include \"util.h\"\nclass Main\n{\npublic:\n\tint run()\n\t{\n\t\tUtil u;\n\t\treturn u.twice(2);\n\t}\n};\n");
+		WriteFile("src/main.cpp", "#include \"util.h\"\nint calls = 0;\nclass Main\n{\npublic:\n\tint run()\n\t{\n\t\tUtil u;\n\t\treturn u.twice(2);\n\t}\n};\n");
 		string target = Path.Combine(folder, "out");
 		using (frmMain form = new frmMain())
 		{

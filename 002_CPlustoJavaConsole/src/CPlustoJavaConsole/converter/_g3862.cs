@@ -191,6 +191,12 @@ sealed partial class _g3862
 				{
 					continue;
 				}
+				if (_g2940._g2968(line, 0, Copyright_LorriVik_g191._g193 + "Tangible Process Only", true, true))
+				{
+					_g539._g557(pendingComments, output, false, ref pendingCommentCount);
+					output.Append((output.Length > 0 ? "\r\n" : "") + line);
+					continue;
+				}
 				_g539._g558(line, state.inMethodBody, state.inInterface, state.inEnum, index, pendingComments, out bool skipLine, out bool passThrough);
 				if (skipLine)
 				{
