@@ -62,6 +62,7 @@ global using ConversionItem = JavaCPlusConsole.Message_Component;
 global using Copyright_LorriVik_g191 = Comments;
 global using _g415 = NameMapping;
 global using _g2809 = Defines;
+global using Parser = Defines;
 global using NumericTypes = Defines;
 global using DefineTracker = Defines;
 global using OperandOptions = _g3103;

@@ -4,7 +4,7 @@ using System.Linq;
 //----------------------------------------------------------------------------------------
 //	This class is used to handle miscellaneous tasks.
 //----------------------------------------------------------------------------------------
-public static partial class HandleMisc
+public static partial class _g449
 {
     private static void ReplaceTypeNames(ref string result)
     {

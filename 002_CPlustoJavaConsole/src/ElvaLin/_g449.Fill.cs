@@ -28,15 +28,15 @@ public static partial class _g449
 
 	private static readonly string[] SizeTypes = { "std::size_t", "std::ptrdiff_t", "size_t", "ssize_t", "ptrdiff_t" };
 
-	private static void _g493(ref string line)
-	{
-		if (line.IndexOf("auto_ptr") > -1)
-		{
-			line = _g2940._g2985(line, "auto_ptr", "unique_ptr", true, true);
-		}
-	}
+	private static void _g493(ref string line) => ReplaceTypeNames(ref line);
 
 	private static void _g495(ref string line)
+	{
+		RemoveStringLiteralPrefixes(ref line);
+		HandleBraceInitializers(ref line);
+	}
+
+	private static void RemoveStringLiteralPrefixes(ref string line)
 	{
 		int index = 0;
 		while (index < line.Length)
@@ -67,61 +67,9 @@ public static partial class _g449
 		}
 	}
 
-	private static void Copyright_LorriVik_g496(ref string line)
-	{
-		List<string> functions = new List<string> { "std::move", "std::forward" };
-		if (Copyright_LorriVik_g456)
-		{
-			functions.Add("move");
-			functions.Add("forward");
-		}
-		foreach (string function in functions)
-		{
-			int index = -1;
-			while ((index = _g2940.Copyright_LorriVik_g2991(line, function, index + 1, true)) > -1)
-			{
-				char before = _g2940._g3007(line, index - 1);
-				int open = index + function.Length;
-				if (before == '.' || before == ':' || before == '>')
-				{
-					continue;
-				}
-				if (_g2940._g3005(line, open) == '<')
-				{
-					open = _g222._g230(line, line.IndexOf('<', open)) + 1;
-				}
-				if (open == 0 || _g2940._g3005(line, open) != '(')
-				{
-					continue;
-				}
-				open = line.IndexOf('(', open);
-				int close = _g222._g230(line, open);
-				if (close > -1)
-				{
-					line = line.Substring(0, index) + line.Substring(open + 1, close - open - 1).Trim() + line.Substring(close + 1);
-				}
-			}
-		}
-	}
+	private static void Copyright_LorriVik_g496(ref string line) => HandleExplicitConstructorsForClassOrStructTypes(ref line);
 
-	private static void _g498(ref string line)
-	{
-		int open;
-		while ((open = _g2940._g2989(line, "[[", 0, true)) > -1)
-		{
-			int close = _g2940._g2989(line, "]]", open + 2, true);
-			if (close == -1)
-			{
-				return;
-			}
-			int end = close + 2;
-			while (end < line.Length && line[end] == ' ')
-			{
-				end++;
-			}
-			line = line.Remove(open, end - open);
-		}
-	}
+	private static void _g498(ref string line) => HandleIndentifierMacro(ref line);
 
 	private static void _g502(ref string line, string nextLine, List<string> lines, int lineIndex, ref int nextLineIndex, Stack<string> namespaceLineNumbers, bool inEnumBody, out bool statementContinues, out int continueLineIndex, out int continueBeyondLineIndex)
 	{

@@ -106,66 +106,9 @@ public static partial class _g449
 		}
 	}
 
-	internal static bool _g494(string defineText, string macroName, _g2809 defines, bool processOnly, int conditionalLevel, bool tempVar)
-	{
-		if (macroName.Length == 0 || defineText.Length <= macroName.Length || defineText[macroName.Length] != '(')
-		{
-			return false;
-		}
-		int closeParen = _g222._g230(defineText, macroName.Length);
-		if (closeParen == -1)
-		{
-			return false;
-		}
+	internal static bool _g494(string defineText, string macroName, _g2809 defines, bool processOnly, int conditionalLevel, bool global) => HandleDefineMacro(defineText, macroName, defines, processOnly, conditionalLevel, global);
 
-		List<string> parameters = new List<string>();
-		foreach (string parameter in defineText.Substring(macroName.Length + 1, closeParen - macroName.Length - 1).Split(','))
-		{
-			if (parameter.Trim().Length > 0)
-			{
-				parameters.Add(parameter.Trim());
-			}
-		}
-		bool isVariadic = parameters.Count > 0 && parameters[parameters.Count - 1] == "...";
-		string replacement = defineText.Substring(closeParen + 1).Trim();
-
-		if (defines != null)
-		{
-			defines.AddMacro(macroName, parameters.Count > 0 ? parameters : null, replacement, isVariadic, processOnly, conditionalLevel, tempVar);
-		}
-		return true;
-	}
-
-	private static void _g497(List<string> lines)
-	{
-		for (int index = 0; index < lines.Count - 1; index++)
-		{
-			string line = lines[index].TrimEnd('\r', ' ', '\t');
-			if (line.Length == 0 || line[line.Length - 1] != '\\' || _g2940._g2968(line, 0, Copyright_LorriVik_g191._g192))
-			{
-				continue;
-			}
-
-			int nextIndex = index;
-			while (line.Length > 0 && line[line.Length - 1] == '\\' && nextIndex < lines.Count - 1)
-			{
-				nextIndex++;
-				string continuation = lines[nextIndex].TrimEnd('\r', ' ', '\t');
-				lines[nextIndex] = "ignore";
-				string joined = line.Substring(0, line.Length - 1);
-				if (joined.Length > 0 && char.IsWhiteSpace(joined[joined.Length - 1]) || continuation.Length > 0 && char.IsWhiteSpace(continuation[0]))
-				{
-					line = joined.TrimEnd() + " " + continuation.TrimStart();
-				}
-				else
-				{
-					line = joined + continuation;
-				}
-			}
-			lines[index] = line;
-			index = nextIndex;
-		}
-	}
+	private static void _g497(List<string> lines) => MoveFlagForDefineMacroToMatchType(lines);
 
 	private static bool _g517(ref string defineValue)
 	{

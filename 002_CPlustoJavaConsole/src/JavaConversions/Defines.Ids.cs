@@ -13,4 +13,8 @@ public sealed partial class Defines
 	internal void _g2829(ref string text, HashSet<string> definesToIgnore, out bool foundFieldToChange) => ReadConditionalDefines(ref text, definesToIgnore, out foundFieldToChange);
 
 	internal void _g2830(ref string text, HashSet<string> definesToIgnore, out bool foundFieldToChange) => ReadMacros(ref text, definesToIgnore, out foundFieldToChange);
+
+	internal void AddEnum(string referencedField, List<string> parameters, string macroReplacement, bool restOfLineForMacro, bool notAvailable, int maxParametersToRead, bool tempVar) => AddMacro(referencedField, parameters, macroReplacement, restOfLineForMacro, notAvailable, maxParametersToRead, tempVar);
+
+	internal static string Replace(string line) => line.Trim();
 }
