@@ -30,7 +30,7 @@ internal static partial class StringExtensions
 	public static bool EndsWith_AtIndex(this string text, int endIndex, char c, bool caseSensitive) => IsAt(text, endIndex, c.ToString(), false, caseSensitive);
 	public static bool IsParameterInCode(this string text, string name, int index) => IsAt(text, index, name, true, true) && !LiteralOrCommentMask(text)[index];
 
-	public static int IndexOf_ORIG(this string text, string value, int startIndex, bool caseSensitive) => Find(text, value, startIndex, false, caseSensitive, false);
+	public static int IndexOf_ORIG(this string text, string value, int startIndex, bool caseSensitive) => _g2940._g2989(text, value, startIndex, caseSensitive);
 	public static int IndexOfWholeWord(this string text, string word, int startIndex) => Find(text, word, startIndex, true, true, false);
 	public static int IndexOfCode(this string text, string value, int startIndex, bool caseSensitive) => Find(text, value, startIndex, false, caseSensitive, true);
 	public static int IndexOfCode(this string text, char c, int startIndex) => Find(text, c.ToString(), startIndex, false, true, true);
@@ -46,8 +46,8 @@ internal static partial class StringExtensions
 	public static int IndexOfVariableDefinition(this string text, string name) => FindLast(text, name, text.Length - 1, true, true);
 	public static int LastIndexOfWord(this string text, string word, int startIndex) => FindLast(text, word, startIndex, true, false);
 
-	public static string Replace_ORIG(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, false);
-	public static string ReplaceWholeWord(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, false);
+	public static string Replace_ORIG(this string text, string find, string replacement, bool outsideLiterals, bool caseSensitive) => _g2940._g2985(text, find, replacement, outsideLiterals, caseSensitive);
+	public static string ReplaceWholeWord(this string text, string find, string replacement, bool outsideLiterals, bool caseSensitive) => _g2940._g2985(text, find, replacement, outsideLiterals, caseSensitive);
 	public static string ReplaceInsideCode(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, true);
 	public static string ReplaceWholeWordInsideCode(this string text, string find, string replacement, bool wholeWord, bool caseSensitive) => ReplaceAll(text, find, replacement, wholeWord, caseSensitive, true);
 	public static string ReplaceWordInsideCode(this string text, string word, string replacement) => ReplaceAll(text, word, replacement, true, true, true, true);

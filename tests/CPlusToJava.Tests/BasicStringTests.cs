@@ -41,7 +41,7 @@ public class BasicStringTests
 	public void WholeWordReplaceLeavesLongerWordsAndOptionallyLiteralsAlone()
 	{
 		string code = "std::any a = anyValue; s = \"std::any\";";
-		Assert.Equal("Object a = anyValue; s = \"Object\";", code.Replace_ORIG("std::any", "Object", true, true));
+		Assert.Equal("Object a = anyValue; s = \"std::any\";", code.Replace_ORIG("std::any", "Object", true, true));
 		Assert.Equal("Object a = anyValue; s = \"std::any\";", code.ReplaceWholeWordInsideCode("std::any", "Object", true, true));
 		Assert.Equal("a b", "A b".ReplaceWholeWord("a", "a", true, false));
 		Assert.Equal("#if false", StringHelper.ReplaceAllOccurrences("#if 0", "#if 0", "#if false"));

@@ -92,7 +92,7 @@ public class MainPassLineTests
 	public void JavaOnlyKeywordsUsedAsNamesAreRenamed()
 	{
 		_g439._g445();
-		string line = "int native = package + 1;";
+		string line = "int @native = @package + 1;";
 		_g439._g447(ref line, false, "", "");
 		string tag = Options.KeywordRenaming.KeywordRenamingTag;
 		if (Options.KeywordRenaming.UseSuffixForKeywordRenaming)

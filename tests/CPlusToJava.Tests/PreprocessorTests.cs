@@ -121,6 +121,22 @@ public class PreprocessorTests
 		CPlustoJavaConsole.GlobalDeclarations.FixPreProcessorDirectives(ref line);
 		Assert.Equal("#define TEST_STRING \"a  b\"", line);
 	}
+
+	[Fact]
+	public void StandardTypesBecomeTheirJavaTypesOutsideStringLiterals()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tstd::exception e;\r\tstd::invalid_argument ia(\"y\");\r\tstd::out_of_range o(\"z\");\r\tstd::pair<int, int> p;\r\tprintf(\"std::exception\");\r}\r");
+		Assert.Contains("\tRuntimeException e = new RuntimeException();\n\tIllegalArgumentException ia = new IllegalArgumentException(\"y\");\n\tArrayIndexOutOfBoundsException o = new ArrayIndexOutOfBoundsException(\"z\");\n\tPair<Integer, Integer> p = new Pair<Integer, Integer>();\n\tprintf(\"std::exception\");\n", java);
+	}
+
+	[Fact]
+	public void JavaOnlyKeywordsAreMarkedThenAssertConvertedAndNamesRenamed()
+	{
+		string java = PipelineTests.ToJava("import foo;\rvoid f(int x)\r{\r\tassert(x > 0);\r\tint native = 2;\r\tbool boolean = native > 1;\r\tprintf(\"native boolean\");\r}\r");
+		Assert.Contains("\t\tassert x > 0;\n\t\tint native_Keyword = 2;\n\t\tboolean boolean_Keyword = native_Keyword > 1;\n\t\tprintf(\"native boolean\");\n", java);
+		Assert.DoesNotContain("import", java);
+		Assert.DoesNotContain("@", java);
+	}
 }
 
 public class TypedefTests

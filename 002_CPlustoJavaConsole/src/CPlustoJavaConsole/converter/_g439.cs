@@ -1,6 +1,5 @@
 internal static class _g439
 {
-	private static readonly string[] JavaOnlyKeywords = { "native", "transient", "strictfp", "package", "import", "implements", "extends", "interface", "throws" };
 	private static string renamingTag;
 	private static bool useSuffix;
 
@@ -16,14 +15,14 @@ internal static class _g439
 		{
 			_g445();
 		}
-		foreach (string keyword in JavaOnlyKeywords)
+		foreach (string keyword in _g449._g480)
 		{
-			if (keyword == excludedName || keyword == scopeName || (isMethodHeader && (keyword == "throws" || keyword == "extends")) || _g2940._g2989(line, keyword, 0, true) == -1)
+			if (keyword == excludedName || keyword == scopeName || _g2940._g2989(line, "@" + keyword, 0, true) == -1)
 			{
 				continue;
 			}
 			string renamed = useSuffix ? keyword + renamingTag : renamingTag + keyword;
-			line = _g2940._g2985(line, keyword, renamed, true, true);
+			line = _g2940._g2985(line, "@" + keyword, renamed, true, true);
 			_g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.KeywordSoChangeName);
 		}
 	}
