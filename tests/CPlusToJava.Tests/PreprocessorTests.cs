@@ -137,6 +137,13 @@ public class PreprocessorTests
 		Assert.DoesNotContain("import", java);
 		Assert.DoesNotContain("@", java);
 	}
+
+	[Fact]
+	public void AnExplicitConstructorKeepsItsAccessAndNamesStartingWithExplicitStay()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\texplicit Foo(int x)\r\t{\r\t\tint explicitCount = x;\r\t}\rprivate:\r\texplicit Foo(double d)\r\t{\r\t}\r};\r");
+		Assert.Contains("\tpublic Foo(int x)\n\t{\n\t\tint explicitCount = x;\n\t}\n\tprivate Foo(double d)\n", java);
+	}
 }
 
 public class TypedefTests

@@ -5,7 +5,7 @@ static partial class Common
 	public const string CS_INTERFACE = "interface";
 	public const string CS_CONST = "const";
 	public const string ReferenceText = "void";
-	public const string ExplicitPlaceholder = "explicit";
+	public const string ExplicitPlaceholder = "TangibleExplicitPlaceholder";
 
 	public static bool IsConverting
 	{
