@@ -73,11 +73,11 @@ internal static class _g2253
 	public static string _g2262(string text, int startIndex)
 	{
 		int start = FirstNonSpaceAtOrAfter(text, startIndex);
-		if (start == text.Length || !_g2254(text[start]))
+		int end = start < text.Length && text[start] == '@' ? start + 1 : start;
+		if (end >= text.Length || !_g2254(text[end]))
 		{
 			return "";
 		}
-		int end = start;
 		while (end < text.Length && _g2255(text[end]))
 		{
 			end++;
@@ -92,11 +92,11 @@ internal static class _g2253
 		{
 			start += 2;
 		}
-		if (start >= text.Length || !_g2254(text[start]))
+		int end = start < text.Length && text[start] == '@' ? start + 1 : start;
+		if (end >= text.Length || !_g2254(text[end]))
 		{
 			return "";
 		}
-		int end = start;
 		while (end < text.Length)
 		{
 			if (_g2255(text[end]))

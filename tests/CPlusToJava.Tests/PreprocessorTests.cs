@@ -139,6 +139,14 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void NamesMarkedAsJavaKeywordsAreRenamedWhereverTheyAreDeclared()
+	{
+		string java = PipelineTests.ToJava("enum Kind\r{\r\tsuper,\r\tother\r};\rclass Widget\r{\rpublic:\r\tint package;\r\tvoid native(int throws)\r\t{\r\t\tint transient;\r\t\ttransient = throws;\r\t\tpackage = transient;\r\t}\r};\r");
+		Assert.Contains("\tsuper_Keyword,\n\tother;\n", java);
+		Assert.Contains("\tpublic final void native_Keyword(int throws_Keyword)\n\t{\n\t\tint transient_Keyword;\n\t\ttransient_Keyword = throws_Keyword;\n\t\tpackage_Keyword = transient_Keyword;\n\t}\n", java);
+	}
+
+	[Fact]
 	public void AnExplicitConstructorKeepsItsAccessAndNamesStartingWithExplicitStay()
 	{
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\texplicit Foo(int x)\r\t{\r\t\tint explicitCount = x;\r\t}\rprivate:\r\texplicit Foo(double d)\r\t{\r\t}\r};\r");

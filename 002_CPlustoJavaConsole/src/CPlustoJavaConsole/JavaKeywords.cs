@@ -11,9 +11,9 @@ internal static partial class JavaKeywords
 
 	public static bool IsReservedWord(string word, out string replacement)
 	{
-		if(ReservedWords.Contains(word))
+		if(ReservedWords.Contains(word.TrimStart('@')))
 		{
-			replacement = word + "_Keyword";
+			replacement = word.TrimStart('@') + "_Keyword";
 			return true;
 		}
 		replacement = word;

@@ -22,6 +22,7 @@ internal static class _g439
 				continue;
 			}
 			string renamed = useSuffix ? keyword + renamingTag : renamingTag + keyword;
+			line = _g2940._g2985(line, "@" + renamed, renamed, true, true);
 			line = _g2940._g2985(line, "@" + keyword, renamed, true, true);
 			_g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.KeywordSoChangeName);
 		}
