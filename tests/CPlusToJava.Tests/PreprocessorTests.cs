@@ -147,6 +147,13 @@ public class PreprocessorTests
 	}
 
 	[Fact]
+	public void AnAttributeIsNotedAndTheStatementKeepsItsIndexAndIndentation()
+	{
+		string java = PipelineTests.ToJava("void g(int a[])\r{\r\t[[maybe_unused]] int x = a[2];\r}\r");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: C++ attributes are not converted to Java:\n// ORIGINAL LINE: [[maybe_unused]] int x = a[2];\n\tint x = a[2];\n", java);
+	}
+
+	[Fact]
 	public void AnExplicitConstructorKeepsItsAccessAndNamesStartingWithExplicitStay()
 	{
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\texplicit Foo(int x)\r\t{\r\t\tint explicitCount = x;\r\t}\rprivate:\r\texplicit Foo(double d)\r\t{\r\t}\r};\r");
