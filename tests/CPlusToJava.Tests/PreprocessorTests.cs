@@ -121,6 +121,44 @@ public class PreprocessorTests
 		CPlustoJavaConsole.GlobalDeclarations.FixPreProcessorDirectives(ref line);
 		Assert.Equal("#define TEST_STRING \"a  b\"", line);
 	}
+
+	[Fact]
+	public void StandardTypesBecomeTheirJavaTypesOutsideStringLiterals()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tstd::exception e;\r\tstd::invalid_argument ia(\"y\");\r\tstd::out_of_range o(\"z\");\r\tstd::pair<int, int> p;\r\tprintf(\"std::exception\");\r}\r");
+		Assert.Contains("\tRuntimeException e = new RuntimeException();\n\tIllegalArgumentException ia = new IllegalArgumentException(\"y\");\n\tArrayIndexOutOfBoundsException o = new ArrayIndexOutOfBoundsException(\"z\");\n\tPair<Integer, Integer> p = new Pair<Integer, Integer>();\n\tprintf(\"std::exception\");\n", java);
+	}
+
+	[Fact]
+	public void JavaOnlyKeywordsAreMarkedThenAssertConvertedAndNamesRenamed()
+	{
+		string java = PipelineTests.ToJava("import foo;\rvoid f(int x)\r{\r\tassert(x > 0);\r\tint native = 2;\r\tbool boolean = native > 1;\r\tprintf(\"native boolean\");\r}\r");
+		Assert.Contains("\t\tassert x > 0;\n\t\tint native_Keyword = 2;\n\t\tboolean boolean_Keyword = native_Keyword > 1;\n\t\tprintf(\"native boolean\");\n", java);
+		Assert.DoesNotContain("import", java);
+		Assert.DoesNotContain("@", java);
+	}
+
+	[Fact]
+	public void NamesMarkedAsJavaKeywordsAreRenamedWhereverTheyAreDeclared()
+	{
+		string java = PipelineTests.ToJava("enum Kind\r{\r\tsuper,\r\tother\r};\rclass Widget\r{\rpublic:\r\tint package;\r\tvoid native(int throws)\r\t{\r\t\tint transient;\r\t\ttransient = throws;\r\t\tpackage = transient;\r\t}\r};\r");
+		Assert.Contains("\tsuper_Keyword,\n\tother;\n", java);
+		Assert.Contains("\tpublic final void native_Keyword(int throws_Keyword)\n\t{\n\t\tint transient_Keyword;\n\t\ttransient_Keyword = throws_Keyword;\n\t\tpackage_Keyword = transient_Keyword;\n\t}\n", java);
+	}
+
+	[Fact]
+	public void AnAttributeIsNotedAndTheStatementKeepsItsIndexAndIndentation()
+	{
+		string java = PipelineTests.ToJava("void g(int a[])\r{\r\t[[maybe_unused]] int x = a[2];\r}\r");
+		Assert.Contains("// C++ TO JAVA CONVERTER NOTE: C++ attributes are not converted to Java:\n// ORIGINAL LINE: [[maybe_unused]] int x = a[2];\n\tint x = a[2];\n", java);
+	}
+
+	[Fact]
+	public void AnExplicitConstructorKeepsItsAccessAndNamesStartingWithExplicitStay()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\texplicit Foo(int x)\r\t{\r\t\tint explicitCount = x;\r\t}\rprivate:\r\texplicit Foo(double d)\r\t{\r\t}\r};\r");
+		Assert.Contains("\tpublic Foo(int x)\n\t{\n\t\tint explicitCount = x;\n\t}\n\tprivate Foo(double d)\n", java);
+	}
 }
 
 public class TypedefTests
