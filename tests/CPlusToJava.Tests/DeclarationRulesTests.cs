@@ -55,7 +55,7 @@ public class DeclarationRulesTests
 		Assert.Equal("false", zero);
 		string notZero = "!0";
 		Assert.True(_g40._g42(ref notZero, true));
-		Assert.Equal("(true)", notZero);
+		Assert.Equal("!false", notZero);
 		string name = "count";
 		Assert.False(_g40._g42(ref name, false));
 

@@ -1,31 +1,6 @@
 internal static class _g40
 {
-	public static bool _g42(ref string expression, bool isEmbedded)
-	{
-		string trimmed = expression.Trim();
-		bool negated = trimmed.StartsWith("!") && !trimmed.StartsWith("!=");
-		string operand = negated ? trimmed.Substring(1).Trim() : trimmed;
-		while (operand.StartsWith("(") && _g222._g230(operand, 0) == operand.Length - 1)
-		{
-			operand = operand.Substring(1, operand.Length - 2).Trim();
-		}
-		bool value;
-		if (operand == "0" || operand == "NULL" || operand == "nullptr" || operand == "FALSE")
-		{
-			value = false;
-		}
-		else if (operand == "TRUE" || (operand.Length > 0 && long.TryParse(operand, out long number) && number != 0))
-		{
-			value = true;
-		}
-		else
-		{
-			return false;
-		}
-		string converted = (value != negated) ? "true" : "false";
-		expression = isEmbedded ? "(" + converted + ")" : converted;
-		return true;
-	}
+	public static bool _g42(ref string expression, bool isEmbedded) => Pass1ConvertTypes.ConvertToBooleanExpression(ref expression, isEmbedded);
 
 	public static void _g43(ref string text, int startIndex, string typeName, string genericArguments, string arraySpecifier)
 	{
