@@ -29,4 +29,21 @@ public class StatementConversionTests
 		Assert.Contains("\t\ta = ConsoleInput.readToWhiteSpace(true);\n\t\tb = ConsoleInput.readToWhiteSpace(true);\n", java);
 		Assert.Contains("\t\tcount = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n", java);
 	}
+
+	[Fact]
+	public void NumericConditionsBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tdouble d = 1.0;\r\tchar c = 'a';\r\tbool b = true;\r\twhile (n)\r\t\tn--;\r\tif (d && b)\r\t\tn = 0;\r\tif (c)\r\t\tn = 1;\r\tif (!n)\r\t\tn = 3;\r}");
+		Assert.Contains("\twhile (n != 0)\n", java);
+		Assert.Contains("\tif (d != 0 && b)\n", java);
+		Assert.Contains("\tif (c != '\\0')\n", java);
+		Assert.Contains("\tif (n == 0)\n", java);
+	}
+
+	[Fact]
+	public void EndlEndsAPrintlnWithOrWithoutStd()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rusing namespace std;\rvoid f(int n)\r{\r\tstd::cout << \"hello \" << n << std::endl;\r\tcout << \"x\" << endl;\r\tstd::cerr << \"err\" << std::endl;\r\tcout << endl;\r}");
+		Assert.Contains("\tSystem.out.println(\"hello \" + n);\n\tSystem.out.println(\"x\");\n\tSystem.err.println(\"err\");\n\tSystem.out.println();\n", java);
+	}
 }

@@ -44,7 +44,7 @@ internal static class Copyright_LorriVik_g561
 		{
 			string item = operand.Trim();
 			Match precisionMatch = Precision.Match(item);
-			if (item == "endl" || item == "std::endl")
+			if (item == "endl" || item == "std::endl" || item == "\"\\n\"" || item == "std::\"\\n\"")
 			{
 				if (newLine)
 				{
