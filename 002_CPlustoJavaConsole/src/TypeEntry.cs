@@ -30,7 +30,7 @@ internal sealed partial class TypeEntry
 	public bool HasEmptyDestructor { get; set; }
 	public bool HasDestructor { get; private set; }
 	public bool HasCopyConstructor { get; private set; }
-	public bool IsIncomplete { get; set; } = true;
+	public bool IsIncomplete => IsInterface;
 	public string Signature { get; private set; } = "";
 	public bool SignatureMissesTypename { get; private set; }
 

@@ -46,4 +46,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("#include <iostream>\rusing namespace std;\rvoid f(int n)\r{\r\tstd::cout << \"hello \" << n << std::endl;\r\tcout << \"x\" << endl;\r\tstd::cerr << \"err\" << std::endl;\r\tcout << endl;\r}");
 		Assert.Contains("\tSystem.out.println(\"hello \" + n);\n\tSystem.out.println(\"x\");\n\tSystem.err.println(\"err\");\n\tSystem.out.println();\n", java);
 	}
+
+	[Fact]
+	public void BaseClassInitialiserCallsSuperOfAnExtendedClass()
+	{
+		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tBase(int x)\r\t{\r\t}\r};\rclass IShape\r{\rpublic:\r\tvirtual void Draw() = 0;\r};\rclass Derived : public Base, public IShape\r{\rpublic:\r\tDerived(int a) : Base(a)\r\t{\r\t}\r\tvoid Draw()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived extends Base implements IShape\n{\n\tpublic Derived(int a)\n\t{\n\t\tsuper(a);\n\t}\n", java);
+	}
 }
