@@ -53,4 +53,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tBase(int x)\r\t{\r\t}\r};\rclass IShape\r{\rpublic:\r\tvirtual void Draw() = 0;\r};\rclass Derived : public Base, public IShape\r{\rpublic:\r\tDerived(int a) : Base(a)\r\t{\r\t}\r\tvoid Draw()\r\t{\r\t}\r};");
 		Assert.Contains("public class Derived extends Base implements IShape\n{\n\tpublic Derived(int a)\n\t{\n\t\tsuper(a);\n\t}\n", java);
 	}
+
+	[Fact]
+	public void DeleteOfACloseableInAGlobalFunctionClosesItInsideAnIndentedBlock()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tvirtual ~Foo()\r\t{\r\t}\r};\rvoid g()\r{\r\tFoo* d = new Foo();\r\tdelete d;\r}");
+		Assert.Contains("\tpublic static void g()\n\t{\n\t\tFoo d = new Foo();\n\t\tif (d != null)\n\t\t{\n\t\t\td.close();\n\t\t}\n\t}\n", java);
+	}
 }

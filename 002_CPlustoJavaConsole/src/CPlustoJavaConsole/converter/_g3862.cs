@@ -230,7 +230,7 @@ sealed partial class _g3862
 				{
 					if (_g740._g754(target) && line.Length > 0 && _g3939._g3940.Copyright_LorriVik_g2771.Length == 0)
 					{
-						target.Append((target.Length > 0 ? "\r\n" : "") + _g3662._g3673 + line);
+						target.Append((target.Length > 0 ? "\r\n" : "") + _g3662._g3673 + line.Replace("\r\n", "\r\n" + _g3662._g3673));
 					}
 					else
 					{
