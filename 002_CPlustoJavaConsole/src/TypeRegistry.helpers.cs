@@ -47,7 +47,7 @@ internal sealed partial class TypeRegistry
 		typeName = member != null ? member.TypeName : GetVariableType(name);
 		if (typeName.Length == 0 && _g4083._g3940._g922(name, out _g4007 variable))
 		{
-			typeName = variable.Copyright_LorriVik_g696.Copyright_LorriVik_g416 + variable.Copyright_LorriVik_g696._g3858;
+			typeName = variable.Copyright_LorriVik_g696.Copyright_LorriVik_g416 + variable.Copyright_LorriVik_g696._g3858 + (variable.Copyright_LorriVik_g696._g3998 ? "*" : "");
 		}
 		extraBrackets = "";
 		initializerCount = member != null && member.ArraySize > 0 ? member.ArraySize.ToString() : "";

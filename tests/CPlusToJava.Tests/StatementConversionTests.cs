@@ -60,4 +60,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tvirtual ~Foo()\r\t{\r\t}\r};\rvoid g()\r{\r\tFoo* d = new Foo();\r\tdelete d;\r}");
 		Assert.Contains("\tpublic static void g()\n\t{\n\t\tFoo d = new Foo();\n\t\tif (d != null)\n\t\t{\n\t\t\td.close();\n\t\t}\n\t}\n", java);
 	}
+
+	[Fact]
+	public void PointerMembersOfAKnownClassAreInitialisedByAssignment()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tFoo(int x)\r\t{\r\t}\r};\rclass M\r{\r\tFoo f;\r\tFoo* a;\r\tFoo *b;\r\tM() : f(3), a(nullptr), b(NULL)\r\t{\r\t}\r};");
+		Assert.Contains("\t\tthis.f = new Foo(3);\n\t\tthis.a = null;\n\t\tthis.b = null;\n", java);
+	}
 }
