@@ -106,6 +106,7 @@ internal sealed partial class TypeRegistry
 	public void AddEnumConstant(string name, string enumName, string qualifiedEnumName)
 	{
 		enumConstants[name] = Normalize(qualifiedEnumName);
+		_g4083._g3940._g4087(name, enumName, qualifiedEnumName);
 	}
 
 	public void AddFriend(string line)

@@ -67,4 +67,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tFoo(int x)\r\t{\r\t}\r};\rclass M\r{\r\tFoo f;\r\tFoo* a;\r\tFoo *b;\r\tM() : f(3), a(nullptr), b(NULL)\r\t{\r\t}\r};");
 		Assert.Contains("\t\tthis.f = new Foo(3);\n\t\tthis.a = null;\n\t\tthis.b = null;\n", java);
 	}
+
+	[Fact]
+	public void CasesOfASwitchOnAnEnumDropTheEnumQualifier()
+	{
+		string java = PipelineTests.ToJava("enum class Mode\r{\r\tFast,\r\tSlow\r};\rint pick()\r{\r\tMode m = Mode::Fast;\r\tswitch (m)\r\t{\r\tcase Mode::Fast:\r\t\treturn 1;\r\tcase Mode::Slow:\r\t\tbreak;\r\t}\r\treturn 0;\r}");
+		Assert.Contains("\t\tswitch (m)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n\t\t\tbreak;\n\t\t}\n", java);
+	}
 }
