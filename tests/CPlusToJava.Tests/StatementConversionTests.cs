@@ -74,4 +74,12 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("enum class Mode\r{\r\tFast,\r\tSlow\r};\rint pick()\r{\r\tMode m = Mode::Fast;\r\tswitch (m)\r\t{\r\tcase Mode::Fast:\r\t\treturn 1;\r\tcase Mode::Slow:\r\t\tbreak;\r\t}\r\treturn 0;\r}");
 		Assert.Contains("\t\tswitch (m)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n\t\t\tbreak;\n\t\t}\n", java);
 	}
+
+	[Fact]
+	public void ALocalObjectInitialisedFromAnotherIsCopyConstructed()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& other) : x(other.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rvoid f()\r{\r\tPoint a(1);\r\tPoint b = a;\r\tFoo c;\r\tFoo d = c;\r}");
+		Assert.Contains("\t\tPoint a = new Point(1);\n\t\tPoint b = new Point(a);\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy constructor call - this should be verified and a copy constructor should be created:\n\t\tFoo d = new Foo(c);\n", java);
+	}
 }

@@ -230,7 +230,7 @@ internal abstract class _g897
 		_g3992 type = FindType(name);
 		if (type != null && _g2864.TryGetValue(type._g770, out List<_g4007> constants) && constants.Count > 0 && constants[0].Kind == _g583.EnumType)
 			return _g583.EnumType;
-		return _g583.ClassType;
+		return _g583.ClassicUserDefinedType;
 	}
 
 	public bool _g922(string text, out _g4007 variable)
