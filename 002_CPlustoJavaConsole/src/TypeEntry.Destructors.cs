@@ -6,7 +6,7 @@ internal sealed partial class TypeEntry
 		{
 			foreach (TypeEntry baseType in InheritedTypes)
 			{
-				if (baseType.HasEmptyDestructor || baseType.HasMethodNamed("~" + baseType.Name) || baseType.HasBaseWithDestructor)
+				if (baseType.HasDestructor || baseType.HasEmptyDestructor || baseType.HasMethodNamed("~" + baseType.Name) || baseType.HasBaseWithDestructor)
 				{
 					return true;
 				}

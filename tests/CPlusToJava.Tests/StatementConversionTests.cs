@@ -82,4 +82,11 @@ public class StatementConversionTests
 		Assert.Contains("\t\tPoint a = new Point(1);\n\t\tPoint b = new Point(a);\n", java);
 		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy constructor call - this should be verified and a copy constructor should be created:\n\t\tFoo d = new Foo(c);\n", java);
 	}
+
+	[Fact]
+	public void TheCloseOfADerivedClassClosesItsBase()
+	{
+		string java = PipelineTests.ToJava("class Base2\r{\rpublic:\r\tvirtual ~Base2()\r\t{\r\t}\r};\rclass Derived2 : public Base2\r{\rpublic:\r\t~Derived2()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived2 extends Base2\n{\n\tpublic final void close()\n\t{\n\t\tsuper.close();\n\t}\n}", java);
+	}
 }
