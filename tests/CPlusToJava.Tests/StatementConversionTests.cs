@@ -62,6 +62,13 @@ public class StatementConversionTests
 	}
 
 	[Fact]
+	public void DeleteOfAnArrayOfCloseablesCallsTheArraysHelper()
+	{
+		string java = PipelineTests.ToJava("class Res\r{\rpublic:\r\t~Res()\r\t{\r\t}\r\tvoid kill()\r\t{\r\t\tRes* many = new Res[3];\r\t\tdelete[] many;\r\t}\r};");
+		Assert.Contains("\t\tArrays.deleteArray(many);\n", java);
+	}
+
+	[Fact]
 	public void PointerMembersOfAKnownClassAreInitialisedByAssignment()
 	{
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tFoo(int x)\r\t{\r\t}\r};\rclass M\r{\r\tFoo f;\r\tFoo* a;\r\tFoo *b;\r\tM() : f(3), a(nullptr), b(NULL)\r\t{\r\t}\r};");

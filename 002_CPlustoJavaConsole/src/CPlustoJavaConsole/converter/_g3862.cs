@@ -2134,7 +2134,7 @@ sealed partial class _g3862
 				if (isArray)
 				{
 					_g3817._g3825(Copyright_LorriVik_g3816._g3728);
-					line = indent + _g3728._g3732 + "::" + _g3728._g3734 + "(" + operand + ");";
+					line = indent + _g3728._g3732 + "." + _g3728._g3734 + "(" + operand + ");";
 					return;
 				}
 				else if (operand == "this")
