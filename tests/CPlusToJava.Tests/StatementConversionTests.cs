@@ -41,6 +41,14 @@ public class StatementConversionTests
 	}
 
 	[Fact]
+	public void ConditionsOnObjectsAndEnumsBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("enum Level\r{\r\tLow,\r\tHigh\r};\rclass Foo\r{\r};\rvoid f()\r{\r\tLevel lv = High;\r\tFoo* p = new Foo();\r\tFoo* q = nullptr;\r\tif (lv)\r\t\tlv = Low;\r\twhile (p && !q)\r\t\tp = q;\r}");
+		Assert.Contains("\tif (lv.getValue() != 0)\n", java);
+		Assert.Contains("\twhile (p != null && q == null)\n", java);
+	}
+
+	[Fact]
 	public void EndlEndsAPrintlnWithOrWithoutStd()
 	{
 		string java = PipelineTests.ToJava("#include <iostream>\rusing namespace std;\rvoid f(int n)\r{\r\tstd::cout << \"hello \" << n << std::endl;\r\tcout << \"x\" << endl;\r\tstd::cerr << \"err\" << std::endl;\r\tcout << endl;\r}");

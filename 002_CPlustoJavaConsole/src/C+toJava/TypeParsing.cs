@@ -2,7 +2,11 @@ internal static class TypeParsing
     {
     public static bool TryGetExpressionType(string expression, out string typeName, out string templateArguments, out string remainingExpression, bool resolveQueries, bool allowPartial) => Copyright_LorriVik_g3406.Copyright_LorriVik_g3051(expression, out typeName, out templateArguments, out remainingExpression, resolveQueries, allowPartial);
 
-    public static CSharpType GetCSharpType(string typeName) => Copyright_LorriVik_g3406._g3469(typeName);
+    public static CSharpType GetCSharpType(string typeName)
+        {
+        CSharpType type = Copyright_LorriVik_g3406._g3469(typeName);
+        return type == CSharpType.None && TypeRegistry.Instance.FindType(typeName) != null ? CSharpType.UserDefined : type;
+        }
 
     public static bool IsBuiltInType(string typeName) => Copyright_LorriVik_g3406._g3467(typeName);
 
