@@ -17,6 +17,8 @@ internal partial class _g3992
 	{
 		get
 		{
+			if (DeclaredType != null && DeclaredType.IsException)
+				return true;
 			foreach (_g419 baseType in _g2782)
 			{
 				string baseName = baseType._g422.Replace("::", ".");

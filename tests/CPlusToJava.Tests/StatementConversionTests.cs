@@ -104,4 +104,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class Base2\r{\rpublic:\r\tvirtual ~Base2()\r\t{\r\t}\r};\rclass Derived2 : public Base2\r{\rpublic:\r\t~Derived2()\r\t{\r\t}\r};");
 		Assert.Contains("public class Derived2 extends Base2\n{\n\tpublic final void close()\n\t{\n\t\tsuper.close();\n\t}\n}", java);
 	}
+
+	[Fact]
+	public void AThrownClassExtendsRuntimeException()
+	{
+		string java = PipelineTests.ToJava("class MyError\r{\rpublic:\r\tMyError(int c)\r\t{\r\t}\r};\rvoid f(int n)\r{\r\tif (n == 0)\r\t\tthrow MyError(3);\r}");
+		Assert.Contains("public class MyError extends RuntimeException\n", java);
+	}
 }
