@@ -182,6 +182,10 @@ internal static partial class Copyright_LorriVik_g3406
 		{
 			typeName = variable.Copyright_LorriVik_g696.Copyright_LorriVik_g416;
 		}
+		else if (expression == _g1017._g1063)
+		{
+			typeName = _g3939._g3940._g2774;
+		}
 		return typeName.Length > 0;
 	}
 

@@ -70,10 +70,10 @@ public class StatementConversionTests
 	}
 
 	[Fact]
-	public void DeleteOfAnArrayOfCloseablesCallsTheArraysHelper()
+	public void DeleteOfAnArrayOfCloseablesOrOfThisCloses()
 	{
-		string java = PipelineTests.ToJava("class Res\r{\rpublic:\r\t~Res()\r\t{\r\t}\r\tvoid kill()\r\t{\r\t\tRes* many = new Res[3];\r\t\tdelete[] many;\r\t}\r};");
-		Assert.Contains("\t\tArrays.deleteArray(many);\n", java);
+		string java = PipelineTests.ToJava("class Res\r{\rpublic:\r\t~Res()\r\t{\r\t}\r\tvoid kill()\r\t{\r\t\tRes* many = new Res[3];\r\t\tdelete[] many;\r\t\tdelete this;\r\t}\r};");
+		Assert.Contains("\t\tArrays.deleteArray(many);\n\t\tthis.close();\n", java);
 	}
 
 	[Fact]
