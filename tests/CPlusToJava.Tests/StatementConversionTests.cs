@@ -56,6 +56,13 @@ public class StatementConversionTests
 	}
 
 	[Fact]
+	public void NumbersWrittenSideBySideAreJoinedAsTextNotAdded()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rvoid f(int a, int b)\r{\r\tstd::cout << a << b << std::endl;\r\tstd::cout << a << \" \" << b << std::endl;\r}");
+		Assert.Contains("\tSystem.out.println(String.valueOf(a) + b);\n\tSystem.out.println(a + \" \" + b);\n", java);
+	}
+
+	[Fact]
 	public void BaseClassInitialiserCallsSuperOfAnExtendedClass()
 	{
 		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tBase(int x)\r\t{\r\t}\r};\rclass IShape\r{\rpublic:\r\tvirtual void Draw() = 0;\r};\rclass Derived : public Base, public IShape\r{\rpublic:\r\tDerived(int a) : Base(a)\r\t{\r\t}\r\tvoid Draw()\r\t{\r\t}\r};");

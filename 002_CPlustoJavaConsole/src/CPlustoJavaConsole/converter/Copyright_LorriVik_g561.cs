@@ -83,12 +83,17 @@ internal static class Copyright_LorriVik_g561
 			lineConsumed = true;
 			return;
 		}
-		string text = string.Join(" + ", parts);
-		if (parts.Count == 1 && !parts[0].StartsWith("\"") && !parts[0].StartsWith("String.format"))
+		if (parts.Count > 0 && !IsText(parts[0]) && (parts.Count == 1 || !IsText(parts[1])))
 		{
-			text = "String.valueOf(" + text + ")";
+			parts[0] = "String.valueOf(" + parts[0] + ")";
 		}
+		string text = string.Join(" + ", parts);
 		line = indent + stream + (newLine ? ".println(" : ".print(") + text + ");";
+	}
+
+	private static bool IsText(string operand)
+	{
+		return operand.StartsWith("\"") || operand.StartsWith("String.format");
 	}
 
 	private static string FormatOperand(string operand)
