@@ -186,6 +186,10 @@ internal static partial class Copyright_LorriVik_g3406
 		{
 			typeName = _g3939._g3940._g2774;
 		}
+		else if (expression.EndsWith("]") && expression.IndexOf('[') > 0 && _g4083._g3940._g922(expression.Substring(0, expression.IndexOf('[')), out _g4007 array) && array.Copyright_LorriVik_g696._g418.IndexOf('[') > -1)
+		{
+			typeName = array.Copyright_LorriVik_g696.Copyright_LorriVik_g416;
+		}
 		return typeName.Length > 0;
 	}
 

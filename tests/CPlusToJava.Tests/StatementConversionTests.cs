@@ -118,4 +118,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class MyError\r{\rpublic:\r\tMyError(int c)\r\t{\r\t}\r};\rvoid f(int n)\r{\r\tif (n == 0)\r\t\tthrow MyError(3);\r}");
 		Assert.Contains("public class MyError extends RuntimeException\n", java);
 	}
+
+	[Fact]
+	public void CinIntoAnArrayElementParsesTheElementType()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint arr[5];\r\tdouble d[3][2];\r\tstd::cin >> arr[1] >> d[1][1];\r}");
+		Assert.Contains("\tarr[1] = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n\td[1][1] = Double.parseDouble(ConsoleInput.readToWhiteSpace(true));\n", java);
+	}
 }
