@@ -125,4 +125,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint arr[5];\r\tdouble d[3][2];\r\tstd::cin >> arr[1] >> d[1][1];\r}");
 		Assert.Contains("\tarr[1] = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n\td[1][1] = Double.parseDouble(ConsoleInput.readToWhiteSpace(true));\n", java);
 	}
+
+	[Fact]
+	public void ACoutStatementOverSeveralLinesLeavesNoBlankLinesAndFixedFormatsOnlyFloatingPointValues()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\r#include <iomanip>\rvoid f()\r{\r\tdouble price = 2.5;\r\tint n = 3;\r\tstd::cout << \"Total: \"\r\t\t<< price\r\t\t<< std::endl;\r\tstd::cout << std::fixed << std::setprecision(2) << n << \" \" << price << std::endl;\r}");
+		Assert.Contains("\tSystem.out.println(\"Total: \" + price);\n\tSystem.out.println(n + \" \" + String.format(\"%.2f\", price));\n", java);
+	}
 }

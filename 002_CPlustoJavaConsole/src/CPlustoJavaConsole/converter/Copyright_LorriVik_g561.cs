@@ -34,10 +34,7 @@ internal static class Copyright_LorriVik_g561
 		{
 			return;
 		}
-		for (int joined = lineIndex + 1; joined < next; joined++)
-		{
-			lines[joined] = "";
-		}
+		lines.RemoveRange(lineIndex + 1, next - lineIndex - 1);
 		List<string> parts = new List<string>();
 		bool newLine = false;
 		foreach (string operand in SplitOperands(match.Groups["rest"].Value))
@@ -98,7 +95,8 @@ internal static class Copyright_LorriVik_g561
 
 	private static string FormatOperand(string operand)
 	{
-		if (!fixedNotation || precision < 0 || operand.StartsWith("\"") || operand.StartsWith("'"))
+		_g270 operandType = Copyright_LorriVik_g3406._g3477(operand);
+		if (!fixedNotation || precision < 0 || operand.StartsWith("\"") || operand.StartsWith("'") || operandType != _g270.None && operandType != _g270.Double && operandType != _g270.Float && operandType != _g270.Decimal)
 		{
 			return operand;
 		}
