@@ -132,4 +132,12 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("#include <iostream>\r#include <iomanip>\rvoid f()\r{\r\tdouble price = 2.5;\r\tint n = 3;\r\tstd::cout << \"Total: \"\r\t\t<< price\r\t\t<< std::endl;\r\tstd::cout << std::fixed << std::setprecision(2) << n << \" \" << price << std::endl;\r}");
 		Assert.Contains("\tSystem.out.println(\"Total: \" + price);\n\tSystem.out.println(n + \" \" + String.format(\"%.2f\", price));\n", java);
 	}
+
+	[Fact]
+	public void AssigningAnObjectCopiesItThroughCopyFromOrItsCopyConstructor()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& o) : x(o.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rvoid g()\r{\r\tPoint p(1);\r\tPoint q(2);\r\tq = p;\r\tFoo a;\r\tFoo b;\r\tb = a;\r}");
+		Assert.Contains("\t\tq = new Point(p);\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy assignment (rather than a reference assignment) - this should be verified and a 'copyFrom' method should be created:\n\t\tb.copyFrom(a);\n", java);
+	}
 }

@@ -75,6 +75,16 @@ internal static partial class UserTypeHelper
 		{
 			return;
 		}
+		TypeEntry type = TypeRegistry.Instance.FindType(targetTypeName);
+		if (type != null && (!type.HasCopyConstructor || type.HasMethodNamed("operator=")))
+		{
+			line = line.Substring(0, equalsIndex).TrimEnd() + "." + _g585._g678 + "(" + value + ")" + line.Substring(valueEnd);
+			if (!type.HasMethodNamed("operator="))
+			{
+				_g2553.Copyright_LorriVik_g2576(Copyright_LorriVik_g426.CopyAssignment);
+			}
+			return;
+		}
 		line = line.Substring(0, equalsIndex + 1) + " new " + targetTypeName + templateArguments + "(" + value + ")" + line.Substring(valueEnd);
 	}
 
