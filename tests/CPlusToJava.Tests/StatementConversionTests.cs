@@ -140,4 +140,12 @@ public class StatementConversionTests
 		Assert.Contains("\t\tq = new Point(p);\n", java);
 		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy assignment (rather than a reference assignment) - this should be verified and a 'copyFrom' method should be created:\n\t\tb.copyFrom(a);\n", java);
 	}
+
+	[Fact]
+	public void AReturnedObjectIsCopiedOnlyByACopyConstructorItsClassHas()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& o) : x(o.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rPoint makePoint()\r{\r\tPoint p(1);\r\treturn p;\r}\rFoo makeFoo()\r{\r\tFoo f;\r\treturn f;\r}");
+		Assert.Contains("\t\treturn new Point(p);\n", java);
+		Assert.Contains("\t\treturn f;\n", java);
+	}
 }

@@ -90,7 +90,8 @@ internal static partial class UserTypeHelper
 
 	public static void ConvertReturnedObject(ref string line, string expression, ConvertTypeHelper typeHelper, ref int start, ref int end)
 	{
-		if (!typeHelper.IsUserDefinedValueObject)
+		TypeEntry type = TypeRegistry.Instance.FindType(typeHelper.TargetTypeName);
+		if (!typeHelper.IsUserDefinedValueObject || type != null && !type.HasCopyConstructor)
 		{
 			return;
 		}
