@@ -41,6 +41,14 @@ public class StatementConversionTests
 	}
 
 	[Fact]
+	public void ElseIfConditionsOnNumbersBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tif (n > 5)\r\t{\r\t\tn = 1;\r\t}\r\telse if (!n)\r\t{\r\t\tn = 2;\r\t}\r\telse if (n)\r\t{\r\t\tn = 4;\r\t}\r}");
+		Assert.Contains("\telse if (n == 0)\n", java);
+		Assert.Contains("\telse if (n != 0)\n", java);
+	}
+
+	[Fact]
 	public void ConditionsOnObjectsAndEnumsBecomeComparisons()
 	{
 		string java = PipelineTests.ToJava("enum Level\r{\r\tLow,\r\tHigh\r};\rclass Foo\r{\r};\rvoid f()\r{\r\tLevel lv = High;\r\tFoo* p = new Foo();\r\tFoo* q = nullptr;\r\tif (lv)\r\t\tlv = Low;\r\twhile (p && !q)\r\t\tp = q;\r}");

@@ -2176,7 +2176,7 @@ sealed partial class _g3862
 			return;
 		}
 		string compact = Copyright_LorriVik_g2916._g2917(line);
-		if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "else if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "while(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "}while("))
+		if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "elseif(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "while(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "}while("))
 		{
 			int closeParen = _g222._g230(line, openParen);
 			if (closeParen > -1)
