@@ -156,4 +156,11 @@ public class StatementConversionTests
 		Assert.Contains("\t\treturn new Point(p);\n", java);
 		Assert.Contains("\t\treturn f;\n", java);
 	}
+
+	[Fact]
+	public void AnIfAndItsElseOnOneLineBecomeTwoBlocks()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tif (n > 1) n = 2; else n = 4;\r}");
+		Assert.Contains("\tif (n > 1)\n\t{\n\t\tn = 2;\n\t}\n\telse\n\t{\n\t\tn = 4;\n\t}\n", java);
+	}
 }

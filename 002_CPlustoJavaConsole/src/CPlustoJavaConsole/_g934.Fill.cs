@@ -158,6 +158,12 @@ internal static partial class _g934
 			return;
 		}
 		string indent = _g2940.Copyright_LorriVik_g2961(line);
+		int elseIndex = _g2940.Copyright_LorriVik_g2991(body, "else", 0, true);
+		if(elseIndex > 0 && body.Substring(0, elseIndex).TrimEnd().EndsWith(";") && !IsConditionHeader(body))
+		{
+			lines.Insert(currentIndex + 1, indent + body.Substring(elseIndex));
+			body = body.Substring(0, elseIndex).TrimEnd();
+		}
 		line = line.Substring(0, bodyStart).TrimEnd();
 		currentIndex++;
 		lines.Insert(currentIndex, indent + "\t" + body);
