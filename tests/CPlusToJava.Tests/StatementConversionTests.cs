@@ -163,4 +163,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tif (n > 1) n = 2; else n = 4;\r}");
 		Assert.Contains("\tif (n > 1)\n\t{\n\t\tn = 2;\n\t}\n\telse\n\t{\n\t\tn = 4;\n\t}\n", java);
 	}
+
+	[Fact]
+	public void AnElseIfBodyWithoutBracesGetsThem()
+	{
+		string java = PipelineTests.ToJava("void f(int n)\r{\r\tif (n > 1)\r\t\tn = 2;\r\telse if (n > 2)\r\t\tn = 4;\r}");
+		Assert.Contains("\telse if (n > 2)\n\t{\n\t\tn = 4;\n\t}\n}", java);
+	}
 }

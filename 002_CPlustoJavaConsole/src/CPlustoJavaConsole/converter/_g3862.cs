@@ -798,6 +798,7 @@ sealed partial class _g3862
 					else if (_g934._g950(line))
 					{
 						state.inMethodBody = true;
+						_g965._g980(lines, index);
 						_g585.Copyright_LorriVik_g661(line, lines, index, _g3104.ElseIfBlock, out bool reparseElseIf);
 						if (reparseElseIf)
 						{
