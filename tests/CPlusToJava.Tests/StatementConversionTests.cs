@@ -29,4 +29,145 @@ public class StatementConversionTests
 		Assert.Contains("\t\ta = ConsoleInput.readToWhiteSpace(true);\n\t\tb = ConsoleInput.readToWhiteSpace(true);\n", java);
 		Assert.Contains("\t\tcount = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n", java);
 	}
+
+	[Fact]
+	public void NumericConditionsBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tdouble d = 1.0;\r\tchar c = 'a';\r\tbool b = true;\r\twhile (n)\r\t\tn--;\r\tif (d && b)\r\t\tn = 0;\r\tif (c)\r\t\tn = 1;\r\tif (!n)\r\t\tn = 3;\r}");
+		Assert.Contains("\twhile (n != 0)\n", java);
+		Assert.Contains("\tif (d != 0 && b)\n", java);
+		Assert.Contains("\tif (c != '\\0')\n", java);
+		Assert.Contains("\tif (n == 0)\n", java);
+	}
+
+	[Fact]
+	public void ElseIfConditionsOnNumbersBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tif (n > 5)\r\t{\r\t\tn = 1;\r\t}\r\telse if (!n)\r\t{\r\t\tn = 2;\r\t}\r\telse if (n)\r\t{\r\t\tn = 4;\r\t}\r}");
+		Assert.Contains("\telse if (n == 0)\n", java);
+		Assert.Contains("\telse if (n != 0)\n", java);
+	}
+
+	[Fact]
+	public void ConditionsOnObjectsAndEnumsBecomeComparisons()
+	{
+		string java = PipelineTests.ToJava("enum Level\r{\r\tLow,\r\tHigh\r};\rclass Foo\r{\r};\rvoid f()\r{\r\tLevel lv = High;\r\tFoo* p = new Foo();\r\tFoo* q = nullptr;\r\tif (lv)\r\t\tlv = Low;\r\twhile (p && !q)\r\t\tp = q;\r}");
+		Assert.Contains("\tif (lv.getValue() != 0)\n", java);
+		Assert.Contains("\twhile (p != null && q == null)\n", java);
+	}
+
+	[Fact]
+	public void EndlEndsAPrintlnWithOrWithoutStd()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rusing namespace std;\rvoid f(int n)\r{\r\tstd::cout << \"hello \" << n << std::endl;\r\tcout << \"x\" << endl;\r\tstd::cerr << \"err\" << std::endl;\r\tcout << endl;\r}");
+		Assert.Contains("\tSystem.out.println(\"hello \" + n);\n\tSystem.out.println(\"x\");\n\tSystem.err.println(\"err\");\n\tSystem.out.println();\n", java);
+	}
+
+	[Fact]
+	public void NumbersWrittenSideBySideAreJoinedAsTextNotAdded()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rvoid f(int a, int b)\r{\r\tstd::cout << a << b << std::endl;\r\tstd::cout << a << \" \" << b << std::endl;\r}");
+		Assert.Contains("\tSystem.out.println(String.valueOf(a) + b);\n\tSystem.out.println(a + \" \" + b);\n", java);
+	}
+
+	[Fact]
+	public void BaseClassInitialiserCallsSuperOfAnExtendedClass()
+	{
+		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tBase(int x)\r\t{\r\t}\r};\rclass IShape\r{\rpublic:\r\tvirtual void Draw() = 0;\r};\rclass Derived : public Base, public IShape\r{\rpublic:\r\tDerived(int a) : Base(a)\r\t{\r\t}\r\tvoid Draw()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived extends Base implements IShape\n{\n\tpublic Derived(int a)\n\t{\n\t\tsuper(a);\n\t}\n", java);
+	}
+
+	[Fact]
+	public void DeleteOfACloseableInAGlobalFunctionClosesItInsideAnIndentedBlock()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tvirtual ~Foo()\r\t{\r\t}\r};\rvoid g()\r{\r\tFoo* d = new Foo();\r\tdelete d;\r}");
+		Assert.Contains("\tpublic static void g()\n\t{\n\t\tFoo d = new Foo();\n\t\tif (d != null)\n\t\t{\n\t\t\td.close();\n\t\t}\n\t}\n", java);
+	}
+
+	[Fact]
+	public void DeleteOfAnArrayOfCloseablesOrOfThisCloses()
+	{
+		string java = PipelineTests.ToJava("class Res\r{\rpublic:\r\t~Res()\r\t{\r\t}\r\tvoid kill()\r\t{\r\t\tRes* many = new Res[3];\r\t\tdelete[] many;\r\t\tdelete this;\r\t}\r};");
+		Assert.Contains("\t\tArrays.deleteArray(many);\n\t\tthis.close();\n", java);
+	}
+
+	[Fact]
+	public void PointerMembersOfAKnownClassAreInitialisedByAssignment()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tFoo(int x)\r\t{\r\t}\r};\rclass M\r{\r\tFoo f;\r\tFoo* a;\r\tFoo *b;\r\tM() : f(3), a(nullptr), b(NULL)\r\t{\r\t}\r};");
+		Assert.Contains("\t\tthis.f = new Foo(3);\n\t\tthis.a = null;\n\t\tthis.b = null;\n", java);
+	}
+
+	[Fact]
+	public void CasesOfASwitchOnAnEnumDropTheEnumQualifier()
+	{
+		string java = PipelineTests.ToJava("enum class Mode\r{\r\tFast,\r\tSlow\r};\rint pick()\r{\r\tMode m = Mode::Fast;\r\tswitch (m)\r\t{\r\tcase Mode::Fast:\r\t\treturn 1;\r\tcase Mode::Slow:\r\t\tbreak;\r\t}\r\treturn 0;\r}");
+		Assert.Contains("\t\tswitch (m)\n\t\t{\n\t\tcase Fast:\n\t\t\treturn 1;\n\t\tcase Slow:\n\t\t\tbreak;\n\t\t}\n", java);
+	}
+
+	[Fact]
+	public void ALocalObjectInitialisedFromAnotherIsCopyConstructed()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& other) : x(other.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rvoid f()\r{\r\tPoint a(1);\r\tPoint b = a;\r\tFoo c;\r\tFoo d = c;\r}");
+		Assert.Contains("\t\tPoint a = new Point(1);\n\t\tPoint b = new Point(a);\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy constructor call - this should be verified and a copy constructor should be created:\n\t\tFoo d = new Foo(c);\n", java);
+	}
+
+	[Fact]
+	public void TheCloseOfADerivedClassClosesItsBase()
+	{
+		string java = PipelineTests.ToJava("class Base2\r{\rpublic:\r\tvirtual ~Base2()\r\t{\r\t}\r};\rclass Derived2 : public Base2\r{\rpublic:\r\t~Derived2()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived2 extends Base2\n{\n\tpublic final void close()\n\t{\n\t\tsuper.close();\n\t}\n}", java);
+	}
+
+	[Fact]
+	public void AThrownClassExtendsRuntimeException()
+	{
+		string java = PipelineTests.ToJava("class MyError\r{\rpublic:\r\tMyError(int c)\r\t{\r\t}\r};\rvoid f(int n)\r{\r\tif (n == 0)\r\t\tthrow MyError(3);\r}");
+		Assert.Contains("public class MyError extends RuntimeException\n", java);
+	}
+
+	[Fact]
+	public void CinIntoAnArrayElementParsesTheElementType()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint arr[5];\r\tdouble d[3][2];\r\tstd::cin >> arr[1] >> d[1][1];\r}");
+		Assert.Contains("\tarr[1] = Integer.parseInt(ConsoleInput.readToWhiteSpace(true));\n\td[1][1] = Double.parseDouble(ConsoleInput.readToWhiteSpace(true));\n", java);
+	}
+
+	[Fact]
+	public void ACoutStatementOverSeveralLinesLeavesNoBlankLinesAndFixedFormatsOnlyFloatingPointValues()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\r#include <iomanip>\rvoid f()\r{\r\tdouble price = 2.5;\r\tint n = 3;\r\tstd::cout << \"Total: \"\r\t\t<< price\r\t\t<< std::endl;\r\tstd::cout << std::fixed << std::setprecision(2) << n << \" \" << price << std::endl;\r}");
+		Assert.Contains("\tSystem.out.println(\"Total: \" + price);\n\tSystem.out.println(n + \" \" + String.format(\"%.2f\", price));\n", java);
+	}
+
+	[Fact]
+	public void AssigningAnObjectCopiesItThroughCopyFromOrItsCopyConstructor()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& o) : x(o.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rvoid g()\r{\r\tPoint p(1);\r\tPoint q(2);\r\tq = p;\r\tFoo a;\r\tFoo b;\r\tb = a;\r}");
+		Assert.Contains("\t\tq = new Point(p);\n", java);
+		Assert.Contains("// C++ TO JAVA CONVERTER WARNING: The following line was determined to be a copy assignment (rather than a reference assignment) - this should be verified and a 'copyFrom' method should be created:\n\t\tb.copyFrom(a);\n", java);
+	}
+
+	[Fact]
+	public void AReturnedObjectIsCopiedOnlyByACopyConstructorItsClassHas()
+	{
+		string java = PipelineTests.ToJava("class Point\r{\rpublic:\r\tint x;\r\tPoint(int v) : x(v)\r\t{\r\t}\r\tPoint(const Point& o) : x(o.x)\r\t{\r\t}\r};\rclass Foo\r{\rpublic:\r\tint v;\r};\rPoint makePoint()\r{\r\tPoint p(1);\r\treturn p;\r}\rFoo makeFoo()\r{\r\tFoo f;\r\treturn f;\r}");
+		Assert.Contains("\t\treturn new Point(p);\n", java);
+		Assert.Contains("\t\treturn f;\n", java);
+	}
+
+	[Fact]
+	public void AnIfAndItsElseOnOneLineBecomeTwoBlocks()
+	{
+		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tif (n > 1) n = 2; else n = 4;\r}");
+		Assert.Contains("\tif (n > 1)\n\t{\n\t\tn = 2;\n\t}\n\telse\n\t{\n\t\tn = 4;\n\t}\n", java);
+	}
+
+	[Fact]
+	public void AnElseIfBodyWithoutBracesGetsThem()
+	{
+		string java = PipelineTests.ToJava("void f(int n)\r{\r\tif (n > 1)\r\t\tn = 2;\r\telse if (n > 2)\r\t\tn = 4;\r}");
+		Assert.Contains("\telse if (n > 2)\n\t{\n\t\tn = 4;\n\t}\n}", java);
+	}
 }
