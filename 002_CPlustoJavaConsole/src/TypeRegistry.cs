@@ -107,6 +107,7 @@ internal sealed partial class TypeRegistry
 	public void AddEnumConstant(string name, string enumName, string qualifiedEnumName)
 	{
 		enumConstants[name] = Normalize(qualifiedEnumName);
+		_g4083._g3940._g4087(name, enumName, qualifiedEnumName);
 	}
 
 	public void AddFriend(string line)
@@ -144,7 +145,11 @@ internal sealed partial class TypeRegistry
 			?? FindExactType(fullName);
 	}
 
-	public TypeEntry FindTypeByFullName(string qualifiedName, int typeParameterCount) => FindExactType(qualifiedName, typeParameterCount);
+	public TypeEntry FindTypeByFullName(string qualifiedName, int typeParameterCount)
+	{
+		string namespacePath = _g3939._g3940.Copyright_LorriVik_g2771;
+		return (namespacePath.Length > 0 ? FindExactType(namespacePath + "." + qualifiedName, typeParameterCount) : null) ?? FindExactType(qualifiedName, typeParameterCount);
+	}
 
 	public TypeEntry FindType(string name)
 	{
@@ -167,6 +172,8 @@ internal sealed partial class TypeRegistry
 
 	public TypeCategory GetCategory(string typeName)
 	{
+		if (_g3939._g3940._g2747(typeName))
+			return TypeCategory.TemplateTypeParameter;
 		TypeEntry type = FindType(typeName);
 		return type == null ? TypeCategory.FundamentalType : type.Category;
 	}

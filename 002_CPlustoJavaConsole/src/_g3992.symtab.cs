@@ -17,6 +17,8 @@ internal partial class _g3992
 	{
 		get
 		{
+			if (DeclaredType != null && DeclaredType.IsException)
+				return true;
 			foreach (_g419 baseType in _g2782)
 			{
 				string baseName = baseType._g422.Replace("::", ".");
@@ -60,6 +62,8 @@ internal partial class _g3992
 	{
 		fields[fieldName] = new KeyValuePair<string, int>(typeName, arraySize);
 	}
+
+	public bool HasFields => fields.Count > 0;
 
 	public bool TryGetField(string fieldName, out string typeName, out int arraySize)
 	{

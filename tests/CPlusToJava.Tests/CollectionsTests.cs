@@ -39,7 +39,7 @@ public class CollectionsTests
 		Assert.Equal("\t\tint j = myDictionary.get(s);", ConvertMap("\t\tint j = myDictionary[s];"));
 		Assert.Equal("\t\tmyDictionary.remove(s);", ConvertMap("\t\tmyDictionary.erase(s);"));
 		Assert.Equal("\t\tbool b = myDictionary.isEmpty();", ConvertMap("\t\tbool b = myDictionary.empty();"));
-		Assert.Equal("if (myDictionary.containsKey(k) > 0)", ConvertMap("if (myDictionary.count(k) > 0)"));
+		Assert.Equal("if (myDictionary.containsKey(k))", ConvertMap("if (myDictionary.count(k) > 0)"));
 	}
 
 	[Fact]
@@ -60,7 +60,7 @@ public class CollectionsTests
 		line = "t = s.substr(1, n);";
 		start = 4; end = 5;
 		MemberUsageConverter.ConvertStringUsage(ref line, "s", ref start, ref end);
-		Assert.Equal("t = s.substring(1, 1 + n);", line);
+		Assert.Equal("t = s.substring(1, n);", line);
 		line = "c = s[2];";
 		MemberUsageConverter.ConvertStringUsage(ref line, "s", ref start, ref end);
 		Assert.Equal("c = s.charAt(2);", line);

@@ -34,17 +34,14 @@ internal static class Copyright_LorriVik_g561
 		{
 			return;
 		}
-		for (int joined = lineIndex + 1; joined < next; joined++)
-		{
-			lines[joined] = "";
-		}
+		lines.RemoveRange(lineIndex + 1, next - lineIndex - 1);
 		List<string> parts = new List<string>();
 		bool newLine = false;
 		foreach (string operand in SplitOperands(match.Groups["rest"].Value))
 		{
 			string item = operand.Trim();
 			Match precisionMatch = Precision.Match(item);
-			if (item == "endl" || item == "std::endl")
+			if (item == "endl" || item == "std::endl" || item == "\"\\n\"" || item == "std::\"\\n\"")
 			{
 				if (newLine)
 				{
@@ -83,17 +80,23 @@ internal static class Copyright_LorriVik_g561
 			lineConsumed = true;
 			return;
 		}
-		string text = string.Join(" + ", parts);
-		if (parts.Count == 1 && !parts[0].StartsWith("\"") && !parts[0].StartsWith("String.format"))
+		if (parts.Count > 0 && !IsText(parts[0]) && (parts.Count == 1 || !IsText(parts[1])))
 		{
-			text = "String.valueOf(" + text + ")";
+			parts[0] = "String.valueOf(" + parts[0] + ")";
 		}
+		string text = string.Join(" + ", parts);
 		line = indent + stream + (newLine ? ".println(" : ".print(") + text + ");";
+	}
+
+	private static bool IsText(string operand)
+	{
+		return operand.StartsWith("\"") || operand.StartsWith("String.format");
 	}
 
 	private static string FormatOperand(string operand)
 	{
-		if (!fixedNotation || precision < 0 || operand.StartsWith("\"") || operand.StartsWith("'"))
+		_g270 operandType = Copyright_LorriVik_g3406._g3477(operand);
+		if (!fixedNotation || precision < 0 || operand.StartsWith("\"") || operand.StartsWith("'") || operandType != _g270.None && operandType != _g270.Double && operandType != _g270.Float && operandType != _g270.Decimal)
 		{
 			return operand;
 		}

@@ -191,6 +191,12 @@ sealed partial class _g3862
 				{
 					continue;
 				}
+				if (_g2940._g2968(line, 0, Copyright_LorriVik_g191._g193 + "Tangible Process Only", true, true))
+				{
+					_g539._g557(pendingComments, output, false, ref pendingCommentCount);
+					output.Append((output.Length > 0 ? "\r\n" : "") + line);
+					continue;
+				}
 				_g539._g558(line, state.inMethodBody, state.inInterface, state.inEnum, index, pendingComments, out bool skipLine, out bool passThrough);
 				if (skipLine)
 				{
@@ -230,7 +236,7 @@ sealed partial class _g3862
 				{
 					if (_g740._g754(target) && line.Length > 0 && _g3939._g3940.Copyright_LorriVik_g2771.Length == 0)
 					{
-						target.Append((target.Length > 0 ? "\r\n" : "") + _g3662._g3673 + line);
+						target.Append((target.Length > 0 ? "\r\n" : "") + _g3662._g3673 + line.Replace("\r\n", "\r\n" + _g3662._g3673));
 					}
 					else
 					{
@@ -642,7 +648,7 @@ sealed partial class _g3862
 									int position = -1;
 									while ((position = _g2940.Copyright_LorriVik_g2991(laterLine, alias, position + 1, true)) > -1)
 									{
-										if (position + alias.Length < laterLine.Length && laterLine[position + alias.Length] == '.')
+										if (position + alias.Length < laterLine.Length && laterLine[position + alias.Length] == ':')
 										{
 											laterLine = Copyright_LorriVik_g2916._g2918(laterLine, position, alias.Length, aliasTarget.Replace(".", "::"));
 										}
@@ -798,6 +804,7 @@ sealed partial class _g3862
 					else if (_g934._g950(line))
 					{
 						state.inMethodBody = true;
+						_g965._g980(lines, index);
 						_g585.Copyright_LorriVik_g661(line, lines, index, _g3104.ElseIfBlock, out bool reparseElseIf);
 						if (reparseElseIf)
 						{
@@ -2134,7 +2141,7 @@ sealed partial class _g3862
 				if (isArray)
 				{
 					_g3817._g3825(Copyright_LorriVik_g3816._g3728);
-					line = indent + _g3728._g3732 + "::" + _g3728._g3734 + "(" + operand + ");";
+					line = indent + _g3728._g3732 + "." + _g3728._g3734 + "(" + operand + ");";
 					return;
 				}
 				else if (operand == "this")
@@ -2176,7 +2183,7 @@ sealed partial class _g3862
 			return;
 		}
 		string compact = Copyright_LorriVik_g2916._g2917(line);
-		if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "else if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "while(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "}while("))
+		if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "if(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "elseif(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "while(") || Copyright_LorriVik_g2916.Copyright_LorriVik_g2921(compact, "}while("))
 		{
 			int closeParen = _g222._g230(line, openParen);
 			if (closeParen > -1)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 internal static class MemberUsageConverter
 {
@@ -8,7 +9,7 @@ internal static class MemberUsageConverter
 	private static readonly Dictionary<string, string> StackMethods = new Dictionary<string, string> { { "emplace", "push" }, { "top", "peek" }, { "empty", "isEmpty" } };
 	private static readonly Dictionary<string, string> MapMethods = new Dictionary<string, string> { { "erase", "remove" }, { "count", "containsKey" }, { "at", "get" }, { "empty", "isEmpty" } };
 	private static readonly Dictionary<string, string> SetMethods = new Dictionary<string, string> { { "insert", "add" }, { "emplace", "add" }, { "erase", "remove" }, { "count", "contains" }, { "empty", "isEmpty" } };
-	private static readonly Dictionary<string, string> StringMethods = new Dictionary<string, string> { { "size", "length" }, { "empty", "isEmpty" }, { "find", "indexOf" }, { "rfind", "lastIndexOf" }, { "at", "charAt" }, { "compare", "compareTo" } };
+	private static readonly Dictionary<string, string> StringMethods = new Dictionary<string, string> { { "size", "length" }, { "substr", "substring" }, { "empty", "isEmpty" }, { "find", "indexOf" }, { "rfind", "lastIndexOf" }, { "at", "charAt" }, { "compare", "compareTo" } };
 	private static readonly Dictionary<string, string> ExceptionMethods = new Dictionary<string, string> { { "what", "getMessage" } };
 	private static readonly Dictionary<string, string> ClassMethods = new Dictionary<string, string> { { "name", "getName" } };
 	private static readonly Dictionary<string, string> PairMembers = new Dictionary<string, string> { { "first", "getKey()" }, { "second", "getValue()" } };
@@ -62,6 +63,17 @@ internal static class MemberUsageConverter
 				case "pop_back":
 					ReplaceMemberCall(ref line, accessStart, closeIndex, ".remove(" + expression + ".size() - 1)");
 					return;
+				case "insert":
+				case "erase":
+					string[] arguments = StringHelperCPlus.GetCommaSeparatedListFromParenthesesQuoteOrTemplateArgumentSeparator(line.Substring(openIndex + 1, closeIndex - openIndex - 1), ',', true);
+					Match position = Regex.Match(arguments[0], @"^" + Regex.Escape(expression) + @"\s*\.\s*c?begin\s*\(\s*\)\s*(?:\+\s*(?<index>.+))?$");
+					if (position.Success && arguments.Length == (name == "insert" ? 2 : 1))
+					{
+						string index = position.Groups["index"].Success ? position.Groups["index"].Value.Trim() : "0";
+						ReplaceMemberCall(ref line, accessStart, closeIndex, name == "insert" ? ".add(" + index + ", " + arguments[1] + ")" : ".remove(" + index + ")");
+						return;
+					}
+					break;
 			}
 		}
 		RenameMemberCall(ref line, end, ArrayListMethods);
@@ -94,12 +106,37 @@ internal static class MemberUsageConverter
 			ReplaceMemberCall(ref line, accessStart, closeIndex, ".put(" + GetKeyAndValue(argument) + ")");
 			return;
 		}
+		if (ConvertMembershipTest(ref line, expression, start, end, "containsKey"))
+		{
+			return;
+		}
 		RenameMemberCall(ref line, end, MapMethods);
 	}
 
 	public static void ConvertSetUsage(ref string line, string expression, ref int start, ref int end)
 	{
+		if (ConvertMembershipTest(ref line, expression, start, end, "contains"))
+		{
+			return;
+		}
 		RenameMemberCall(ref line, end, SetMethods);
+	}
+
+	private static bool ConvertMembershipTest(ref string line, string expression, int start, int end, string javaName)
+	{
+		if (!TryGetMemberCall(line, end, out _, out string name, out int openIndex, out int closeIndex) || openIndex == -1 || (name != "find" && name != "count"))
+		{
+			return false;
+		}
+		string rest = line.Substring(closeIndex + 1);
+		Match comparison = Regex.Match(rest, name == "find" ? @"^\s*(?<op>[!=])=\s*" + Regex.Escape(expression) + @"\s*\.\s*c?end\s*\(\s*\)" : @"^\s*(?<op>[!=]=|>)\s*0\b");
+		if (!comparison.Success)
+		{
+			return false;
+		}
+		bool negate = comparison.Groups["op"].Value == (name == "find" ? "=" : "==");
+		line = line.Substring(0, start) + (negate ? "!" : "") + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + rest.Substring(comparison.Length);
+		return true;
 	}
 
 	public static void ConvertCollectionUsage(ref string line, string expression, bool isStringIterator, bool isMapCollection, ref int start, ref int end)
@@ -151,25 +188,27 @@ internal static class MemberUsageConverter
 				ReplaceMemberCall(ref line, accessStart, closeIndex, "");
 				return;
 			}
-			if (member == "substr")
-			{
-				string[] arguments = StringHelperCPlus.GetCommaSeparatedListFromParenthesesQuoteOrTemplateArgumentSeparator(argument, ',', true);
-				string substring = arguments.Length == 2 ? arguments[0] + ", " + arguments[0] + " + " + arguments[1] : argument;
-				ReplaceMemberCall(ref line, accessStart, closeIndex, ".substring(" + substring + ")");
-				return;
-			}
 		}
-		if (_g2940._g3005(line, end) == '[')
+		if (ConvertCharacterAccess(ref line, end))
 		{
-			int openBracket = line.IndexOf('[', end);
-			int closeBracket = _g222._g230(line, openBracket);
-			if (closeBracket > -1 && !IsAssignedTo(line, closeBracket + 1))
-			{
-				line = line.Substring(0, end) + ".charAt(" + line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim() + ")" + line.Substring(closeBracket + 1);
-			}
 			return;
 		}
 		RenameMemberCall(ref line, end, StringMethods);
+	}
+
+	public static bool ConvertCharacterAccess(ref string line, int end)
+	{
+		if (_g2940._g3005(line, end) != '[')
+		{
+			return false;
+		}
+		int openBracket = line.IndexOf('[', end);
+		int closeBracket = _g222._g230(line, openBracket);
+		if (closeBracket > -1 && !IsAssignedTo(line, closeBracket + 1))
+		{
+			line = line.Substring(0, end) + ".charAt(" + line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim() + ")" + line.Substring(closeBracket + 1);
+		}
+		return true;
 	}
 
 	private static bool ConvertIndexer(ref string line, string expression, int end, string getMethod, string setMethod)
@@ -185,6 +224,12 @@ internal static class MemberUsageConverter
 			return false;
 		}
 		string key = line.Substring(openBracket + 1, closeBracket - openBracket - 1).Trim();
+		string after = line.Substring(closeBracket + 1).Trim();
+		if ((after == "++;" || after == "--;") && line.Substring(0, end).Trim() == expression)
+		{
+			line = line.Substring(0, end) + "." + setMethod + "(" + key + ", " + expression + "." + getMethod + "(" + key + ") " + after[0] + " 1);";
+			return true;
+		}
 		if (!IsAssignedTo(line, closeBracket + 1))
 		{
 			line = line.Substring(0, end) + "." + getMethod + "(" + key + ")" + line.Substring(closeBracket + 1);

@@ -32,8 +32,13 @@ internal sealed class _g4007 : _g689
 		RenameAfter(ref line, _g1017._g1063 + "->", false);
 		if (className.Length > 0 && IsStatic)
 			RenameAfter(ref line, className + ".", false);
-		if (!firstPass && Kind == _g583.FunctionPointerType)
-			ConvertFunctionPointerCalls(ref line);
+		if (!firstPass)
+		{
+			bool shadowed = _g4083._g3940._g3055(Name);
+			ConvertUsages(ref line, isDeclaration, shadowed);
+			if (!shadowed)
+				ConvertOperatorUsages(ref line, lines, ref index);
+		}
 	}
 
 	public void _g4014(ref string line, string outerClassName, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
@@ -49,12 +54,12 @@ internal sealed class _g4007 : _g689
 		RenameWord(ref line, false);
 		if (!firstPass)
 		{
-			ConvertUsages(ref line, isDeclaration);
+			ConvertUsages(ref line, isDeclaration, false);
 			ConvertOperatorUsages(ref line, lines, ref index);
 		}
 	}
 
-	private void ConvertUsages(ref string line, bool isDeclaration)
+	private void ConvertUsages(ref string line, bool isDeclaration, bool qualifiedOnly)
 	{
 		string usedName = IsRenamed ? _g3972 : Name;
 		if (usageConverter == null)
@@ -63,21 +68,21 @@ internal sealed class _g4007 : _g689
 		int position = -1;
 		while ((position = _g2940.Copyright_LorriVik_g2991(line, usedName, position + 1, true)) > -1)
 		{
-			if (IsMemberAccess(line, position))
-				continue;
 			int start = position;
+			if (IsMemberAccess(line, position))
+			{
+				if (!IsField || !line.Substring(0, position).EndsWith(_g1017._g1063 + "."))
+					continue;
+				start = position - _g1017._g1063.Length - 1;
+			}
+			else if (qualifiedOnly)
+				continue;
 			int end = position + usedName.Length;
 			ConvertTypeHelper.ConvertUsage(usageConverter, ref line, isDeclaration, null, ref operatorSearchIndex, ref start, ref end, false);
 			position = end - 1;
 		}
-		ConvertFunctionPointerCalls(ref line);
-	}
-
-	private void ConvertFunctionPointerCalls(ref string line)
-	{
-		if (usageConverter == null)
-			usageConverter = new ConvertTypeHelper(Copyright_LorriVik_g696.Copyright_LorriVik_g416, Copyright_LorriVik_g696._g3998, Copyright_LorriVik_g696._g3999, Kind, Copyright_LorriVik_g696.IsLibraryType, Copyright_LorriVik_g696._g3858, Copyright_LorriVik_g696._g418);
-		usageConverter.ConvertFunctionPointerCalls(ref line, new VariableInfo(IsRenamed ? _g3972 : Name, Copyright_LorriVik_g696.Copyright_LorriVik_g416, 0, 0), null, IsStatic, "");
+		if (!qualifiedOnly)
+			usageConverter.ConvertFunctionPointerCalls(ref line, new VariableInfo(usedName, Copyright_LorriVik_g696.Copyright_LorriVik_g416, 0, 0), null, IsStatic, "");
 	}
 
 	private void ConvertOperatorUsages(ref string line, List<string> lines, ref int index)

@@ -209,7 +209,7 @@ internal abstract class _g897
 				foreach (_g3959 method in methods)
 					if (method.Name == methodName && !method._g695._g404)
 					{
-						overridesBase = method.IsVirtual || method.IsAbstract;
+						overridesBase = method.IsVirtual;
 						excluded = method._g1052 || method._g695.Copyright_LorriVik_g406;
 						return true;
 					}
@@ -232,7 +232,7 @@ internal abstract class _g897
 			return _g583.EnumType;
 		if (TypeRegistry.Instance.GetPrimativeType(name) == DataTypeKind.FunctionPointerType)
 			return _g583.FunctionPointerType;
-		return _g583.ClassType;
+		return _g583.ClassicUserDefinedType;
 	}
 
 	public bool _g922(string text, out _g4007 variable)
