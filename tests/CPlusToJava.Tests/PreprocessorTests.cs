@@ -45,7 +45,7 @@ public class PreprocessorTests
 	public void AQualifiedEndlBecomesANewLine()
 	{
 		string java = PipelineTests.ToJava("void f()\r{\r\tstd::cout << \"x\" << std::endl;\r\ty = std::endl;\r}\r");
-		Assert.Contains("\tSystem.out.print(\"x\" + \"\\n\");\n\ty = \"\\n\";\n", java);
+		Assert.Contains("\tSystem.out.println(\"x\");\n\ty = \"\\n\";\n", java);
 	}
 
 	[Fact]
