@@ -101,11 +101,12 @@ public class MethodConversionTests
 	[Fact]
 	public void CallsThroughFunctionPointersGoThroughInvoke()
 	{
-		string java = PipelineTests.ToJava("typedef int (*Fn)(int);\rint twice(int x)\r{\r\treturn x * 2;\r}\rvoid f(int a)\r{\r}\rvoid apply(void (*visit)(int))\r{\r\tvisit(1);\r}\rclass Holder\r{\rpublic:\r\tFn fn;\r\tvoid run()\r\t{\r\t\tfn(3);\r\t}\r};\rvoid test()\r{\r\tvoid (*op)(int) = f;\r\top(3);\r\tFn g = twice;\r\tg(4);\r}");
+		string java = PipelineTests.ToJava("typedef int (*Fn)(int);\rint twice(int x)\r{\r\treturn x * 2;\r}\rvoid f(int a)\r{\r}\rvoid apply(void (*visit)(int))\r{\r\tvisit(1);\r}\rclass Holder\r{\rpublic:\r\tFn fn;\r\tvoid run()\r\t{\r\t\tfn(3);\r\t}\r};\rvoid test()\r{\r\tvoid (*op)(int) = f;\r\top(3);\r\tFn g = twice;\r\tg(4);\r\tFn h;\r}");
 		Assert.Contains("\t\tvisit.invoke(1);\n", java);
 		Assert.Contains("\t\tfn.invoke(3);\n", java);
 		Assert.Contains("\t\top.invoke(3);\n", java);
 		Assert.Contains("\t\tg.invoke(4);\n", java);
+		Assert.Contains("\t\tFn h;\n", java);
 	}
 
 	[Fact]

@@ -28,7 +28,7 @@ internal sealed class Declarations
 		string fullTypeName = _typeName + _templateArguments;
 		if (_arrayDimensions.Length == 0)
 		{
-			if (_g2940._g3005(line, end) == ';' && BasicTypeHelper.GetBasicType(_typeName) == BasicType.None && !TypeRegistry.Instance.IsEnumType(_typeName))
+			if (_g2940._g3005(line, end) == ';' && BasicTypeHelper.GetBasicType(_typeName) == BasicType.None && !TypeRegistry.Instance.IsEnumType(_typeName) && TypeRegistry.Instance.GetPrimativeType(_typeName) != DataTypeKind.FunctionPointerType)
 			{
 				line = line.Insert(end, " = new " + fullTypeName + "()");
 			}
