@@ -96,6 +96,12 @@ internal sealed partial class TypeEntry
 		return false;
 	}
 
+	public bool IsVirtualMethod(string name) => DeclarationHasWord(name, Keywords.Virtual);
+
+	public bool IsStaticMethod(string name) => DeclarationHasWord(name, Keywords.Static);
+
+	private bool DeclarationHasWord(string name, string word) => methodDeclarations.TryGetValue(name, out string line) && TextUtil.IndexOfWord(line, word, 0, true) > -1;
+
 	public bool HasMethodNamed(string name) => methods.ContainsKey(name) || methodDeclarations.ContainsKey(name);
 
 	public void AddMember(MemberVariable member)

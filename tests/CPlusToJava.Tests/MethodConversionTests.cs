@@ -97,4 +97,27 @@ public class MethodConversionTests
 		Assert.Contains("\tint paramCount = -1;\n", java);
 		Assert.Contains("\tint first = (int)legacyParamArray[paramCount];\n", java);
 	}
+
+	[Fact]
+	public void MethodOverridingAPlainVirtualBaseMethodGetsOverride()
+	{
+		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tvirtual void draw()\r\t{\r\t}\r};\rclass Derived : public Base\r{\rpublic:\r\tvoid draw()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived extends Base\n{\n\t@Override\n\tpublic final void draw()\n", java);
+	}
+
+	[Fact]
+	public void MainWithoutArgvHasNoPointerWarning()
+	{
+		string java = PipelineTests.ToJava("int main()\r{\r\treturn 0;\r}\rvoid h(int **p)\r{\r}");
+		Assert.Contains("\tpublic static void main(String[] args)\n", java);
+		Assert.DoesNotContain("WARNING: Java has no equivalent to pointers to value types:\n// ORIGINAL LINE: int main()", java);
+		Assert.Contains("WARNING: Java has no equivalent to pointers to value types:\n// ORIGINAL LINE: void h(int **p)", java);
+	}
+
+	[Fact]
+	public void StaticMethodQualifiedByItsOwnClassIsNotCalledThroughThis()
+	{
+		string java = PipelineTests.ToJava("class Util\r{\rpublic:\r\tstatic int twice(int x)\r\t{\r\t\treturn x * 2;\r\t}\r\tint half(int x)\r\t{\r\t\treturn x / 2;\r\t}\r\tint six()\r\t{\r\t\treturn Util::twice(3) + Util::half(4);\r\t}\r};");
+		Assert.Contains("\t\treturn Util.twice(3) + this.half(4);\n", java);
+	}
 }

@@ -6,7 +6,7 @@ internal sealed class Class_Code_Info
 
 	public bool Is_Class_Name(string class_name) => TypeRegistry.Instance.IsKnownType(class_name);
 
-	public bool Exist_Variables_In_List(string name, int argument_count, string class_name) => TypeRegistry.Instance.HasMethod(name, argument_count, class_name);
+	public bool Exist_Variables_In_List(string name, int argument_count, string class_name) => TypeRegistry.Instance.HasMethod(name, argument_count, class_name) && TypeRegistry.Instance.FindType(class_name)?.IsStaticMethod(name) != true;
 
 	public bool Exist_Variables_In_List(string name, string class_name)
 	{

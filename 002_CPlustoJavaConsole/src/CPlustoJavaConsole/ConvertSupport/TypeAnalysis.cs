@@ -32,6 +32,6 @@ internal static class TypeAnalysis
 
 	public static bool IsStringType(string typeName)
 	{
-		return System.Array.IndexOf(stringTypeNames, typeName.Trim()) > -1;
+		return System.Array.IndexOf(stringTypeNames, typeName.Trim()) > -1 || Options.TypeConversion.ConvertCharArraysToString && typeName.Trim() == CharTypeName;
 	}
 }

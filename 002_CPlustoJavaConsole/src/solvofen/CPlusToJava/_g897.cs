@@ -209,7 +209,7 @@ internal abstract class _g897
 				foreach (_g3959 method in methods)
 					if (method.Name == methodName && !method._g695._g404)
 					{
-						overridesBase = method.IsVirtual;
+						overridesBase = method.IsVirtual || TypeRegistry.Instance.FindType(className)?.IsVirtualMethod(methodName) == true;
 						excluded = method._g1052 || method._g695.Copyright_LorriVik_g406;
 						return true;
 					}
