@@ -120,4 +120,11 @@ public class MethodConversionTests
 		string java = PipelineTests.ToJava("class Util\r{\rpublic:\r\tstatic int twice(int x)\r\t{\r\t\treturn x * 2;\r\t}\r\tint half(int x)\r\t{\r\t\treturn x / 2;\r\t}\r\tint six()\r\t{\r\t\treturn Util::twice(3) + Util::half(4);\r\t}\r};");
 		Assert.Contains("\t\treturn Util.twice(3) + this.half(4);\n", java);
 	}
+
+	[Fact]
+	public void OutOfClassTemplateMemberDefinitionsMoveIntoTheirClass()
+	{
+		string java = PipelineTests.ToJava("template <typename T>\rclass Stack\r{\rpublic:\r\tvoid push(T x);\r\tint size();\r};\rtemplate <typename T>\rvoid Stack<T>::push(T x)\r{\r\tint a = 1;\r}\rtemplate <typename T>\rint Stack<T>::size()\r{\r\treturn 0;\r}");
+		Assert.Contains("public class Stack<T>\n{\n\tpublic final void push(T x)\n\t{\n\t\tint a = 1;\n\t}\n\n\tpublic final int size()\n\t{\n\t\treturn 0;\n\t}\n}\n", java);
+	}
 }

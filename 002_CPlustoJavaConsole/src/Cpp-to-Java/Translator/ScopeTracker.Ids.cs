@@ -20,6 +20,6 @@ namespace CPlusToJavaConsole
 
         public string CurrentScopeName => Copyright_LorriVik_g2766;
 
-        public string CurrentTypeName => Copyright_LorriVik_g2766;
+        public string CurrentTypeName => _g2767;
     }
 }
