@@ -117,4 +117,34 @@ public class MethodConversionTests
 		Assert.Contains("\t\tif (x > 0)\n\t\t{\n\t\t\tRefObject<Integer> tempRef_x2 = new RefObject<Integer>(x);\n\t\t\tinc(tempRef_x2);\n\t\t\tx = tempRef_x2.argValue;\n\t\t}\n", java);
 		Assert.Contains("\t\tRefObject<Integer> tempRef_y = new RefObject<Integer>(y);\n\t\tvar tempVar = get(tempRef_y);\n\t\ty = tempRef_y.argValue;\n\t\treturn tempVar;\n", java);
 	}
+
+	[Fact]
+	public void MethodOverridingAPlainVirtualBaseMethodGetsOverride()
+	{
+		string java = PipelineTests.ToJava("class Base\r{\rpublic:\r\tvirtual void draw()\r\t{\r\t}\r};\rclass Derived : public Base\r{\rpublic:\r\tvoid draw()\r\t{\r\t}\r};");
+		Assert.Contains("public class Derived extends Base\n{\n\t@Override\n\tpublic final void draw()\n", java);
+	}
+
+	[Fact]
+	public void MainWithoutArgvHasNoPointerWarning()
+	{
+		string java = PipelineTests.ToJava("int main()\r{\r\treturn 0;\r}\rvoid h(int **p)\r{\r}");
+		Assert.Contains("\tpublic static void main(String[] args)\n", java);
+		Assert.DoesNotContain("WARNING: Java has no equivalent to pointers to value types:\n// ORIGINAL LINE: int main()", java);
+		Assert.Contains("WARNING: Java has no equivalent to pointers to value types:\n// ORIGINAL LINE: void h(int **p)", java);
+	}
+
+	[Fact]
+	public void StaticMethodQualifiedByItsOwnClassIsNotCalledThroughThis()
+	{
+		string java = PipelineTests.ToJava("class Util\r{\rpublic:\r\tstatic int twice(int x)\r\t{\r\t\treturn x * 2;\r\t}\r\tint half(int x)\r\t{\r\t\treturn x / 2;\r\t}\r\tint six()\r\t{\r\t\treturn Util::twice(3) + Util::half(4);\r\t}\r};");
+		Assert.Contains("\t\treturn Util.twice(3) + this.half(4);\n", java);
+	}
+
+	[Fact]
+	public void OutOfClassTemplateMemberDefinitionsMoveIntoTheirClass()
+	{
+		string java = PipelineTests.ToJava("template <typename T>\rclass Stack\r{\rpublic:\r\tvoid push(T x);\r\tint size();\r};\rtemplate <typename T>\rvoid Stack<T>::push(T x)\r{\r\tint a = 1;\r}\rtemplate <typename T>\rint Stack<T>::size()\r{\r\treturn 0;\r}");
+		Assert.Contains("public class Stack<T>\n{\n\tpublic final void push(T x)\n\t{\n\t\tint a = 1;\n\t}\n\n\tpublic final int size()\n\t{\n\t\treturn 0;\n\t}\n}\n", java);
+	}
 }
