@@ -117,4 +117,12 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <vector>\rvoid F(int i)\r{\r\tstd::vector<int> v;\r\tv.insert(v.begin(), 5);\r\tv.insert(v.begin() + i, 6);\r\tv.erase(v.begin() + i + 1);\r}");
 		Assert.Contains("\tv.add(0, 5);\n\tv.add(i, 6);\n\tv.remove(i + 1);\n", java);
 	}
+
+	[Fact]
+	public void ARangeForOverAContainerDeclaresItsElementWithTheJavaType()
+	{
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rvoid F()\r{\r\tstd::vector<std::string> names;\r\tfor (const std::string& n : names)\r\t\tg(n);\r\tstd::vector<std::vector<int>> grid;\r\tfor (std::vector<int> row : grid)\r\t\tg(row);\r}");
+		Assert.Contains("\tfor (String n : names)\n", java);
+		Assert.Contains("\tfor (ArrayList<Integer> row : grid)\n", java);
+	}
 }

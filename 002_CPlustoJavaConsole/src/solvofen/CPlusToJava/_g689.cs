@@ -81,7 +81,7 @@ internal abstract class _g689
 	public static void Copyright_LorriVik_g701(ref string line, bool isLocalDeclaration)
 	{
 		line = _g2940._g2985(line, "->", ".", true, true);
-		if (!isLocalDeclaration)
+		if (!isLocalDeclaration && !_g934._g952(line))
 			line = _g2940._g2985(line, "::", ".", true, true);
 	}
 
