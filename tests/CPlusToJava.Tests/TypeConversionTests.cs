@@ -125,4 +125,11 @@ public class TypeConversionTests
 		Assert.Contains("\tfor (String n : names)\n", java);
 		Assert.Contains("\tfor (ArrayList<Integer> row : grid)\n", java);
 	}
+
+	[Fact]
+	public void ACountUsedAsANumberIsOneOrZeroAndACountUsedAsATruthValueStaysAMembershipTest()
+	{
+		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F(int k)\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tint c = m.count(k);\r\tc += s.count(k) + 1;\r\tbool b = !s.count(k);\r\tif (m.count(k))\r\t\tc++;\r}");
+		Assert.Contains("\tint c = (m.containsKey(k) ? 1 : 0);\n\tc += (s.contains(k) ? 1 : 0) + 1;\n\tboolean b = !s.contains(k);\n\tif (m.containsKey(k))\n", java);
+	}
 }

@@ -132,11 +132,21 @@ internal static class MemberUsageConverter
 		Match comparison = Regex.Match(rest, name == "find" ? @"^\s*(?<op>[!=])=\s*" + Regex.Escape(expression) + @"\s*\.\s*c?end\s*\(\s*\)" : @"^\s*(?<op>[!=]=|>)\s*0\b");
 		if (!comparison.Success)
 		{
-			return false;
+			if (name != "count" || IsTruthValue(line.Substring(0, start), rest))
+			{
+				return false;
+			}
+			line = line.Substring(0, start) + "(" + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + " ? 1 : 0)" + rest;
+			return true;
 		}
 		bool negate = comparison.Groups["op"].Value == (name == "find" ? "=" : "==");
 		line = line.Substring(0, start) + (negate ? "!" : "") + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + rest.Substring(comparison.Length);
 		return true;
+	}
+
+	private static bool IsTruthValue(string before, string after)
+	{
+		return Regex.IsMatch(after, @"^\s*(?:\)|;|&&|\|\||\?)") && (Regex.IsMatch(before, @"(?:\b(?:if|while)\s*\(|!|&&|\|\||\bbool(?:ean)?\s+\w+\s*=|\breturn)\s*$") || Regex.IsMatch(after, @"^\s*(?:&&|\|\||\?)"));
 	}
 
 	public static void ConvertCollectionUsage(ref string line, string expression, bool isStringIterator, bool isMapCollection, ref int start, ref int end)
