@@ -132,4 +132,11 @@ public class TypeConversionTests
 		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F(int k)\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tint c = m.count(k);\r\tc += s.count(k) + 1;\r\tbool b = !s.count(k);\r\tif (m.count(k))\r\t\tc++;\r}");
 		Assert.Contains("\tint c = (m.containsKey(k) ? 1 : 0);\n\tc += (s.contains(k) ? 1 : 0) + 1;\n\tboolean b = !s.contains(k);\n\tif (m.containsKey(k))\n", java);
 	}
+
+	[Fact]
+	public void AppendAndPushBackOnAStringBecomeAnAddingAssignment()
+	{
+		string java = PipelineTests.ToJava("#include <string>\rclass Log\r{\r\tstd::string text;\r\tvoid Add(const std::string& word, char c)\r\t{\r\t\tstd::string s;\r\t\ts.append(word);\r\t\ts.push_back(c);\r\t\tthis->text.append(\"!\");\r\t}\r};");
+		Assert.Contains("\t\ts += word;\n\t\ts += c;\n\t\tthis.text += \"!\";\n", java);
+	}
 }

@@ -198,6 +198,11 @@ internal static class MemberUsageConverter
 				ReplaceMemberCall(ref line, accessStart, closeIndex, "");
 				return;
 			}
+			if ((member == "append" || member == "push_back") && argument.Length > 0 && _g2940.Copyright_LorriVik_g2986(argument, ',', false).Length == 1 && line.Substring(0, start).Trim().Length == 0 && line.Substring(closeIndex + 1).Trim() == ";")
+			{
+				ReplaceMemberCall(ref line, accessStart, closeIndex, " += " + argument);
+				return;
+			}
 		}
 		if (ConvertCharacterAccess(ref line, end))
 		{
