@@ -64,9 +64,6 @@ public class CollectionsTests
 		line = "c = s[2];";
 		MemberUsageConverter.ConvertStringUsage(ref line, "s", ref start, ref end);
 		Assert.Equal("c = s.charAt(2);", line);
-		line = "k = p.first;";
-		MemberUsageConverter.ConvertPairUsage(ref line, "p", "<int, int>", ref start, ref end);
-		Assert.Equal("k = p.getKey();", line);
 		line = "m = e.what();";
 		MemberUsageConverter.ConvertExceptionUsage(ref line, 5);
 		Assert.Equal("m = e.getMessage();", line);

@@ -98,6 +98,14 @@ public class TypeConversionTests
 	}
 
 	[Fact]
+	public void AStdPairKeepsItsFirstAndSecondFieldsAsThePairHelperClassHasThem()
+	{
+		string java = PipelineTests.ToJava("#include <utility>\r#include <vector>\rvoid F()\r{\r\tstd::pair<int, int> p = std::make_pair(1, 2);\r\tint a = p.first + p.second;\r\tp.first = 3;\r\tstd::vector<std::pair<int, int>> v;\r\tint b = v[0].second;\r}");
+		Assert.Contains("\tint a = p.first + p.second;\n\tp.first = 3;\n", java);
+		Assert.Contains("\tint b = v.get(0).second;\n", java);
+	}
+
+	[Fact]
 	public void AFieldShadowedByAParameterIsConvertedWhereThisQualifiesIt()
 	{
 		string java = PipelineTests.ToJava("#include <string>\rclass Person\r{\r\tstd::string name;\rpublic:\r\tvoid SetName(std::string name)\r\t{\r\t\tthis->name = name;\r\t\tint a = name.size();\r\t\tint b = this->name.size();\r\t}\r};");

@@ -168,7 +168,7 @@ internal static class MemberUsageConverter
 
 	public static void ConvertPairUsage(ref string line, string expression, string templateArguments, ref int start, ref int end)
 	{
-		ConvertPairMember(ref line, end);
+		ConvertPointerAccess(ref line, end);
 	}
 
 	public static void ConvertWrapperUsage(ref string line, string expression, string wrappedTypeName, ref int start, ref int end)
