@@ -144,7 +144,8 @@ public class TypeConversionTests
 	[Fact]
 	public void AppendAndPushBackOnAStringBecomeAnAddingAssignment()
 	{
-		string java = PipelineTests.ToJava("#include <string>\rclass Log\r{\r\tstd::string text;\r\tvoid Add(const std::string& word, char c)\r\t{\r\t\tstd::string s;\r\t\ts.append(word);\r\t\ts.push_back(c);\r\t\tthis->text.append(\"!\");\r\t}\r};");
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rclass Log\r{\r\tstd::string text;\r\tvoid Add(const std::string& word, char c)\r\t{\r\t\tstd::string s;\r\t\ts.append(word);\r\t\ts.push_back(c);\r\t\tthis->text.append(\"!\");\r\t\tstd::vector<std::string> lines;\r\t\tlines[0].append(word);\r\t}\r};");
 		Assert.Contains("\t\ts += word;\n\t\ts += c;\n\t\tthis.text += \"!\";\n", java);
+		Assert.DoesNotContain("lines.get(0) +=", java);
 	}
 }

@@ -198,7 +198,7 @@ internal static class MemberUsageConverter
 				ReplaceMemberCall(ref line, accessStart, closeIndex, "");
 				return;
 			}
-			if ((member == "append" || member == "push_back") && argument.Length > 0 && _g2940.Copyright_LorriVik_g2986(argument, ',', false).Length == 1 && line.Substring(0, start).Trim().Length == 0 && line.Substring(closeIndex + 1).Trim() == ";")
+			if ((member == "append" || member == "push_back") && argument.Length > 0 && _g2940.Copyright_LorriVik_g2986(argument, ',', false).Length == 1 && line.Substring(0, start).Trim().Length == 0 && line.IndexOfAny(new char[] { '(', '[' }, start, accessStart - start) == -1 && line.Substring(closeIndex + 1).Trim() == ";")
 			{
 				ReplaceMemberCall(ref line, accessStart, closeIndex, " += " + argument);
 				return;
