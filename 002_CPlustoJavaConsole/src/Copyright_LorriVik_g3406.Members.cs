@@ -190,6 +190,10 @@ internal static partial class Copyright_LorriVik_g3406
 		{
 			typeName = array.Copyright_LorriVik_g696.Copyright_LorriVik_g416;
 		}
+		else if (expression.EndsWith("]") && expression.IndexOf('[') > 0 && _g4083._g3940._g922(expression.Substring(0, expression.IndexOf('[')), out _g4007 container) && ExpressionHelper.IsIndexedCollectionType(container.Copyright_LorriVik_g696.Copyright_LorriVik_g416))
+		{
+			ExpressionHelper.SplitType(TemplateArgumentsHelper.GetTemplateArgumentsContent(container.Copyright_LorriVik_g696._g3858), out typeName, out genericArguments, out arraySuffix);
+		}
 		return typeName.Length > 0;
 	}
 

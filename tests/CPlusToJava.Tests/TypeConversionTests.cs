@@ -135,6 +135,15 @@ public class TypeConversionTests
 	}
 
 	[Fact]
+	public void AnAutoElementOfAVectorTakesTheElementTypeSoItsMembersAreConverted()
+	{
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rvoid F()\r{\r\tstd::vector<std::string> names;\r\tint total = 0;\r\tfor (const auto& n : names)\r\t\ttotal += n.size();\r\tstd::vector<std::vector<int>> grid;\r\tfor (auto& row : grid)\r\t\trow.push_back(1);\r\tauto first = names[0];\r\tbool e = first.empty();\r}");
+		Assert.Contains("\tfor (var n : names)\n\t{\n\t\ttotal += n.length();\n", java);
+		Assert.Contains("\tfor (var row : grid)\n\t{\n\t\trow.add(1);\n", java);
+		Assert.Contains("\tvar first = names.get(0);\n\tboolean e = first.isEmpty();\n", java);
+	}
+
+	[Fact]
 	public void ACountUsedAsANumberIsOneOrZeroAndACountUsedAsATruthValueStaysAMembershipTest()
 	{
 		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F(int k)\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tint c = m.count(k);\r\tc += s.count(k) + 1;\r\tbool b = !s.count(k);\r\tif (m.count(k))\r\t\tc++;\r}");
