@@ -98,6 +98,14 @@ public class TypeConversionTests
 	}
 
 	[Fact]
+	public void AStdPairKeepsItsFirstAndSecondFieldsAsThePairHelperClassHasThem()
+	{
+		string java = PipelineTests.ToJava("#include <utility>\r#include <vector>\rvoid F()\r{\r\tstd::pair<int, int> p = std::make_pair(1, 2);\r\tint a = p.first + p.second;\r\tp.first = 3;\r\tstd::vector<std::pair<int, int>> v;\r\tint b = v[0].second;\r}");
+		Assert.Contains("\tint a = p.first + p.second;\n\tp.first = 3;\n", java);
+		Assert.Contains("\tint b = v.get(0).second;\n", java);
+	}
+
+	[Fact]
 	public void AFieldShadowedByAParameterIsConvertedWhereThisQualifiesIt()
 	{
 		string java = PipelineTests.ToJava("#include <string>\rclass Person\r{\r\tstd::string name;\rpublic:\r\tvoid SetName(std::string name)\r\t{\r\t\tthis->name = name;\r\t\tint a = name.size();\r\t\tint b = this->name.size();\r\t}\r};");
@@ -116,5 +124,37 @@ public class TypeConversionTests
 	{
 		string java = PipelineTests.ToJava("#include <vector>\rvoid F(int i)\r{\r\tstd::vector<int> v;\r\tv.insert(v.begin(), 5);\r\tv.insert(v.begin() + i, 6);\r\tv.erase(v.begin() + i + 1);\r}");
 		Assert.Contains("\tv.add(0, 5);\n\tv.add(i, 6);\n\tv.remove(i + 1);\n", java);
+	}
+
+	[Fact]
+	public void ARangeForOverAContainerDeclaresItsElementWithTheJavaType()
+	{
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rvoid F()\r{\r\tstd::vector<std::string> names;\r\tfor (const std::string& n : names)\r\t\tg(n);\r\tstd::vector<std::vector<int>> grid;\r\tfor (std::vector<int> row : grid)\r\t\tg(row);\r}");
+		Assert.Contains("\tfor (String n : names)\n", java);
+		Assert.Contains("\tfor (ArrayList<Integer> row : grid)\n", java);
+	}
+
+	[Fact]
+	public void AnAutoElementOfAVectorTakesTheElementTypeSoItsMembersAreConverted()
+	{
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rvoid F()\r{\r\tstd::vector<std::string> names;\r\tint total = 0;\r\tfor (const auto& n : names)\r\t\ttotal += n.size();\r\tstd::vector<std::vector<int>> grid;\r\tfor (auto& row : grid)\r\t\trow.push_back(1);\r\tauto first = names[0];\r\tbool e = first.empty();\r}");
+		Assert.Contains("\tfor (var n : names)\n\t{\n\t\ttotal += n.length();\n", java);
+		Assert.Contains("\tfor (var row : grid)\n\t{\n\t\trow.add(1);\n", java);
+		Assert.Contains("\tvar first = names.get(0);\n\tboolean e = first.isEmpty();\n", java);
+	}
+
+	[Fact]
+	public void ACountUsedAsANumberIsOneOrZeroAndACountUsedAsATruthValueStaysAMembershipTest()
+	{
+		string java = PipelineTests.ToJava("#include <map>\r#include <set>\rvoid F(int k)\r{\r\tstd::map<int, int> m;\r\tstd::set<int> s;\r\tint c = m.count(k);\r\tc += s.count(k) + 1;\r\tbool b = !s.count(k);\r\tif (m.count(k))\r\t\tc++;\r}");
+		Assert.Contains("\tint c = (m.containsKey(k) ? 1 : 0);\n\tc += (s.contains(k) ? 1 : 0) + 1;\n\tboolean b = !s.contains(k);\n\tif (m.containsKey(k))\n", java);
+	}
+
+	[Fact]
+	public void AppendAndPushBackOnAStringBecomeAnAddingAssignment()
+	{
+		string java = PipelineTests.ToJava("#include <string>\r#include <vector>\rclass Log\r{\r\tstd::string text;\r\tvoid Add(const std::string& word, char c)\r\t{\r\t\tstd::string s;\r\t\ts.append(word);\r\t\ts.push_back(c);\r\t\tthis->text.append(\"!\");\r\t\tstd::vector<std::string> lines;\r\t\tlines[0].append(word);\r\t}\r};");
+		Assert.Contains("\t\ts += word;\n\t\ts += c;\n\t\tthis.text += \"!\";\n", java);
+		Assert.DoesNotContain("lines.get(0) +=", java);
 	}
 }

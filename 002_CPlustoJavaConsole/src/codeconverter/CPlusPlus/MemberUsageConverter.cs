@@ -132,11 +132,21 @@ internal static class MemberUsageConverter
 		Match comparison = Regex.Match(rest, name == "find" ? @"^\s*(?<op>[!=])=\s*" + Regex.Escape(expression) + @"\s*\.\s*c?end\s*\(\s*\)" : @"^\s*(?<op>[!=]=|>)\s*0\b");
 		if (!comparison.Success)
 		{
-			return false;
+			if (name != "count" || IsTruthValue(line.Substring(0, start), rest))
+			{
+				return false;
+			}
+			line = line.Substring(0, start) + "(" + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + " ? 1 : 0)" + rest;
+			return true;
 		}
 		bool negate = comparison.Groups["op"].Value == (name == "find" ? "=" : "==");
 		line = line.Substring(0, start) + (negate ? "!" : "") + expression + "." + javaName + line.Substring(openIndex, closeIndex + 1 - openIndex) + rest.Substring(comparison.Length);
 		return true;
+	}
+
+	private static bool IsTruthValue(string before, string after)
+	{
+		return Regex.IsMatch(after, @"^\s*(?:\)|;|&&|\|\||\?)") && (Regex.IsMatch(before, @"(?:\b(?:if|while)\s*\(|!|&&|\|\||\bbool(?:ean)?\s+\w+\s*=|\breturn)\s*$") || Regex.IsMatch(after, @"^\s*(?:&&|\|\||\?)"));
 	}
 
 	public static void ConvertCollectionUsage(ref string line, string expression, bool isStringIterator, bool isMapCollection, ref int start, ref int end)
@@ -158,7 +168,7 @@ internal static class MemberUsageConverter
 
 	public static void ConvertPairUsage(ref string line, string expression, string templateArguments, ref int start, ref int end)
 	{
-		ConvertPairMember(ref line, end);
+		ConvertPointerAccess(ref line, end);
 	}
 
 	public static void ConvertWrapperUsage(ref string line, string expression, string wrappedTypeName, ref int start, ref int end)
@@ -186,6 +196,11 @@ internal static class MemberUsageConverter
 			if ((member == "c_str" || member == "data") && argument.Length == 0)
 			{
 				ReplaceMemberCall(ref line, accessStart, closeIndex, "");
+				return;
+			}
+			if ((member == "append" || member == "push_back") && argument.Length > 0 && _g2940.Copyright_LorriVik_g2986(argument, ',', false).Length == 1 && line.Substring(0, start).Trim().Length == 0 && line.IndexOfAny(new char[] { '(', '[' }, start, accessStart - start) == -1 && line.Substring(closeIndex + 1).Trim() == ";")
+			{
+				ReplaceMemberCall(ref line, accessStart, closeIndex, " += " + argument);
 				return;
 			}
 		}
