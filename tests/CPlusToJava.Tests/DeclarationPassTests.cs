@@ -108,4 +108,14 @@ public class DeclarationPassTests
 		Assert.DoesNotContain("POINT", java);
 		Assert.DoesNotContain("Color", java);
 	}
+
+	[Fact]
+	public void FundamentalCppTypesBecomeJavaPrimitivesWithoutAnObjectInitializer()
+	{
+		string java = PipelineTests.ToJava("class A\n{\n\tbool flag;\n\tunsigned int m;\n\tunsigned char uc;\n\tunsigned long long ull;\n\twchar_t wc;\n\tuint8_t u8;\n\tint k;\npublic:\n\tint f(unsigned short s)\n\t{\n\t\tbool b;\n\t\tunsigned u;\n\t\tint z = u >> 2;\n\t\treturn z;\n\t}\n};\n");
+		Assert.Contains("\tprivate boolean flag;\n\tprivate int m;\n\tprivate byte uc;\n\tprivate long ull;\n\tprivate char wc;\n\tprivate byte u8;\n\tprivate int k;\n", java);
+		Assert.Contains("\tpublic final int f(short s)\n\t{\n\t\tboolean b;\n\t\tint u;\n", java);
+		Assert.Contains("\t\tint z = u >>> 2;\n", java);
+		Assert.DoesNotContain("int_Keyword", java);
+	}
 }

@@ -68,8 +68,8 @@ public class TypeConversionTests
 	public void AnExplicitConversionOperatorBecomesACamelCaseToMethod()
 	{
 		string java = PipelineTests.ToJava("class Num\r{\rpublic:\r\tint v;\r\texplicit operator bool()\r\t{\r\t\treturn v != 0;\r\t}\r\texplicit operator unsigned int()\r\t{\r\t\treturn v;\r\t}\r};");
-		Assert.Contains("\tpublic boolean toBool()\n", java);
-		Assert.Contains(" toUnsignedInt()\n", java);
+		Assert.Contains("\tpublic boolean toBoolean()\n", java);
+		Assert.Contains(" toUint()\n", java);
 	}
 
 	[Fact]

@@ -28,6 +28,13 @@ public static partial class _g449
 		"signed int", "int"
 	};
 
+	private static readonly string[] FundamentalTypeNames =
+	{
+		"unsigned char", "byte", "signed char", "sbyte", "unsigned short", "ushort", "unsigned int", "uint", "unsigned long", "ulong",
+		"bool", "boolean", "wchar_t", "char", "char16_t", "char", "int8_t", "sbyte", "uint8_t", "byte", "int16_t", "short", "uint16_t", "ushort",
+		"int32_t", "int", "uint32_t", "uint", "int64_t", "long", "uint64_t", "ulong"
+	};
+
 	private static readonly string[] SizeTypes = { "std::size_t", "std::ptrdiff_t", "size_t", "ssize_t", "ptrdiff_t" };
 
 	private static void _g493(ref string line) => ReplaceTypeNames(ref line);
@@ -187,6 +194,10 @@ public static partial class _g449
 			{
 				line = line.Remove(index, "long".Length).Insert(index, "int");
 			}
+		}
+		for (int i = 0; i < FundamentalTypeNames.Length; i += 2)
+		{
+			line = _g2940._g2985(line, FundamentalTypeNames[i], FundamentalTypeNames[i + 1], true, true);
 		}
 	}
 

@@ -89,5 +89,6 @@ internal static class TokenMapping
 			}
 		}
 		ConversionHelpers.ConvertPrimitiveTypeArguments(ref line);
+		ConversionHelpers.ConvertUnsignedTypesToSigned(ref line);
 	}
 }
