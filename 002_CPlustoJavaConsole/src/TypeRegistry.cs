@@ -30,6 +30,7 @@ internal sealed partial class TypeRegistry
 	{
 		types.Clear();
 		enumConstants.Clear();
+		EnumConstants.Clear();
 		variables.Clear();
 		memberNames.Clear();
 		friends.Clear();

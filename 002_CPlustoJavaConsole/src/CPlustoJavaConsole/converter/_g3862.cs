@@ -1042,6 +1042,7 @@ sealed partial class _g3862
 					Copyright_LorriVik_g2326._g2382(ref line);
 					Copyright_LorriVik_g2326._g2380(ref line);
 					Copyright_LorriVik_g2326._g2358(ref line);
+					EnumConstants.Qualify(ref line);
 				}
 				if (_g3939._g3940._g2757 > 0)
 				{
