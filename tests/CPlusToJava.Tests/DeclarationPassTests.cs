@@ -128,4 +128,13 @@ public class DeclarationPassTests
 		Assert.Contains("\t\tcase Red:\n", java);
 		Assert.Contains("\t\treturn Color.Red;\n", java);
 	}
+
+	[Fact]
+	public void VariablesDeclaredAfterAStructBodyBecomeFieldsOfThatStruct()
+	{
+		string java = PipelineTests.ToJava("class Sprite\n{\npublic:\n\tstruct\n\t{\n\t\tint x;\n\t} pos;\n\tstruct Point\n\t{\n\t\tint y;\n\t} a, b;\n\tint id;\n};\n");
+		Assert.Contains("\tpublic static class AnonymousClass\n\t{\n\t\tpublic int x;\n\t}\n\tpublic AnonymousClass pos = new AnonymousClass();\n", java);
+		Assert.Contains("\t}\n\tpublic Point a = new Point();\n\tpublic Point b = new Point();\n\tpublic int id;\n}", java);
+		Assert.DoesNotContain("} pos", java);
+	}
 }

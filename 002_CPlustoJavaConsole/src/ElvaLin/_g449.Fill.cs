@@ -345,6 +345,11 @@ public static partial class _g449
 					}
 					line = line.Substring(0, i + 1) + ";";
 				}
+				else if (closedType != null && closedType.BraceCount == 0 && typedefNames.Length > 0)
+				{
+					lines.Insert(lineIndex + 1, _g2940.Copyright_LorriVik_g2961(line) + line.Substring(i + 1).Trim());
+					line = line.Substring(0, i + 1);
+				}
 			}
 		}
 		typedefHandler._g2849(ref line, false, _g487(namespaces, types), scopeLevel, namespaces._g472, types._g472);

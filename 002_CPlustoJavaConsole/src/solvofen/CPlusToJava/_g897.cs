@@ -119,17 +119,18 @@ internal abstract class _g897
 			}
 	}
 
+	private int anonymousTypeCount;
+
 	public void _g903(ref string typeName)
 	{
-		string prefix = _g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 + "." : "";
-		string baseName = typeName;
-		for (int number = 2; FindType(prefix + typeName, 0) != null; number++)
-			typeName = baseName + number;
-		AddType(prefix + typeName, 0, null);
+		anonymousTypeCount++;
+		if (anonymousTypeCount > 1)
+			typeName += anonymousTypeCount;
 	}
 
 	public void _g905()
 	{
+		anonymousTypeCount = 0;
 		_g3022.Clear();
 		_g3023.Clear();
 		_g3024.Clear();
