@@ -112,10 +112,11 @@ public class DeclarationPassTests
 	[Fact]
 	public void FundamentalCppTypesBecomeJavaPrimitivesWithoutAnObjectInitializer()
 	{
-		string java = PipelineTests.ToJava("class A\n{\n\tbool flag;\n\tunsigned int m;\n\tunsigned char uc;\n\tunsigned long long ull;\n\twchar_t wc;\n\tuint8_t u8;\n\tint k;\npublic:\n\tint f(unsigned short s)\n\t{\n\t\tbool b;\n\t\tunsigned u;\n\t\tint z = u >> 2;\n\t\treturn z;\n\t}\n};\n");
+		string java = PipelineTests.ToJava("class A\n{\n\tbool flag;\n\tunsigned int m;\n\tunsigned char uc;\n\tunsigned long long ull;\n\twchar_t wc;\n\tuint8_t u8;\n\tint k;\npublic:\n\tint f(unsigned short s)\n\t{\n\t\tbool b;\n\t\tunsigned u;\n\t\tint z = u >> 2;\n\t\treturn z;\n\t}\n\tunsigned int g()\n\t{\n\t\tunsigned int w = 1;\n\t\treturn w;\n\t}\n};\n");
 		Assert.Contains("\tprivate boolean flag;\n\tprivate int m;\n\tprivate byte uc;\n\tprivate long ull;\n\tprivate char wc;\n\tprivate byte u8;\n\tprivate int k;\n", java);
 		Assert.Contains("\tpublic final int f(short s)\n\t{\n\t\tboolean b;\n\t\tint u;\n", java);
 		Assert.Contains("\t\tint z = u >>> 2;\n", java);
+		Assert.Contains("\tpublic final int g()\n\t{\n\t\tint w = 1;\n\t\treturn w;\n", java);
 		Assert.DoesNotContain("int_Keyword", java);
 	}
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 internal abstract class _g897
 {
-	private static readonly HashSet<string> fundamentalTypes = new HashSet<string> { "void", "bool", "boolean", "char", "wchar_t", "char16_t", "char32_t", "byte", "short", "int", "long", "float", "double", "signed", "unsigned", "size_t", "String" };
+	private static readonly HashSet<string> fundamentalTypes = new HashSet<string> { "void", "bool", "boolean", "char", "wchar_t", "char16_t", "char32_t", "byte", "sbyte", "short", "ushort", "int", "uint", "long", "ulong", "float", "double", "signed", "unsigned", "size_t", "String" };
 
 	protected List<_g4007> Copyright_LorriVik_g3021 { get; } = new List<_g4007>();
 	protected Dictionary<string, List<_g4007>> _g3022 { get; } = new Dictionary<string, List<_g4007>>();
