@@ -123,11 +123,12 @@ public class DeclarationPassTests
 	[Fact]
 	public void AnUnscopedEnumConstantUsedWithoutQualificationIsQualifiedByItsEnum()
 	{
-		string java = PipelineTests.ToJava("enum Color\n{\n\tRed,\n\tGreen\n};\nclass A\n{\n\tint Red;\n\tColor fav = Green;\npublic:\n\tColor f(Color c)\n\t{\n\t\tif (c == Green)\n\t\t\tc = Red;\n\t\tswitch (c)\n\t\t{\n\t\tcase Red:\n\t\t\tbreak;\n\t\t}\n\t\treturn Red;\n\t}\n};\n");
-		Assert.Contains("\tprivate int Red;\n\tprivate Color fav = Color.Green;\n", java);
+		string java = PipelineTests.ToJava("enum Color\n{\n\tRed,\n\tGreen\n};\nclass A\n{\n\tColor fav = Green;\npublic:\n\tColor f(Color c)\n\t{\n\t\tif (c == Green)\n\t\t\tc = Red;\n\t\tswitch (c)\n\t\t{\n\t\tcase Red:\n\t\t\tbreak;\n\t\t}\n\t\treturn Red;\n\t}\n\tint g(int Green)\n\t{\n\t\treturn Green;\n\t}\n};\n");
+		Assert.Contains("\tprivate Color fav = Color.Green;\n", java);
 		Assert.Contains("\t\tif (c == Color.Green)\n\t\t{\n\t\t\tc = Color.Red;\n\t\t}\n", java);
 		Assert.Contains("\t\tcase Red:\n", java);
 		Assert.Contains("\t\treturn Color.Red;\n", java);
+		Assert.Contains("\t\treturn Green;\n", java);
 	}
 
 	[Fact]

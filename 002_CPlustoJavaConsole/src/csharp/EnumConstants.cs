@@ -17,6 +17,8 @@ internal static class EnumConstants
             return;
         foreach (KeyValuePair<string, string> constant in qualifiedConstants)
         {
+            if (_g4083._g3940._g922(constant.Key, out _))
+                continue;
             int index = -1;
             while ((index = _g2940.Copyright_LorriVik_g2991(line, constant.Key, index + 1, true)) > -1)
             {
