@@ -108,4 +108,35 @@ public class DeclarationPassTests
 		Assert.DoesNotContain("POINT", java);
 		Assert.DoesNotContain("Color", java);
 	}
+
+	[Fact]
+	public void FundamentalCppTypesBecomeJavaPrimitivesWithoutAnObjectInitializer()
+	{
+		string java = PipelineTests.ToJava("class A\n{\n\tbool flag;\n\tunsigned int m;\n\tunsigned char uc;\n\tunsigned long long ull;\n\twchar_t wc;\n\tuint8_t u8;\n\tint k;\npublic:\n\tint f(unsigned short s)\n\t{\n\t\tbool b;\n\t\tunsigned u;\n\t\tint z = u >> 2;\n\t\treturn z;\n\t}\n\tunsigned int g()\n\t{\n\t\tunsigned int w = 1;\n\t\treturn w;\n\t}\n};\n");
+		Assert.Contains("\tprivate boolean flag;\n\tprivate int m;\n\tprivate byte uc;\n\tprivate long ull;\n\tprivate char wc;\n\tprivate byte u8;\n\tprivate int k;\n", java);
+		Assert.Contains("\tpublic final int f(short s)\n\t{\n\t\tboolean b;\n\t\tint u;\n", java);
+		Assert.Contains("\t\tint z = u >>> 2;\n", java);
+		Assert.Contains("\tpublic final int g()\n\t{\n\t\tint w = 1;\n\t\treturn w;\n", java);
+		Assert.DoesNotContain("int_Keyword", java);
+	}
+
+	[Fact]
+	public void AnUnscopedEnumConstantUsedWithoutQualificationIsQualifiedByItsEnum()
+	{
+		string java = PipelineTests.ToJava("enum Color\n{\n\tRed,\n\tGreen\n};\nclass A\n{\n\tColor fav = Green;\npublic:\n\tColor f(Color c)\n\t{\n\t\tif (c == Green)\n\t\t\tc = Red;\n\t\tswitch (c)\n\t\t{\n\t\tcase Red:\n\t\t\tbreak;\n\t\t}\n\t\treturn Red;\n\t}\n\tint g(int Green)\n\t{\n\t\treturn Green;\n\t}\n};\n");
+		Assert.Contains("\tprivate Color fav = Color.Green;\n", java);
+		Assert.Contains("\t\tif (c == Color.Green)\n\t\t{\n\t\t\tc = Color.Red;\n\t\t}\n", java);
+		Assert.Contains("\t\tcase Red:\n", java);
+		Assert.Contains("\t\treturn Color.Red;\n", java);
+		Assert.Contains("\t\treturn Green;\n", java);
+	}
+
+	[Fact]
+	public void VariablesDeclaredAfterAStructBodyBecomeFieldsOfThatStruct()
+	{
+		string java = PipelineTests.ToJava("class Sprite\n{\npublic:\n\tstruct\n\t{\n\t\tint x;\n\t} pos;\n\tstruct Point\n\t{\n\t\tint y;\n\t} a, b;\n\tint id;\n};\n");
+		Assert.Contains("\tpublic static class AnonymousClass\n\t{\n\t\tpublic int x;\n\t}\n\tpublic AnonymousClass pos = new AnonymousClass();\n", java);
+		Assert.Contains("\t}\n\tpublic Point a = new Point();\n\tpublic Point b = new Point();\n\tpublic int id;\n}", java);
+		Assert.DoesNotContain("} pos", java);
+	}
 }

@@ -28,6 +28,13 @@ public static partial class _g449
 		"signed int", "int"
 	};
 
+	private static readonly string[] FundamentalTypeNames =
+	{
+		"unsigned char", "byte", "signed char", "sbyte", "unsigned short", "ushort", "unsigned int", "uint", "unsigned long", "ulong",
+		"bool", "boolean", "wchar_t", "char", "char16_t", "char", "int8_t", "sbyte", "uint8_t", "byte", "int16_t", "short", "uint16_t", "ushort",
+		"int32_t", "int", "uint32_t", "uint", "int64_t", "long", "uint64_t", "ulong"
+	};
+
 	private static readonly string[] SizeTypes = { "std::size_t", "std::ptrdiff_t", "size_t", "ssize_t", "ptrdiff_t" };
 
 	private static void _g493(ref string line) => ReplaceTypeNames(ref line);
@@ -188,6 +195,10 @@ public static partial class _g449
 				line = line.Remove(index, "long".Length).Insert(index, "int");
 			}
 		}
+		for (int i = 0; i < FundamentalTypeNames.Length; i += 2)
+		{
+			line = _g2940._g2985(line, FundamentalTypeNames[i], FundamentalTypeNames[i + 1], true, true);
+		}
 	}
 
 	private static void _g512(ref string line)
@@ -333,6 +344,11 @@ public static partial class _g449
 						typedefHandler._g2850("typedef " + closedType.Name + " " + typedefName.Trim().TrimStart('*', '&').Trim() + ";", _g487(namespaces, types), out bool alreadyDefined, false, 0, scopeLevel, namespaces._g472, types._g472);
 					}
 					line = line.Substring(0, i + 1) + ";";
+				}
+				else if (closedType != null && closedType.BraceCount == 0 && typedefNames.Length > 0)
+				{
+					lines.Insert(lineIndex + 1, _g2940.Copyright_LorriVik_g2961(line) + line.Substring(i + 1).Trim());
+					line = line.Substring(0, i + 1);
 				}
 			}
 		}

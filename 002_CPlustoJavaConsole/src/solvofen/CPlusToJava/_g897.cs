@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 internal abstract class _g897
 {
-	private static readonly HashSet<string> fundamentalTypes = new HashSet<string> { "void", "bool", "boolean", "char", "wchar_t", "char16_t", "char32_t", "byte", "short", "int", "long", "float", "double", "signed", "unsigned", "size_t", "String" };
+	private static readonly HashSet<string> fundamentalTypes = new HashSet<string> { "void", "bool", "boolean", "char", "wchar_t", "char16_t", "char32_t", "byte", "sbyte", "short", "ushort", "int", "uint", "long", "ulong", "float", "double", "signed", "unsigned", "size_t", "String" };
 
 	protected List<_g4007> Copyright_LorriVik_g3021 { get; } = new List<_g4007>();
 	protected Dictionary<string, List<_g4007>> _g3022 { get; } = new Dictionary<string, List<_g4007>>();
@@ -119,17 +119,18 @@ internal abstract class _g897
 			}
 	}
 
+	private int anonymousTypeCount;
+
 	public void _g903(ref string typeName)
 	{
-		string prefix = _g3939._g3940._g2774.Length > 0 ? _g3939._g3940._g2774 + "." : "";
-		string baseName = typeName;
-		for (int number = 2; FindType(prefix + typeName, 0) != null; number++)
-			typeName = baseName + number;
-		AddType(prefix + typeName, 0, null);
+		anonymousTypeCount++;
+		if (anonymousTypeCount > 1)
+			typeName += anonymousTypeCount;
 	}
 
 	public void _g905()
 	{
+		anonymousTypeCount = 0;
 		_g3022.Clear();
 		_g3023.Clear();
 		_g3024.Clear();
