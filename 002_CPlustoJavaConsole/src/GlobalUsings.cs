@@ -132,6 +132,7 @@ global using ConversionHandler = SourceConverter;
 global using _g47 = Pass1ClassDeclarations;
 global using _g3939 = CPlusToJavaConsole.ScopeTracker;
 global using ScopeTracker = CPlusToJavaConsole.ScopeTracker;
+global using _g3922 = CPlusToJavaConsole.AssignmentConverter;
 global using _g274 = CodeConversion;
 global using _g3743 = CRetokenizer;
 global using _g3662 = ConverterHelpers;

@@ -108,4 +108,12 @@ public class DeclarationPassTests
 		Assert.DoesNotContain("POINT", java);
 		Assert.DoesNotContain("Color", java);
 	}
+
+	[Fact]
+	public void AnAssignedValueIsConvertedToTheDeclaredTypeOfTheVariable()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\tint v;\r};\rvoid f()\r{\r\tdouble d = 2.5;\r\tint n = d;\r\tn = d;\r\tfloat g = 1.5;\r\tg = 2.5;\r\tFoo* p = nullptr;\r\tp = 0;\r}");
+		Assert.Contains("\t\tint n = (int)d;\n\t\tn = (int)d;\n\t\tfloat g = 1.5F;\n\t\tg = 2.5F;\n", java);
+		Assert.Contains("\t\tp = null;\n", java);
+	}
 }

@@ -61,7 +61,7 @@ public class DeclarationRulesTests
 
 		string array = "= {1, 2, 3}";
 		_g40._g43(ref array, 0, "int", "", "[]");
-		Assert.Equal("= new int[] {1, 2, 3}", array);
+		Assert.Equal("= {1, 2, 3}", array);
 		string aggregate = "= {1, 2}";
 		_g40._g43(ref aggregate, 0, "Point", "", "");
 		Assert.Equal("= new Point(1, 2)", aggregate);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CPlusToJavaConsole
 {
-    sealed class AssignmentConverter
+    sealed partial class AssignmentConverter
     {
         private readonly string typeName;
         private readonly string arraySpecifier;
