@@ -89,7 +89,8 @@ internal static partial class Copyright_LorriVik_g3406
 		string typeName, genericArguments, arraySuffix;
 		if (Copyright_LorriVik_g3051(expression, out typeName, out genericArguments, out arraySuffix, false, false) && genericArguments.Length == 0 && arraySuffix.Length == 0)
 		{
-			return _g3469(typeName);
+			_g270 type = _g3469(typeName);
+			return type != _g270.None ? type : BasicTypeHelper.GetBasicType(typeName);
 		}
 		return _g270.None;
 	}

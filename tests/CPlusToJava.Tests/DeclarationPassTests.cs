@@ -116,4 +116,11 @@ public class DeclarationPassTests
 		Assert.Contains("\t\tint n = (int)d;\n\t\tn = (int)d;\n\t\tfloat g = 1.5F;\n\t\tg = 2.5F;\n", java);
 		Assert.Contains("\t\tp = null;\n", java);
 	}
+
+	[Fact]
+	public void ABoolAssignedToAnIntAndAnIntAssignedToABoolAreConverted()
+	{
+		string java = PipelineTests.ToJava("class Foo\r{\r};\rvoid f()\r{\r\tbool t = true;\r\tint q = t;\r\tq = t;\r\tbool b = 1;\r\tb = 0;\r\tbool flag = q;\r}");
+		Assert.Contains("\t\tint q = t ? 1 : 0;\n\t\tq = t ? 1 : 0;\n\t\tboolean b = true;\n\t\tb = false;\n\t\tboolean flag = q != 0;\n", java);
+	}
 }

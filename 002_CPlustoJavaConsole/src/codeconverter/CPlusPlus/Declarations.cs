@@ -8,8 +8,9 @@ internal sealed class Declarations
 	{
 		_declaredType = typeName + templateArguments;
 		_isContainer = arrayDimensions.Length == 0 && !isPointer && StlTypes.IsStlType(typeName);
-		string containerName = StlTypes.GetTargetName(typeName);
-		_assignmentConverter = new _g3922(containerName.Length > 0 ? containerName : typeName, templateArguments, arrayDimensions, isPointer);
+		_g270 basicType = BasicTypeHelper.GetBasicType(typeName);
+		string targetName = basicType != _g270.None ? Copyright_LorriVik_g3406._g3472(basicType) : StlTypes.GetTargetName(typeName);
+		_assignmentConverter = new _g3922(targetName.Length > 0 ? targetName : typeName, templateArguments, arrayDimensions, isPointer);
 	}
 
 	public void ConvertUsage(ref string line, ref int start, ref int end)
