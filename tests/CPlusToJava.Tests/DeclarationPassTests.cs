@@ -120,7 +120,7 @@ public class DeclarationPassTests
 	[Fact]
 	public void ABoolAssignedToAnIntAndAnIntAssignedToABoolAreConverted()
 	{
-		string java = PipelineTests.ToJava("class Foo\r{\r};\rvoid f()\r{\r\tbool t = true;\r\tint q = t;\r\tq = t;\r\tbool b = 1;\r\tb = 0;\r\tbool flag = q;\r}");
-		Assert.Contains("\t\tint q = t ? 1 : 0;\n\t\tq = t ? 1 : 0;\n\t\tboolean b = true;\n\t\tb = false;\n\t\tboolean flag = q != 0;\n", java);
+		string java = PipelineTests.ToJava("class Foo\r{\r};\rvoid f()\r{\r\tbool t = true;\r\tint q = t;\r\tq = t;\r\tbool b = 1;\r\tb = 0;\r\tbool flag = q;\r\tbool c = t ? q : 0;\r}");
+		Assert.Contains("\t\tint q = t ? 1 : 0;\n\t\tq = t ? 1 : 0;\n\t\tboolean b = true;\n\t\tb = false;\n\t\tboolean flag = q != 0;\n\t\tboolean c = t ? q != 0 : false;\n", java);
 	}
 }
