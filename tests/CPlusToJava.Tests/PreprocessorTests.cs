@@ -159,6 +159,30 @@ public class PreprocessorTests
 		string java = PipelineTests.ToJava("class Foo\r{\rpublic:\r\texplicit Foo(int x)\r\t{\r\t\tint explicitCount = x;\r\t}\rprivate:\r\texplicit Foo(double d)\r\t{\r\t}\r};\r");
 		Assert.Contains("\tpublic Foo(int x)\n\t{\n\t\tint explicitCount = x;\n\t}\n\tprivate Foo(double d)\n", java);
 	}
+
+	[Fact]
+	public void ADefinitionWrittenOnOneLineIsSplitIntoBraceLines()
+	{
+		string java = PipelineTests.ToJava("class Point\n{\npublic:\n\tint v;\n\tint get() { return v; }\n\tint sum(int n) { for (int i = 0; i < n; i++) { if (i > v) { v++; } } return v; }\n};\nstruct P { int x; int y; };\nclass A { int x; };\nstruct Empty {};\nenum C { Red, Green };\nenum class E { X, Y };\n");
+		Assert.Contains("\tpublic final int get()\n\t{\n\t\treturn v;\n\t}\n", java);
+		Assert.Contains("\t\tfor (int i = 0; i < n; i++)\n\t\t{\n\t\t\tif (i > v)\n\t\t\t{\n\t\t\t\tv++;\n\t\t\t}\n\t\t}\n\t\treturn v;\n\t}\n}\n", java);
+		Assert.Contains("public class P\n{\n\tpublic int x;\n\tpublic int y;\n}\n", java);
+		Assert.Contains("public class A\n{\n\tprivate int x;\n}\n", java);
+		Assert.Contains("public class Empty\n{\n}\n", java);
+		Assert.Contains("public enum C\n{\n\tRed,\n\tGreen;\n", java);
+		Assert.Contains("public enum E\n{\n\tX,\n\tY;\n", java);
+		Assert.DoesNotContain("forward class declarations", java);
+	}
+
+	[Fact]
+	public void AControlStatementWithItsBodyOnOneLineIsSplitIntoBraceLines()
+	{
+		string java = PipelineTests.ToJava("void Run(int x, int n)\n{\n\tif (x) { n = 1; }\n\twhile (n) { n--; }\n\tfor (int i = 0; i < n; i++) { x += i; }\n\tif (x > 2) {\n\t\tn = 1;\n\t} else {\n\t\tn = 2;\n\t}\n\tif (x) { n = 3; } else { n = 4; }\n\tdo { n--; } while (n > 0);\n}\n");
+		Assert.Contains("\tif (x != 0)\n\t{\n\t\tn = 1;\n\t}\n\twhile (n != 0)\n\t{\n\t\tn--;\n\t}\n\tfor (int i = 0; i < n; i++)\n\t{\n\t\tx += i;\n\t}\n", java);
+		Assert.Contains("\tif (x > 2)\n\t{\n\t\tn = 1;\n\t}\n\telse\n\t{\n\t\tn = 2;\n\t}\n", java);
+		Assert.Contains("\tif (x != 0)\n\t{\n\t\tn = 3;\n\t}\n\telse\n\t{\n\t\tn = 4;\n\t}\n", java);
+		Assert.Contains("\tdo\n\t{\n\t\tn--;\n\t} while (n > 0);\n", java);
+	}
 }
 
 public class TypedefTests
