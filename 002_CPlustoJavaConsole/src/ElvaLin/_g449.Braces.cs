@@ -21,6 +21,14 @@ public static partial class _g449
 			}
 			return;
 		}
+		string firstWord = _g2253._g2262(start, 0);
+		string afterWord = start.Substring(firstWord.Length).TrimStart();
+		if ((firstWord == "public" || firstWord == "private" || firstWord == "protected") && afterWord.StartsWith(":") && !afterWord.StartsWith("::") && afterWord.Length > 1)
+		{
+			lines.Insert(lineIndex + 1, indent + afterWord.Substring(1).TrimStart());
+			line = indent + firstWord + ":";
+			return;
+		}
 		int open = -1;
 		int close = -1;
 		string header = "";
