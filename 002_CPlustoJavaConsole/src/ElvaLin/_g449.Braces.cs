@@ -40,7 +40,7 @@ public static partial class _g449
 			close = _g222._g230(code, open);
 			body = code.Substring(open + 1, (close == -1 ? code.Length : close) - open - 1).Trim();
 			typeHeader = _g585._g625(header) || _g585.Copyright_LorriVik_g626(header) || _g585._g629(header) || _g585.Copyright_LorriVik_g601(header);
-			if (close == -1 || _g2940._g2989(body, ';', 0) > -1 || typeHeader || body.Length == 0 && close == code.Length - 1)
+			if (close == -1 || _g2940._g2989(body, ';', 0) > -1 || typeHeader || body.Length == 0 && (close == code.Length - 1 || header.EndsWith(")")))
 			{
 				break;
 			}
