@@ -163,7 +163,7 @@ public class PreprocessorTests
 	[Fact]
 	public void ADefinitionWrittenOnOneLineIsSplitIntoBraceLines()
 	{
-		string java = PipelineTests.ToJava("class Point\n{\npublic:\n\tint v;\n\tint get() { return v; }\n\tint sum(int n) { for (int i = 0; i < n; i++) { if (i > v) { v++; } } return v; }\n};\nstruct P { int x; int y; };\nclass A { int x; };\nstruct Empty {};\nenum C { Red, Green };\nenum class E { X, Y };\nclass B { public: int v; private: int w; };\nstruct Pt { int x; Pt() : x(0) {} Pt(int a) : x(a) {} };\n");
+		string java = PipelineTests.ToJava("class Point\n{\npublic:\n\tint v;\n\tint get() { return v; }\n\tint sum(int n) { for (int i = 0; i < n; i++) { if (i > v) { v++; } } return v; }\n};\nstruct P { int x; int y; };\nclass A { int x; };\nstruct Empty {};\nenum C { Red, Green };\nenum class E { X, Y };\nclass B { public: int v; private: int w; };\nstruct Pt { int x; Pt() : x(0) {} Pt(int a) : x(a) {} };\nclass Arr\n{\npublic:\n\tint d[4];\n\tint& operator[](int i) { return d[i]; }\n};\n");
 		Assert.Contains("\tpublic final int get()\n\t{\n\t\treturn v;\n\t}\n", java);
 		Assert.Contains("\t\tfor (int i = 0; i < n; i++)\n\t\t{\n\t\t\tif (i > v)\n\t\t\t{\n\t\t\t\tv++;\n\t\t\t}\n\t\t}\n\t\treturn v;\n\t}\n}\n", java);
 		Assert.Contains("public class P\n{\n\tpublic int x;\n\tpublic int y;\n}\n", java);
@@ -173,6 +173,7 @@ public class PreprocessorTests
 		Assert.Contains("public enum E\n{\n\tX,\n\tY;\n", java);
 		Assert.Contains("public class B\n{\n\tpublic int v;\n\tprivate int w;\n}\n", java);
 		Assert.Contains("public class Pt\n{\n\tpublic int x;\n\tpublic Pt()\n\t{\n\t\tthis.x = 0;\n\t}\n\tpublic Pt(int a)\n\t{\n\t\tthis.x = a;\n\t}\n}\n", java);
+		Assert.Contains("\tpublic final int get(int i)\n\t{\n\t\treturn d[i];\n\t}\n\tpublic final void set(int i, int value)\n\t{\n\t\td[i] = value;\n\t}\n", java);
 		Assert.DoesNotContain("forward class declarations", java);
 	}
 

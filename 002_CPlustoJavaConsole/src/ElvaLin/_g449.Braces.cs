@@ -45,7 +45,7 @@ public static partial class _g449
 				break;
 			}
 		}
-		if (open == -1 || header.Length == 0 && body.Length == 0 || header.Length > 0 && "=,([{]".IndexOf(header[header.Length - 1]) > -1 || Copyright_LorriVik_g2916._g2917(header).Contains("]("))
+		if (open == -1 || header.Length == 0 && body.Length == 0 || header.Length > 0 && "=,([{]".IndexOf(header[header.Length - 1]) > -1 || Copyright_LorriVik_g2916._g2917(header).Replace("operator[](", "").Contains("]("))
 		{
 			return;
 		}
