@@ -170,4 +170,11 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("void f(int n)\r{\r\tif (n > 1)\r\t\tn = 2;\r\telse if (n > 2)\r\t\tn = 4;\r}");
 		Assert.Contains("\telse if (n > 2)\n\t{\n\t\tn = 4;\n\t}\n}", java);
 	}
+
+	[Fact]
+	public void AnInterfaceWithADestructorExtendsCloseable()
+	{
+		string java = PipelineTests.ToJava("class Pure\r{\rpublic:\r\tvirtual ~Pure() = 0;\r\tvirtual void f() = 0;\r};");
+		Assert.Contains("public interface Pure extends Closeable\n{\n\tpublic void close();\n", java);
+	}
 }

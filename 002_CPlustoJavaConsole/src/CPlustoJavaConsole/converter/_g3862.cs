@@ -1844,9 +1844,9 @@ sealed partial class _g3862
 			}
 			if (currentType._g2867 && !currentType.Copyright_LorriVik_g2876 && Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, "Closeable") == -1)
 			{
-				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, "implements") == -1)
+				if (Copyright_LorriVik_g2916.Copyright_LorriVik_g2926(line, isInterface ? _g1017._g1032 : _g1017._g1042) == -1)
 				{
-					line = line + " implements java.io.Closeable";
+					line = line + " " + (isInterface ? _g1017._g1032 : _g1017._g1042) + " java.io.Closeable";
 				}
 				else
 				{
