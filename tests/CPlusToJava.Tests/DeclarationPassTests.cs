@@ -154,4 +154,11 @@ public class DeclarationPassTests
 		string java = PipelineTests.ToJava("class Foo\r{\r};\rvoid f()\r{\r\tbool t = true;\r\tint q = t;\r\tq = t;\r\tbool b = 1;\r\tb = 0;\r\tbool flag = q;\r\tbool c = t ? q : 0;\r}");
 		Assert.Contains("\t\tint q = t ? 1 : 0;\n\t\tq = t ? 1 : 0;\n\t\tboolean b = true;\n\t\tb = false;\n\t\tboolean flag = q != 0;\n\t\tboolean c = t ? q != 0 : false;\n", java);
 	}
+
+	[Fact]
+	public void AnEnumConstantOrVariableUsedAsAnIntTakesGetValue()
+	{
+		string java = PipelineTests.ToJava("enum Color { Red, Green };\rvoid f()\r{\r\tint i = Green;\r\tColor c = Red;\r\tint j = c;\r\tj = c;\r}");
+		Assert.Contains("\t\tint i = (Color.Green).getValue();\n\t\tColor c = Color.Red;\n\t\tint j = c.getValue();\n\t\tj = c.getValue();\n", java);
+	}
 }

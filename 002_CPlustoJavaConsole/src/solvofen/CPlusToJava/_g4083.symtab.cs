@@ -132,7 +132,7 @@ internal sealed partial class _g4083
 			foreach (_g4007 constant in constants)
 				if (constant.Kind == _g583.EnumType && (enumName.Length == 0 || constant.ShortClassName == enumName || constant._g3968.EndsWith("." + enumName)))
 					return true;
-		return false;
+		return enumName.Length == 0 && FindLocal(constantName)?.Kind == _g583.EnumType;
 	}
 
 	public _g4007 Copyright_LorriVik_g3101(string name)
