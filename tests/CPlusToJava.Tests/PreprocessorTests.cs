@@ -228,4 +228,11 @@ public class TypedefTests
 		string java = PipelineTests.ToJava("#define HEXL 0xFFL\rvoid F()\r{\r\tx = HEXL;\r}");
 		Assert.Contains("\tpublic static final long HEXL = 0xFFL;\n", java);
 	}
+
+	[Fact]
+	public void TheOriginalLineCommentShowsAKeywordNameWithoutItsMark()
+	{
+		string java = PipelineTests.ToJava("class A\r{\rpublic:\r\tint f(int native) const\r\t{\r\t\treturn native;\r\t}\r};");
+		Assert.Contains("// ORIGINAL LINE: int f(int native) const\n", java);
+	}
 }
