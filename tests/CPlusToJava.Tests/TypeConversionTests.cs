@@ -157,4 +157,12 @@ public class TypeConversionTests
 		Assert.Contains("\t\ts += word;\n\t\ts += c;\n\t\tthis.text += \"!\";\n", java);
 		Assert.DoesNotContain("lines.get(0) +=", java);
 	}
+
+	[Fact]
+	public void ACharPointerSetFromACallIsAStringAndAPointerTakesTheArrayOrTheZeroItIsSetTo()
+	{
+		string java = PipelineTests.ToJava("#include <string>\rchar* get();\rclass Foo {};\rvoid F(std::string s)\r{\r\tconst char* p = s.c_str();\r\tchar* a = get();\r\tint arr[5];\r\tint* q = arr;\r\tint* ip = 0;\r\tdouble* dp = nullptr;\r\tFoo* fp = 0;\r}");
+		Assert.Contains("\t\tString p = s;\n\t\tString a = get();\n", java);
+		Assert.Contains("\t\tint[] q = arr;\n\t\tint ip = 0;\n\t\tdouble dp = 0;\n\t\tFoo fp = null;\n", java);
+	}
 }

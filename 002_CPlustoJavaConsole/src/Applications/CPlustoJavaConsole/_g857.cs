@@ -75,6 +75,10 @@ internal static class _g857
 		{
 			declarator = declarator.Substring(0, declarator.Length - 1).TrimEnd();
 		}
+		if (!isCharString && !isStringArray && !isArray && _g585._g637(javaType))
+		{
+			declarator = _g2940._g2985(declarator, javaType, "String", false, true);
+		}
 		string rest = line.Substring(nameIndex);
 		int equalsIndex = _g2940._g2989(rest, '=', 0);
 		if (equalsIndex > -1 && !_g2940._g2968(rest, equalsIndex + 1, '='))
@@ -86,7 +90,11 @@ internal static class _g857
 			}
 			else if (initializer == "NULL" || initializer == "nullptr" || initializer == "0")
 			{
-				initializer = Copyright_LorriVik_g2436._g2478;
+				initializer = _g585._g653(javaType) && !isCharString && !isArray ? "0" : Copyright_LorriVik_g2436._g2478;
+			}
+			else if (!isArray && _g4083._g3940._g922(initializer, out _g4007 array) && array.Copyright_LorriVik_g696.Copyright_LorriVik_g416 == javaType && array.Copyright_LorriVik_g696._g418.IndexOf('[') > -1)
+			{
+				declarator += "[]";
 			}
 			rest = rest.Substring(0, equalsIndex).TrimEnd() + " = " + initializer + ";";
 		}

@@ -116,7 +116,7 @@ namespace CPlusToJavaConsole
 
             string trimmed;
             string shortName;
-            if (isReference || PrimitiveType == _g270.String)
+            if (isReference && PrimitiveType == _g270.None || PrimitiveType == _g270.String)
             {
                 if (value == "0")
                 {
