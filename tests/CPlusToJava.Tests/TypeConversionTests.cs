@@ -165,4 +165,12 @@ public class TypeConversionTests
 		Assert.Contains("\t\tString p = s;\n\t\tString a = get();\n", java);
 		Assert.Contains("\t\tint[] q = arr;\n\t\tint ip = 0;\n\t\tdouble dp = 0;\n\t\tFoo fp = null;\n", java);
 	}
+
+	[Fact]
+	public void ABraceListAssignedToAnExistingVectorOrObjectIsAConstructionFromTheList()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rclass Point\r{\rpublic:\r\tPoint() {}\r\tPoint(int a, int b) {}\r};\rvoid F()\r{\r\tstd::vector<int> v;\r\tv = {3, 4};\r\tv = {};\r\tPoint p;\r\tp = {1, 2};\r}");
+		Assert.Contains("\t\tv = new ArrayList<Integer>(Arrays.asList(3, 4));\n\t\tv = new ArrayList<Integer>();\n", java);
+		Assert.Contains("\t\tp = new Point(1, 2);\n", java);
+	}
 }

@@ -71,7 +71,7 @@ internal static partial class UserTypeHelper
 			return;
 		}
 		string value = line.Substring(equalsIndex + 1, valueEnd - equalsIndex - 1).Trim();
-		if (value.Length == 0 || value == "null" || value.StartsWith("new ") || value.EndsWith(")"))
+		if (value.Length == 0 || value == "null" || value.StartsWith("new ") || value.EndsWith(")") || value.StartsWith("{"))
 		{
 			return;
 		}
