@@ -61,6 +61,8 @@ internal partial class _g3992
 	public void _g2878(string fieldName, string typeName, int arraySize)
 	{
 		fields[fieldName] = new KeyValuePair<string, int>(typeName, arraySize);
+		if (_g4083._g3940.Copyright_LorriVik_g3061(fieldName, out _g4007 field))
+			TypeRegistry.Instance.AddMember(fieldName, field._g1052, field.IsProtected, _g770, typeName + (field.Copyright_LorriVik_g696._g3998 ? "*" : ""), field.IsStatic, false, field.Copyright_LorriVik_g696._g3999, field.Kind, arraySize > 0, field.Copyright_LorriVik_g696._g3858, "", arraySize, field.IsConstant);
 	}
 
 	public bool HasFields => fields.Count > 0;

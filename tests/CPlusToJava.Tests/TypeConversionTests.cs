@@ -173,4 +173,12 @@ public class TypeConversionTests
 		Assert.Contains("\t\tv = new ArrayList<Integer>(Arrays.asList(3, 4));\n\t\tv = new ArrayList<Integer>();\n", java);
 		Assert.Contains("\t\tp = new Point(1, 2);\n", java);
 	}
+
+	[Fact]
+	public void ABraceInitialiserOnAFieldOrLocalOfAClassTypeIsAConstruction()
+	{
+		string java = PipelineTests.ToJava("struct Point\r{\r\tint x;\r\tint y;\r};\rclass Holder\r{\r\tPoint q{1, 2};\r\tPoint r = {1, 2};\r\tvoid F()\r\t{\r\t\tint n{5};\r\t\tPoint b{1, 2};\r\t\tPoint d{};\r\t\tPoint c = {3, 4};\r\t}\r};");
+		Assert.Contains("\tprivate Point q = new Point(1, 2);\n\tprivate Point r = new Point(1, 2);\n", java);
+		Assert.Contains("\t\tint n = 5;\n\t\tPoint b = new Point(1, 2);\n\t\tPoint d = new Point();\n\t\tPoint c = new Point(3, 4);\n", java);
+	}
 }

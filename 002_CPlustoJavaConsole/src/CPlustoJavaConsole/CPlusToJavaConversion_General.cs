@@ -3142,7 +3142,7 @@ public static bool _g3172(string line, out bool isMemberPointer, out bool isRval
 			return false;
 		}
 		char afterName = _g2940._g3005(rest, name.Length);
-		if(afterName == '=' || (App._g103 && afterName == '\0') || (!App._g103 && afterName == ';') || afterName == ',' || afterName == '(' || afterName == '[')
+		if(afterName == '=' || (App._g103 && afterName == '\0') || (!App._g103 && afterName == ';') || afterName == ',' || afterName == '(' || afterName == '[' || afterName == '{')
 		{
 			return true;
 		}

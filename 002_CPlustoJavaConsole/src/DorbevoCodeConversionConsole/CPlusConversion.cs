@@ -839,7 +839,7 @@ internal static partial class CPlusConversion
                 if (varAssignVal.IndexOf('=') == -1)
                 {
                     if (_g2940._g3007(varAssignVal, varSizeBracketStart - 1) != '=')
-                        varAssignVal = varAssignVal.Insert(varSizeBracketStart, "= ");
+                        varAssignVal = varAssignVal.Insert(varSizeBracketStart, varAssignVal[varSizeBracketStart - 1] == ' ' ? "= " : " = ");
                 }
                 else if (Copyright_LorriVik_g2916._g2924(varAssignVal, "{}") && _g2940._g3007(varAssignVal, varSizeBracketStart - 1) == ']')
                 {
