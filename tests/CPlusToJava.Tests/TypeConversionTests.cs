@@ -157,4 +157,28 @@ public class TypeConversionTests
 		Assert.Contains("\t\ts += word;\n\t\ts += c;\n\t\tthis.text += \"!\";\n", java);
 		Assert.DoesNotContain("lines.get(0) +=", java);
 	}
+
+	[Fact]
+	public void ACharPointerSetFromACallIsAStringAndAPointerTakesTheArrayOrTheZeroItIsSetTo()
+	{
+		string java = PipelineTests.ToJava("#include <string>\rchar* get();\rclass Foo {};\rvoid F(std::string s)\r{\r\tconst char* p = s.c_str();\r\tchar* a = get();\r\tint arr[5];\r\tint* q = arr;\r\tint* ip = 0;\r\tdouble* dp = nullptr;\r\tFoo* fp = 0;\r}");
+		Assert.Contains("\t\tString p = s;\n\t\tString a = get();\n", java);
+		Assert.Contains("\t\tint[] q = arr;\n\t\tint ip = 0;\n\t\tdouble dp = 0;\n\t\tFoo fp = null;\n", java);
+	}
+
+	[Fact]
+	public void ABraceListAssignedToAnExistingVectorOrObjectIsAConstructionFromTheList()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rclass Point\r{\rpublic:\r\tPoint() {}\r\tPoint(int a, int b) {}\r};\rvoid F()\r{\r\tstd::vector<int> v;\r\tv = {3, 4};\r\tv = {};\r\tPoint p;\r\tp = {1, 2};\r}");
+		Assert.Contains("\t\tv = new ArrayList<Integer>(Arrays.asList(3, 4));\n\t\tv = new ArrayList<Integer>();\n", java);
+		Assert.Contains("\t\tp = new Point(1, 2);\n", java);
+	}
+
+	[Fact]
+	public void ABraceInitialiserOnAFieldOrLocalOfAClassTypeIsAConstruction()
+	{
+		string java = PipelineTests.ToJava("struct Point\r{\r\tint x;\r\tint y;\r};\rclass Holder\r{\r\tPoint q{1, 2};\r\tPoint r = {1, 2};\r\tvoid F()\r\t{\r\t\tint n{5};\r\t\tPoint b{1, 2};\r\t\tPoint d{};\r\t\tPoint c = {3, 4};\r\t}\r};");
+		Assert.Contains("\tprivate Point q = new Point(1, 2);\n\tprivate Point r = new Point(1, 2);\n", java);
+		Assert.Contains("\t\tint n = 5;\n\t\tPoint b = new Point(1, 2);\n\t\tPoint d = new Point();\n\t\tPoint c = new Point(3, 4);\n", java);
+	}
 }
