@@ -8,7 +8,6 @@ internal sealed partial class MethodMapping
 
 	public string Name => ClassName;
 	public string QualifiedName => MethodName;
-	public string ConvertedName => ReturnType;
 	public string TypeArguments => Parameters;
 	public int TypeParameterCount => ParameterCount;
 	public bool IsInterface => IsStatic;

@@ -3,19 +3,10 @@ using Xunit;
 [Collection("App run state")]
 public class TypedefConversionTests
 {
-	private static string Convert(string source)
-	{
-		ConversionState.Reset();
-		string prepared = SourcePreprocessor.Preprocess(source, "", "", out bool convertMembers);
-		SourceConverter converter = new SourceConverter(prepared, true, "", "", convertMembers);
-		converter.Convert();
-		return converter.ConvertedCode;
-	}
-
 	[Fact]
 	public void TypedefsAreReplacedAndRedundantTypedefsDroppedInFilesOfSeveralTypes()
 	{
-		string result = Convert("typedef int Integer;\rclass A\r{\r\tInteger x;\r\tvoid M(Integer p)\r\t{\r\t\tfor (int i = 0; i < p; i++)\r\t\t{\r\t\t\tx = i;\r\t\t}\r\t}\r};\rtypedef struct S\r{\r\tint a;\r};");
+		string result = PipelineTests.ToJava("typedef int Integer;\rclass A\r{\r\tInteger x;\r\tvoid M(Integer p)\r\t{\r\t\tfor (int i = 0; i < p; i++)\r\t\t{\r\t\t\tx = i;\r\t\t}\r\t}\r};\rtypedef struct S\r{\r\tint a;\r};");
 		Assert.DoesNotContain("typedef", result);
 		Assert.DoesNotContain("Integer", result);
 		Assert.Contains("private int x;", result);

@@ -7,7 +7,6 @@ internal sealed partial class LambdaVariable
 	public string _g418 => TypeSuffix;
 	public bool _g3849 => IsPointer;
 	public bool _g3850 => IsReference;
-	public bool _g3851 => IsConst;
 	public bool _g3852 => IsCaptured;
 	public string _g3853 => Name;
 	public string _g3854 => SourceText;
