@@ -33,19 +33,6 @@ internal class ConversionMessagesForm : BaseForm
 		noMessages = messageList.Items.Count == 0;
 	}
 
-	public IReadOnlyList<ListViewItem> MessageItems
-	{
-		get
-		{
-			List<ListViewItem> items = new List<ListViewItem>();
-			foreach (ListViewItem item in messageList.Items)
-			{
-				items.Add(item);
-			}
-			return items;
-		}
-	}
-
 	private void AddMessages(string file)
 	{
 		string[] lines = File.ReadAllLines(file);

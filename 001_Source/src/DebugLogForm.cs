@@ -24,6 +24,4 @@ internal class DebugLogForm : BaseForm
 		AcceptButton = closeButton;
 		CancelButton = closeButton;
 	}
-
-	public string LogText => logTextbox.Text;
 }

@@ -45,10 +45,6 @@ internal class FileComparisonForm : BaseForm
 		}
 	}
 
-	public string OriginalText => originalTextbox.Text;
-
-	public string ConvertedText => convertedTextbox.Text;
-
 	public void ShowFile(int fileIndex)
 	{
 		string originalFile = originalFiles[fileIndex];

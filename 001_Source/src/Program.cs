@@ -22,6 +22,7 @@ static class Program
 
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
+		Application.ThreadException += (sender, e) => Messages.ShowException(e.Exception);
 		Common.MainForm = new frmMain();
 		Application.Run(Common.MainForm);
 	}

@@ -1,6 +1,10 @@
 public partial class frmMain
 {
-	partial void ConvertSnippet() => ConversionRunner.Convert(source_code, "", "", true);
+	partial void ConvertSnippet()
+	{
+		App.CancelRequested = false;
+		ConversionRunner.Convert(source_code, "", "", true);
+	}
 
 	partial void ConvertSample(Sample sample) => ConversionRunner.ConvertSample(true, sample);
 

@@ -19,6 +19,7 @@ public partial class frmMain : Form
 	private readonly ToolStripStatusLabel statusLabel = new ToolStripStatusLabel();
 	private readonly ToolStripStatusLabel fileLabel = new ToolStripStatusLabel();
 	private readonly ToolStripProgressBar progressBar = new ToolStripProgressBar();
+	private readonly ToolStripButton cancelButton = new ToolStripButton("Cancel");
 	internal readonly NotifyIcon trayNotifyIcon = new NotifyIcon();
 
 	public frmMain()
@@ -77,16 +78,6 @@ public partial class frmMain : Form
 		}
 	}
 
-	public string StatusText => statusLabel.Text;
-
-	public bool IsWarningShown { get; private set; }
-
-	public int ProgressValue => progressBar.Value;
-
-	public int ProgressMaximum => progressBar.Maximum;
-
-	public bool IsProgressShown { get; private set; }
-
 	public void targetTextboxCopyAndPaste(string targetCode)
 	{
 		target_code = targetCode;
@@ -96,13 +87,11 @@ public partial class frmMain : Form
 	public void ClearTargetTextbox()
 	{
 		targetTextbox.Clear();
-		IsWarningShown = false;
 		warningLabel.Visible = false;
 	}
 
 	public void ShowWarningLabel()
 	{
-		IsWarningShown = true;
 		warningLabel.Visible = true;
 	}
 
@@ -124,7 +113,7 @@ public partial class frmMain : Form
 		ReportFile("");
 		progressBar.Value = 0;
 		progressBar.Visible = true;
-		IsProgressShown = true;
+		cancelButton.Visible = true;
 	}
 
 	public void ShowProgress(int maximum)
@@ -136,7 +125,7 @@ public partial class frmMain : Form
 	public void HideProgress()
 	{
 		progressBar.Visible = false;
-		IsProgressShown = false;
+		cancelButton.Visible = false;
 		ReportStatus("Ready");
 		ReportFile("");
 	}
@@ -249,7 +238,6 @@ public partial class frmMain : Form
 		{
 			if (IsTextChangedOn)
 			{
-				IsWarningShown = false;
 				warningLabel.Visible = false;
 			}
 		};
@@ -286,7 +274,9 @@ public partial class frmMain : Form
 		fileLabel.TextAlign = ContentAlignment.MiddleLeft;
 		progressBar.Visible = false;
 		progressBar.Size = new Size(200, 16);
-		statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, fileLabel, progressBar });
+		cancelButton.Visible = false;
+		cancelButton.Click += (sender, e) => App.CancelRequested = true;
+		statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, fileLabel, progressBar, cancelButton });
 	}
 
 	private void FillRecentFolders()

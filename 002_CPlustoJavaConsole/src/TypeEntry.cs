@@ -24,7 +24,6 @@ internal sealed partial class TypeEntry
 	public TypeCategory Category { get; }
 	public IReadOnlyList<BaseClass> BaseClasses => baseClasses;
 	public IReadOnlyList<TypeEntry> InheritedTypes => inheritedTypes;
-	public IReadOnlyList<string> AbstractMethods => abstractMethods;
 	public bool IsAbstract { get; private set; }
 	public bool IsException { get; private set; }
 	public bool HasEmptyDestructor { get; set; }

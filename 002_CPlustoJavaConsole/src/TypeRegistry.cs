@@ -118,8 +118,6 @@ internal sealed partial class TypeRegistry
 		friends.Add(spaceIndex > -1 ? declaration.Substring(spaceIndex + 1) : declaration);
 	}
 
-	public bool IsFriend(string name) => friends.Contains(name);
-
 	public void AddIndexer(string line, string typeName, int operatorIndex)
 	{
 		string returnType = line.Substring(0, operatorIndex).Trim();

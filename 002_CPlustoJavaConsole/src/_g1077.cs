@@ -8,7 +8,7 @@ internal static class _g1077
 	private static string slowestLine = "";
 	private static int slowestLineTicks;
 
-	public static bool _g1093;
+	public static bool _g1093 => Options.Current.DebugMode;
 
 	public static void _g1085()
 	{

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text;
 using Xunit;
 
@@ -62,5 +63,11 @@ public class AppTests
 		App._g138();
 		Assert.Empty(App._g134);
 		Assert.Empty(App._g135);
+	}
+
+	[Fact]
+	public void TheHelpPageTheProgramOpensShipsWithTheOptionsTopic()
+	{
+		Assert.Contains("id=\"misc-options\"", File.ReadAllText(App.HelpFilePath));
 	}
 }

@@ -5,21 +5,18 @@ using Xunit;
 public class CommandLineTests : IDisposable
 {
 	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-cli-" + Guid.NewGuid().ToString("N"));
-	private readonly string previousSettingsFile = Copyright_LorriVik_g3191.SettingsFile;
 	private readonly TextWriter previousOut = Console.Out;
 	private readonly StringWriter output = new StringWriter();
 
 	public CommandLineTests()
 	{
 		Directory.CreateDirectory(folder);
-		Copyright_LorriVik_g3191.SettingsFile = Path.Combine(folder, "settings.txt");
 		Console.SetOut(output);
 	}
 
 	public void Dispose()
 	{
 		Console.SetOut(previousOut);
-		Copyright_LorriVik_g3191.SettingsFile = previousSettingsFile;
 		Directory.Delete(folder, true);
 	}
 

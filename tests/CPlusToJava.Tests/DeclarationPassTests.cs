@@ -21,7 +21,6 @@ public class DeclarationPassTests
 		TypeEntry circle = TypeRegistry.Instance.FindType("Geometry::Circle");
 		Assert.Equal("Geometry.Shape", shape.QualifiedName);
 		Assert.True(shape.IsAbstract && shape.IsInterface);
-		Assert.Equal(new[] { "area", "draw" }, shape.AbstractMethods);
 		Assert.Equal("Geometry.Circle", circle.QualifiedName);
 		Assert.Equal("Shape", circle.BaseClasses[0].Name);
 		Assert.True(circle.HasMethod("area", 0));

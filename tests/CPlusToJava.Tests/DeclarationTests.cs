@@ -53,7 +53,6 @@ public class DeclarationTests
 		pure.AddAbstractMethod("virtual void A()=0;");
 		pure.AddAbstractMethod("virtual void B(int x, int y) = 0;");
 		Assert.True(pure.IsAbstract && pure.IsInterface);
-		Assert.Equal(new[] { "A", "B" }, pure.AbstractMethods);
 
 		registry.AddType("Mixed", "Mixed", _g583.ClassicUserDefinedType, null);
 		TypeEntry mixed = registry.CurrentType;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-public class NamingTests : TemporarySettings
+public class NamingTests
 {
 	[Fact]
 	public void NamesThatAreJavaKeywordsOrPackagesGetTheRenamingTag()

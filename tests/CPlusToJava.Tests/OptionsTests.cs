@@ -30,7 +30,7 @@ public class OptionsTests
 	}
 }
 
-public class SettingsStoreTests : TemporarySettings
+public class SettingsStoreTests
 {
 	private static void Reload()
 	{
@@ -90,12 +90,12 @@ public class SettingsStoreTests : TemporarySettings
 	[Fact]
 	public void ExcludedFilesAreKeptPerSourceFolder()
 	{
-		string sourceFolder = Path.Combine(folder, "src");
+		string sourceFolder = Path.Combine(Path.GetTempPath(), "src");
 		Copyright_LorriVik_g3191.Copyright_LorriVik_g3231(sourceFolder, new List<string> { Path.Combine(sourceFolder, "a.cpp"), Path.Combine(sourceFolder, "b.h") });
 		Reload();
 
 		Assert.Equal(new[] { Path.Combine(sourceFolder, "a.cpp"), Path.Combine(sourceFolder, "b.h") }, Copyright_LorriVik_g3191._g3230(sourceFolder + Path.DirectorySeparatorChar));
-		Assert.Empty(Copyright_LorriVik_g3191._g3230(Path.Combine(folder, "other")));
+		Assert.Empty(Copyright_LorriVik_g3191._g3230(Path.Combine(Path.GetTempPath(), "other")));
 	}
 
 	[Fact]

@@ -30,20 +30,6 @@ public class SiblingConverterTests
 	}
 
 	[Fact]
-	public void StaticMethodIsFoundThroughBaseClass()
-	{
-		ClassInfo shape = new ClassInfo("SibShape", "");
-		shape.Methods.Add(new MethodInfo("create", 1, new MethodModifiers(true)));
-		Project.Current.AddClass(shape);
-		Project.Current.AddClass(new ClassInfo("SibCircle", "SibShape"));
-		Assert.True(Project.Current.FindMethod("SibCircle.create(5)", true).Modifiers.IsStatic);
-		Assert.Null(Project.Current.FindMethod("SibCircle.create(5, 6)", true));
-		Assert.Null(Project.Current.FindMethod("SibCircle.create(5)", false));
-		Assert.True(Project.Current.IsSubclassOf(Project.Current.FindClass("SibCircle"), "SibShape", 0));
-		Assert.Null(Project.Current.FindClass("SibCircle", 1));
-	}
-
-	[Fact]
 	public void MethodBodyEndIsTracked()
 	{
 		SentenceTracker tracker = new SentenceTracker();

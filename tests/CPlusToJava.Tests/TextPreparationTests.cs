@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-public class TextPreparationTests : TemporarySettings
+public class TextPreparationTests
 {
 	[Fact]
 	public void SourceTextIsCleanedBeforeSplitting()

@@ -2,16 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-public class WindowTests : TemporarySettings
+public class WindowTests : IDisposable
 {
-	public override void Dispose()
+	private readonly string folder = Path.Combine(Path.GetTempPath(), "cpp2java-window-" + Guid.NewGuid().ToString("N"));
+
+	public WindowTests() => Directory.CreateDirectory(folder);
+
+	public void Dispose()
 	{
 		Common.MainForm = null;
-		base.Dispose();
+		Directory.Delete(folder, true);
 	}
 
 	private string WriteFile(string name, string text)
@@ -22,7 +27,7 @@ public class WindowTests : TemporarySettings
 		return file;
 	}
 
-	private static RichTextBox CodeBox(frmMain form, string name) => (RichTextBox)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+	private static T Part<T>(object form, string name) => (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
 	[Fact]
 	public void CodeBoxesShowHighlightedCodeAndTheWindowReportsProgress()
@@ -30,8 +35,9 @@ public class WindowTests : TemporarySettings
 		using (frmMain form = new frmMain())
 		{
 			Common.MainForm = form;
+			form.Show();
 			form.source_code = "#include \"a.h\"\nint main() { return 0; } // done";
-			RichTextBox sourceBox = CodeBox(form, "sourceTextbox");
+			RichTextBox sourceBox = Part<RichTextBox>(form, "sourceTextbox");
 			sourceBox.Select(0, 1);
 			Assert.Equal(HighlightColors.GetColor(HighlightItemType.PreprocessorTermItems), sourceBox.SelectionColor);
 			sourceBox.Select(form.source_code.IndexOf("int"), 3);
@@ -42,20 +48,21 @@ public class WindowTests : TemporarySettings
 			form.targetTextboxCopyAndPaste("public class A\n{\n}");
 			Assert.Equal("public class A\n{\n}", Common._g3530._g1813);
 			form.ShowWarningLabel();
-			Assert.True(form.IsWarningShown);
+			Assert.True(Part<Label>(form, "warningLabel").Visible);
 			form.ClearTargetTextbox();
 			Assert.Equal("", form.target_code);
-			Assert.False(form.IsWarningShown);
+			Assert.False(Part<Label>(form, "warningLabel").Visible);
 
+			ToolStripProgressBar progressBar = Part<ToolStripProgressBar>(form, "progressBar");
 			form._g1803(4);
 			form._g1808(3);
 			form.ReportFile("b.cpp");
-			Assert.True(form.IsProgressShown);
-			Assert.Equal(4, form.ProgressMaximum);
-			Assert.Equal(3, form.ProgressValue);
+			Assert.True(progressBar.Visible);
+			Assert.Equal(4, progressBar.Maximum);
+			Assert.Equal(3, progressBar.Value);
 			form.HideProgress();
-			Assert.False(form.IsProgressShown);
-			Assert.Equal("Ready", form.StatusText);
+			Assert.False(progressBar.Visible);
+			Assert.Equal("Ready", Part<ToolStripStatusLabel>(form, "statusLabel").Text);
 		}
 	}
 
@@ -115,8 +122,8 @@ public class WindowTests : TemporarySettings
 			Common.MainForm = form;
 			Assert.True(FolderConversion.ConvertFolder(source, target, true));
 			Assert.True(form.FolderConverted);
-			Assert.False(form.IsProgressShown);
-			Assert.Equal("Ready", form.StatusText);
+			Assert.False(Part<ToolStripProgressBar>(form, "progressBar").Available);
+			Assert.Equal("Ready", Part<ToolStripStatusLabel>(form, "statusLabel").Text);
 		}
 		Assert.Contains("class Shape", File.ReadAllText(Path.Combine(target, "shape.java")));
 		Assert.Contains("return 4;", File.ReadAllText(Path.Combine(target, "shape.java")));
@@ -167,9 +174,9 @@ public class WindowTests : TemporarySettings
 		{
 			FontSettings.SaveSnippetSourceFont(font);
 			form.ApplyFonts();
-			Assert.Equal(14f, CodeBox(form, "sourceTextbox").Font.Size);
-			Assert.True(CodeBox(form, "sourceTextbox").Font.Bold);
-			Assert.Equal(FontSettings.DefaultCodeFont.Size, CodeBox(form, "targetTextbox").Font.Size);
+			Assert.Equal(14f, Part<RichTextBox>(form, "sourceTextbox").Font.Size);
+			Assert.True(Part<RichTextBox>(form, "sourceTextbox").Font.Bold);
+			Assert.Equal(FontSettings.DefaultCodeFont.Size, Part<RichTextBox>(form, "targetTextbox").Font.Size);
 		}
 	}
 
@@ -191,9 +198,10 @@ public class WindowTests : TemporarySettings
 		using (ConversionMessagesForm form = new ConversionMessagesForm(new List<string> { converted, clean }, out noMessages))
 		{
 			Assert.False(noMessages);
-			Assert.Single(form.MessageItems);
-			Assert.Equal("3", form.MessageItems[0].SubItems[1].Text);
-			Assert.StartsWith(Options.TASK_MARKER, form.MessageItems[0].SubItems[2].Text);
+			ListView messageList = Part<ListView>(form, "messageList");
+			Assert.Single(messageList.Items);
+			Assert.Equal("3", messageList.Items[0].SubItems[1].Text);
+			Assert.StartsWith(Options.TASK_MARKER, messageList.Items[0].SubItems[2].Text);
 		}
 		using (ConversionMessagesForm form = new ConversionMessagesForm(new List<string> { clean }, out noMessages))
 		{
@@ -209,10 +217,10 @@ public class WindowTests : TemporarySettings
 		string converted = WriteFile("out/Shape.java", "public class Shape {}");
 		using (FileComparisonForm form = new FileComparisonForm(new List<string> { original, missing }, new List<string> { converted }))
 		{
-			Assert.Equal("class Shape {};", form.OriginalText);
-			Assert.Equal("public class Shape {}", form.ConvertedText);
+			Assert.Equal("class Shape {};", Part<RichTextBox>(form, "originalTextbox").Text);
+			Assert.Equal("public class Shape {}", Part<RichTextBox>(form, "convertedTextbox").Text);
 			form.ShowFile(1);
-			Assert.Contains("no converted file", form.ConvertedText);
+			Assert.Contains("no converted file", Part<RichTextBox>(form, "convertedTextbox").Text);
 		}
 	}
 
@@ -232,14 +240,65 @@ public class WindowTests : TemporarySettings
 	}
 
 	[Fact]
-	public void DebugLogOpensOnlyWhenItHasEntries()
+	public void InDebugModeAFolderConversionEndsWithTheDebugLogOfThePassTimings()
 	{
-		DebugLog.Clear();
-		Messages.ShowDebugLog();
-		using (DebugLogForm form = new DebugLogForm("line 1\r\nline 2"))
+		WriteFile("src/point.cpp", "class Point\n{\npublic:\n\tint x;\n};\n");
+		List<string> shownLogs = new List<string>();
+		EventHandler closeDebugLog = (sender, e) =>
 		{
-			Assert.Equal("line 1\r\nline 2", form.LogText);
+			foreach (DebugLogForm debugLogForm in new List<Form>(Application.OpenForms.Cast<Form>()).OfType<DebugLogForm>())
+			{
+				shownLogs.Add(Part<TextBox>(debugLogForm, "logTextbox").Text);
+				debugLogForm.Close();
+			}
+		};
+		Application.Idle += closeDebugLog;
+		try
+		{
+			using (frmMain form = new frmMain())
+			{
+				Common.MainForm = form;
+				Assert.True(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), Path.Combine(folder, "out"), true));
+				Assert.Empty(shownLogs);
+				Copyright_LorriVik_g3191._g3220("debug_mode", true);
+				Assert.True(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), Path.Combine(folder, "debug"), true));
+			}
 		}
+		finally
+		{
+			Application.Idle -= closeDebugLog;
+		}
+		Assert.Single(shownLogs);
+		Assert.Matches(@"(^|\n)PP point\.cpp: \d+ ms", shownLogs[0]);
+	}
+
+	[Fact]
+	public void CancelOnTheStatusStripStopsAFolderConversionAndTheNextSnippetStillConverts()
+	{
+		WriteFile("src/a.cpp", "class A\n{\n};\n");
+		WriteFile("src/b.cpp", "class B\n{\n};\n");
+		string target = Path.Combine(folder, "out");
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			ToolStripItem cancelButton = Part<ToolStripItem>(form, "cancelButton");
+			ToolStripItem fileLabel = Part<ToolStripItem>(form, "fileLabel");
+			fileLabel.TextChanged += (sender, e) =>
+			{
+				if (fileLabel.Text.Length > 0)
+				{
+					cancelButton.PerformClick();
+				}
+			};
+			Assert.False(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), target, true));
+			Assert.Contains("The conversion was cancelled.", form.trayNotifyIcon.Text);
+			Assert.False(cancelButton.Available);
+
+			form.source_code = "class Point\n{\n};\n";
+			typeof(frmMain).GetMethod("ConvertSnippet", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+			Assert.Contains("class Point", form.target_code);
+		}
+		Assert.Empty(Directory.Exists(target) ? Directory.GetFiles(target, "*", SearchOption.AllDirectories) : new string[0]);
 	}
 
 	[Fact]

@@ -96,7 +96,7 @@ internal static partial class App
 	internal static bool UseImmutableIntLongTransformation { get; set; }
 	internal static bool UseImmutableFloatTransformation { get; set; }
 	internal static string HelperClassPackageName { get; set; } = "";
-	internal static string DebugLogText { get; set; } = "";
+	internal static string DebugLogText => DebugLog.Text;
 	internal static int ProgressLineIndex { get; private set; }
 	internal static int ProgressOutputLength { get; private set; }
 

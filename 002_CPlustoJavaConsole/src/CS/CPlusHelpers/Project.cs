@@ -6,10 +6,6 @@ internal sealed class Project {
 
 	private readonly Dictionary<string, ClassInfo> classes = new Dictionary<string, ClassInfo>();
 
-	public void AddClass(ClassInfo classInfo) {
-		classes[classInfo.Name] = classInfo;
-	}
-
 	public ClassInfo FindClass(string typeName) {
 		string name = typeName.Trim().TrimEnd('*', '&', ' ');
 		int angleIndex = name.IndexOf('<');
