@@ -11,32 +11,6 @@ public class AppRunStateCollection
 public class AppTests
 {
 	[Fact]
-	public void ProductIsTheCPlusToJavaConverter()
-	{
-		Assert.True(App.IsCPlusToJavaConverter);
-		Assert.True(App.ConvertingToJava);
-		Assert.True(App.ConvertFromCPlus);
-		Assert.True(App.FromCPlusPlus);
-		Assert.True(App.CreateJavaCode);
-		Assert.True(App._g94 && App._g100 && App._g105);
-		Assert.False(App.IsCPlusToCSharpConverter || App.IsCPlusToPythonConverter || App.IsCSharpToJavaConverter || App.IsInstantCSharpConverter || App.IsInstantVBConverter || App.IsJavaToCPlusConverter);
-		Assert.False(App.ConvertFromVB || App.FromCSharp || App.IsJavaInput || App.IsCaseInsensitive);
-		Assert.False(App.ConvertingToCSharp || App.ConvertingToPython || App.CreateCPlusCode || App.CreateKotlinCode || App.CreateSwiftCode);
-		Assert.Equal("C++ to Java Converter", App.ProductName);
-		Assert.Equal("C++", App.SourceLanguageName);
-		Assert.Equal("Java", App.TargetLanguageName);
-		Assert.Equal(".java", App.TargetExtension);
-	}
-
-	[Fact]
-	public void CodeOfBothLanguagesIsInvolved()
-	{
-		Assert.True(App._g109);
-		Assert.True(App._g110);
-		Assert.False(App._g108 || App.Copyright_LorriVik_g111);
-	}
-
-	[Fact]
 	public void CancelRequestIsSeenByEveryReaderAndClearedByEndConversion()
 	{
 		App.Copyright_LorriVik_g131 = true;

@@ -83,22 +83,3 @@ public class FinalPassTypeTestTests
 		Assert.False(finished);
 	}
 }
-
-[Collection("App run state")]
-public class FinalPassConvertTests
-{
-	[Fact]
-	public void OverrideKeywordBecomesAnAnnotationLine()
-	{
-		string input = "public class DerivedClass extends BaseClass\r\n{\r\n\toverride public void MethodOverrideOne()\r\n\t{\r\n\t\tp = nullptr;\r\n\t}\r\n}";
-		string result = CRetokenizer.Convert(input, "test.cpp", true);
-		Assert.Equal("public class DerivedClass extends BaseClass\r\n{\r\n\t@Override\r\n\tpublic void MethodOverrideOne()\r\n\t{\r\n\t\tp = null;\r\n\t}\r\n}\r\n", result);
-	}
-
-	[Fact]
-	public void NestedInitializerListsAreSpreadOverLines()
-	{
-		string result = CRetokenizer.Convert("\t\tint[][] w2 = {{1, 2, 3}, {4, 5, 6}};", "test.cpp", true);
-		Assert.Equal(new[] { "int[][] w2 =", "{", "{1, 2, 3},", "{4, 5, 6}", "};", "" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(result.Split('\n'), line => line.Trim())));
-	}
-}

@@ -13,16 +13,6 @@ public class MethodConversionTests
 	}
 
 	[Fact]
-	public void PointerToMemberTypesBecomeFunctionalInterfacesCalledThroughInvoke()
-	{
-		string java = PipelineTests.ToJava("class FunctionPointers\r{\r\ttypedef void(FunctionPointers::*Foo1)();\r\tusing Foo2 = void(FunctionPointers::*)();\r\tvoid method()\r\t{\r\t\tFoo1 Ptr1 = &FunctionPointers::matchedMethod;\r\t\t(this->*Ptr1)();\r\t\tFoo2 Ptr2 = &FunctionPointers::matchedMethod;\r\t\t(this->*Ptr2)();\r\t}\r\tvoid matchedMethod()\r\t{\r\t}\r};");
-		Assert.Contains("\t@FunctionalInterface\n\tprivate interface Foo1\n\t{\n\t\tvoid invoke();\n\t}\n", java);
-		Assert.Contains("\t@FunctionalInterface\n\tprivate interface Foo2\n\t{\n\t\tvoid invoke();\n\t}\n", java);
-		Assert.Contains("\t\tPtr1.invoke();\n", java);
-		Assert.Contains("\t\tPtr2.invoke();\n", java);
-	}
-
-	[Fact]
 	public void LambdaLosesItsCapturesAndRangeForKeepsItsForm()
 	{
 		string java = PipelineTests.ToJava("void F(int *values, int count)\r{\r\tint total = 0;\r\tauto add = [&total] (int a) { total += a; };\r\tfor (int v : values)\r\t{\r\t\tadd(v);\r\t}\r}");

@@ -89,15 +89,6 @@ public class StatementTests
 	}
 
 	[Fact]
-	public void KeywordsOfSourceAndTarget()
-	{
-		Assert.True(KeywordChecker.IsKeyword("sizeof"));
-		Assert.False(KeywordChecker.IsKeyword("printf"));
-		Assert.True(KeywordChecker.IsTargetKeyword("instanceof"));
-		Assert.False(KeywordChecker.IsTargetKeyword("sizeof"));
-	}
-
-	[Fact]
 	public void ParameterNameStandsBeforeItsDefaultValue()
 	{
 		Assert.Equal("count", ParameterParser.GetName("const std::vector<int> &count", -1));

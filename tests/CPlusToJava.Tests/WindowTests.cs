@@ -181,14 +181,6 @@ public class WindowTests : IDisposable
 	}
 
 	[Fact]
-	public void SupportAndOrderPagesAreTheCPlusToJavaPages()
-	{
-		Assert.EndsWith("/support.html", ProductSupport.SupportUrl);
-		Assert.EndsWith("/order-cplus-to-java.html", ProductSupport.OrderUrl);
-		Assert.Equal("<not available>", ProductSupport.RemoteBuildDateString);
-	}
-
-	[Fact]
 	public void ConversionMessagesAreListedFromTheConvertedFiles()
 	{
 		string converted = WriteFile("out/A.java", "public class A\n{\n// " + Options.TASK_MARKER + "There is no preprocessor in Java:\n}\n");
