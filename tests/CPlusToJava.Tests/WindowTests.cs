@@ -238,7 +238,7 @@ public class WindowTests : IDisposable
 		List<string> shownLogs = new List<string>();
 		EventHandler closeDebugLog = (sender, e) =>
 		{
-			foreach (DebugLogForm debugLogForm in new List<Form>(Application.OpenForms.Cast<Form>()).OfType<DebugLogForm>())
+			foreach (DebugLogForm debugLogForm in Application.OpenForms.OfType<DebugLogForm>().ToList())
 			{
 				shownLogs.Add(Part<TextBox>(debugLogForm, "logTextbox").Text);
 				debugLogForm.Close();
