@@ -269,6 +269,11 @@ internal static class FolderConversion
                 }
             }
 
+            if (cancelled)
+            {
+                return false;
+            }
+
             if (!silent)
             {
                 _g3547._g3552("The converted source code files have been saved.");
@@ -996,7 +1001,7 @@ internal static class FolderConversion
             }
             else if (Options._g780.Copyright_LorriVik_g806 || Options._g780._g808 || fileName.Length == 0)
             {
-                if (pairedHeaders != null && pairedHeaders.Contains(baseName.ToUpper()))
+                if (pairedHeaders != null && pairedHeaders.Contains(includeBaseName.ToUpper()))
                 {
                     processOnlyBlock = true;
                 }
