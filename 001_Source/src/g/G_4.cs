@@ -23,6 +23,7 @@ static partial class ConversionActions
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            conversionTask.GetAwaiter().GetResult();
         }
         finally
         {
