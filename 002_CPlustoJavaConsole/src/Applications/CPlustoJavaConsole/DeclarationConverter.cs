@@ -183,7 +183,7 @@ internal static partial class DeclarationConverter
         {
             line = _g2940.Copyright_LorriVik_g2961(line) + _g1017._g1035 + " " + line.Trim();
         }
-        if (isStatic && !isStaticConst)
+        if (isStatic && !isStaticConst && !assignsStringLiteral)
         {
             line = _g2940.Copyright_LorriVik_g2961(line) + _g1017.Copyright_LorriVik_g406 + " " + line.Trim();
         }
