@@ -352,8 +352,8 @@ internal static class Pass1ConvertTypes
                     {
                     if (i > 0)
                         result += ", ";
-                    result = result + "new[" + members[i].TypeName + "] { ";
-                    for (int j = 0; j < members[i].ArraySize; j++)
+                    result = result + "new " + members[i].TypeName + "[] { ";
+                    for (int j = 0; j < members[i].ArraySize && valueIndex + 1 < values.Length; j++)
                         {
                         if (j > 0)
                             result += ", ";
@@ -384,7 +384,7 @@ internal static class Pass1ConvertTypes
                     if (i > 0)
                         result += ", ";
                     result = result + members[i].Name + " = new[] { ";
-                    for (int j = 0; j < members[i].ArraySize; j++)
+                    for (int j = 0; j < members[i].ArraySize && valueIndex + 1 < values.Length; j++)
                         {
                         if (j > 0)
                             result += ", ";
