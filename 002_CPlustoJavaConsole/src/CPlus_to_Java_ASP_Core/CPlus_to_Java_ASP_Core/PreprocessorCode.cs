@@ -51,7 +51,7 @@ internal static class PreprocessorCode
 				string filename = Path.GetFileName(srcFile);
 				string dirOfCPlusPlusSource = Path.GetDirectoryName(srcFile);
 				bool returnToCaller;
-				Preprocess(fileContents, filename, dirOfCPlusPlusSource, out returnToCaller);
+				fileContents = Preprocess(fileContents, filename, dirOfCPlusPlusSource, out returnToCaller);
 				if (App.CancelRequested)
 				{
 					return;
@@ -779,6 +779,11 @@ internal static class PreprocessorCode
 			{
 				ConverterSingle.AddMessage(MessageKind.FollowingIncludeDirectiveIgnored);
 				lineContents = Comments.CommentOutLine(lineContents);
+				return;
+			}
+
+			if (!ptFileOverrideExists)
+			{
 				return;
 			}
 
