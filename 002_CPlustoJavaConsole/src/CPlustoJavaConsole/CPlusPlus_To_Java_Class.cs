@@ -156,6 +156,7 @@ namespace CPlustoJavaConsole
                     if (idx > -1)
                     {
                         SpaceHelper.RemoveAllDoubleSpaces(ref part);
+                        idx = part.IndexOf('=');
                         
                         string assignment = part.Substring(idx + 1);
                         string origAssignment = assignment;
