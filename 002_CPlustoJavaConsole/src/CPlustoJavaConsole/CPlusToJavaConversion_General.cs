@@ -3700,7 +3700,7 @@ public static void _g3185(ref string line, _g3104 blockType, List<string> lines,
 		{
 			line = _g2940.Copyright_LorriVik_g2961(line) + resultName + " = " + trimmed.Substring("return".Length).TrimStart();
 		}
-		string returnLine = indent + Copyright_LorriVik_g2436._g2473 + " " + resultName + ";";
+		string returnLine = indent + Copyright_LorriVik_g2436._g2473 + " " + resultName + ((App._g103 || App._g107) ? "" : ";");
 		insertIndex++;
 		lines.Insert(insertIndex, returnLine);
 		returnReplaced = true;
