@@ -293,7 +293,7 @@ internal static partial class Arrays
 			program += "\r\n\t\tfor (T element : array)";
 			program += "\r\n\t\t{";
 			program += "\r\n\t\t\tif (element != null)";
-			program += "\r\n\t\t\t\telement.close();";
+			program += "\r\n\t\t\t\ttry { element.close(); } catch (java.io.IOException e) { throw new RuntimeException(e); }";
 			program += "\r\n\t\t}";
 			program += "\r\n\t}";
 			program += "\r\n}";
