@@ -2,7 +2,7 @@ internal static class SpaceHelper
 {
 	public static void RemoveAllDoubleSpaces(ref string text)
 	{
-		while (text.IndexOf("  ") > -1)
+		while (text.IndexOf("  ", System.StringComparison.Ordinal) > -1)
 		{
 			text = text.Replace("  ", " ");
 		}
