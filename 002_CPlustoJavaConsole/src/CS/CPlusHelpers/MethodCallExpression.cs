@@ -462,7 +462,7 @@ internal static class MethodCallExpression {
 							line = StringHelper.ReplaceAt (line, equalsIndex, 1 + closeBracketIndex - equalsIndex, "= new String(new char[" + length + "])");
 						}
 						else if (App.IsPython) {
-							line = StringHelper.ReplaceAt (line, equalsIndex, 1 + closeBracketIndex - equalsIndex, "= new String(new char[" + length + "])");
+							line = StringHelper.ReplaceAt (line, equalsIndex, 1 + closeBracketIndex - equalsIndex, "= '\\0' * (" + length + ")");
 						}
 					}
 				}
