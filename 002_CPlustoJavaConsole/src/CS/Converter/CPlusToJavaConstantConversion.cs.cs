@@ -146,7 +146,7 @@ public static void _g3125(ref string line)
 		}
 
 	//Remove redundant parentheses around a string literal
-		if(start > 2 && line[start - 1] == '(' && line[end + 1] == ')')
+		if(start > 2 && line[start - 1] == '(' && end + 1 < line.Length && line[end + 1] == ')')
 		{
 			char c = _g2940._g3007(line, start - 2);
 			if(!_g2253._g2255(c) && c != ']' && c != '>' && c != ')')
