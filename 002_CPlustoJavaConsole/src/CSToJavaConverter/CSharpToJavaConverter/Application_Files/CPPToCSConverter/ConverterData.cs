@@ -297,7 +297,7 @@ namespace CPlusToJavaConsole
                             }
                             else
                             {
-                                return false;
+                                continue;
                             }
 
                             if (App.IsCancellationRequested)
@@ -347,9 +347,9 @@ namespace CPlusToJavaConsole
 
                         TypeDeclarationData baseData = this.FindTypeDeclaration(baseClass.LookupName, baseClass.LineNum);
 
-                        if (baseData != null)
+                        if (baseData != null && this.InheritsFrom(baseData, baseClassName, lineNum))
                         {
-                            return this.InheritsFrom(baseData, baseClassName, lineNum);
+                            return true;
                         }
                     }
                 }
