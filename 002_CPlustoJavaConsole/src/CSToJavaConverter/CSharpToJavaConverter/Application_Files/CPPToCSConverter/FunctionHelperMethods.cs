@@ -67,7 +67,7 @@ namespace CPlusToJavaConsole
                     {
                         for (int j = declarators.Length - 1; j > 0; j--)
                         {
-                            string splitDeclaration = StringHelperMethods.GetPrefixingWhitespace(line) + CPlusPlusKeywords.Static + " " + variableType + " " + declarators[j];
+                            string splitDeclaration = StringHelperMethods.GetPrefixingWhitespace(line) + CPlusPlusKeywords.Static + " " + baseType + " " + declarators[j];
 
                             if (!FastStringMethods.EndsWith(splitDeclaration, ';'))
                             {
