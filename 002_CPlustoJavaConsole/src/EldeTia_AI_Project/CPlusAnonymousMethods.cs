@@ -22,7 +22,12 @@ static partial class C_PLUS_PLUS
                     string original_type_name = type_name;
                     if (Type_Name_Mappings.Get_C_Sharp_Type(ref type_name, false))
                     {
-                        int typeIx = Name_Utility_Functions.FindWholename(code, original_type_name, condIx);
+                        int typeIx = -1;
+                        int nextIx = -1;
+                        while ((nextIx = Name_Utility_Functions.FindWholename(code, original_type_name, nextIx + 1)) > -1 && nextIx < condIx)
+                        {
+                            typeIx = nextIx;
+                        }
                         code = Name_Utility_Functions.Replace(code, typeIx, original_type_name.Length, type_name);
                         condIx = code.IndexOf('?', typeIx + type_name.Length);
                     }
