@@ -114,7 +114,7 @@ public static partial class _g449
 
 	private static void _g507(ref string line, char marker)
 	{
-		int index = 0;
+		int index = -1;
 		while ((index = line.IndexOf(marker + " ", index + 1)) > -1)
 		{
 			int markerStart = index;
