@@ -1556,7 +1556,7 @@ internal static partial class ConversionHelpers
         {
             int index = -1;
 
-            while (index + 1 < line.Length && (index = StringHelper.IndexOf(line, System.IO.Path.DirectorySeparatorChar + escapeChars[i].ToString(), index + 1)) > 0)
+            while (index + 1 < line.Length && (index = StringHelper.IndexOf(line, "\\" + escapeChars[i].ToString(), index + 1)) > 0)
             {
                 if (App.IsCancelled)
                 {
@@ -2248,6 +2248,7 @@ internal static partial class ConversionHelpers
                         if (typeName.Length > 0 && SymbolTable.Instance.TypeExists(SourceFile.Instance.Package + "." + nestedName + "." + typeName))
                         {
                             line = StringHelper.ReplaceAt(line, index, nestedName.Length, SourceFile.Instance.Package + "." + nestedName);
+                            index += SourceFile.Instance.Package.Length + 1;
                         }
                     }
                 }
