@@ -558,7 +558,7 @@ public static partial class _g449
     private static bool ConvertAssert(ref string line)
     {
         if (App._g94 || App._g95) {
-            if ((_g2940._g2968(line, 0, "@assert", true, true) || _g2940._g2968(line, 0, "assert".ToUpper(), true, true)) && _g2940._g3005(line.TrimStart(), "@assert".Length) == '(') {
+            if ((_g2940._g2968(line, 0, "@assert", true, true) || _g2940._g2968(line, 0, "assert".ToUpper(), true, true)) && _g2940._g3005(line.TrimStart().TrimStart('@'), "assert".Length) == '(') {
                 int start = line.IndexOf('(');
                 int end = _g222._g230(line, start);
                 if (end > -1) {
