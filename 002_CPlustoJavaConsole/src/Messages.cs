@@ -166,7 +166,7 @@ namespace JavaCPlusConsole
                 return;
             }
 
-            num_messages_inserted = message_texts.Count;
+            num_messages_inserted = 0;
             for (int i = 0; i < message_texts.Count; i++)
             {
                 num_messages_inserted++;
