@@ -216,7 +216,8 @@ namespace CPlusToJava_Console
             {
                 string outputPath = DocTransformUtil.GetOutputPath(inputPath, outputDir, subDir, false, true);
                 int extensionIndex = outputPath.LastIndexOf('.');
-                outputPath = outputPath.Substring(0, extensionIndex) + App.codeFileExt;
+                if (extensionIndex > -1)
+                    outputPath = outputPath.Substring(0, extensionIndex) + App.codeFileExt;
                 string inputFolder = System.IO.Path.GetDirectoryName(inputPath);
                 string outputFolder = DocTransformUtil.GetOutputPath(inputFolder + System.IO.Path.DirectorySeparatorChar,
                     outputDir, subDir, false, true);
