@@ -335,7 +335,7 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                             usesArgc = true;
                     }
 
-                    if (!returnsNonZero)
+                    if (returnsInt && !returnsNonZero)
                         code = StringHelperMethods.ReplaceFirst(code, intTypeName, "void", false, true);
 
                     if (!usesArgc && code.Contains(intTypeName + " argc,"))
