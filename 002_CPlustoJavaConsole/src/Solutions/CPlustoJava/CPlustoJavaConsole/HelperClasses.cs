@@ -241,7 +241,10 @@ internal static class HelperClasses
 				"	public static String readToWhiteSpace(boolean skipLeadingWhiteSpace)\r" +
 				"	{\r" +
 				"		String input = \"\";\r" +
+				"		try\r" +
+				"		{\r" +
 				"		char nextChar;\r" +
+				"		int nextRead;\r" +
 				"		while (Character.isWhitespace(nextChar = (char)System.in.read()))\r" +
 				"		{\r" +
 				"			// accumulate leading white space if skipLeadingWhiteSpace is false:\r" +
@@ -254,9 +257,13 @@ internal static class HelperClasses
 				"		input += nextChar;\r" +
 				"\r" +
 				"		// accumulate characters until white space is reached:\r" +
-				"		while (!Character.isWhitespace(nextChar = (char)System.in.read()))\r" +
+				"		while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))\r" +
 				"		{\r" +
 				"			input += nextChar;\r" +
+				"		}\r" +
+				"		}\r" +
+				"		catch (java.io.IOException e)\r" +
+				"		{\r" +
 				"		}\r" +
 				"\r" +
 				"		goodLastRead = input.length() > 0;\r" +
@@ -277,7 +284,10 @@ internal static class HelperClasses
 				"	{\r" +
 				"		String input = \"\";\r" +
 				"\r" +
+				"		try\r" +
+				"		{\r" +
 				"		char nextChar;\r" +
+				"		int nextRead;\r" +
 				"		if (unwantedSequence != null)\r" +
 				"		{\r" +
 				"			nextChar = '\\0';\r" +
@@ -296,19 +306,27 @@ internal static class HelperClasses
 				"					nextChar = (char)System.in.read();\r" +
 				"					if (nextChar != unwantedSequence.charAt(charIndex))\r" +
 				"						return null;\r" +
+				"					nextChar = '\\0';\r" +
 				"				}\r" +
 				"			}\r" +
 				"\r" +
-				"			input = (new Character(nextChar)).toString();\r" +
-				"			if (maxFieldLength == 1)\r" +
-				"				return input;\r" +
+				"			if (nextChar != '\\0')\r" +
+				"			{\r" +
+				"				input = (new Character(nextChar)).toString();\r" +
+				"				if (maxFieldLength == 1)\r" +
+				"					return input;\r" +
+				"			}\r" +
 				"		}\r" +
 				"\r" +
-				"		while (!Character.isWhitespace(nextChar = (char)System.in.read()))\r" +
+				"		while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))\r" +
 				"		{\r" +
 				"			input += nextChar;\r" +
 				"			if (maxFieldLength == input.length())\r" +
 				"				return input;\r" +
+				"		}\r" +
+				"		}\r" +
+				"		catch (java.io.IOException e)\r" +
+				"		{\r" +
 				"		}\r" +
 				"\r" +
 				"		return input;\r" +
@@ -550,7 +568,7 @@ internal static class HelperClasses
 				"		ArrayList<ArrayList<T>> temp = new ArrayList<ArrayList<T>>();\r" +
 				"		for (int count = 1; count <= outerSize; count++)\r" +
 				"		{\r" +
-				"			temp.add(new ArrayList<T>(innerSize));\r" +
+				"			temp.add(initializedArrayList(innerSize, (T)null));\r" +
 				"		}\r" +
 				"\r" +
 				"		return temp;\r" +
