@@ -9,7 +9,7 @@ internal static class ClassMemberQualifier
 		string javaQualifier = qualifier.Substring(0, qualifier.Length - 2).Replace("::", ".") + ".";
 		if (nameSpace.Length > 0 && javaQualifier.StartsWith(nameSpace.Replace("::", ".") + "."))
 		{
-			javaQualifier = javaQualifier.Substring(nameSpace.Length + 1);
+			javaQualifier = javaQualifier.Substring(nameSpace.Replace("::", ".").Length + 1);
 		}
 		int qualifierStart = pos - qualifier.Length;
 		line = StringUtil.ReplaceAt(line, qualifierStart, qualifier.Length, javaQualifier);
