@@ -67,7 +67,10 @@ internal abstract class CSharpConversionTypeBase : CSharpConversionNamespace
 
             CSharpConversionType type = TypeCollection.Instance.FindType(baseType.Name, baseType.TemplateParameterCount);
             if (type != null)
+            {
+                type.IsMarkedBase = true;
                 type.MarkBaseTypes();
+            }
         }
     }
 
@@ -166,7 +169,7 @@ internal abstract class CSharpConversionTypeBase : CSharpConversionNamespace
 
     public void MergeMethodsFrom(CSharpConversionType other)
     {
-        if (other._instanceMethods.Count == 0)
+        if (other._instanceMethods.Count == 0 && other._staticMethods.Count == 0)
             return;
 
         foreach (string name in other._staticMethods.Keys)
