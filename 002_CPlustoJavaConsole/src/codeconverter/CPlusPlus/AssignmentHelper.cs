@@ -64,7 +64,7 @@ internal static class AssignmentHelper
 			? "System.arraycopy(" + arguments[1] + ", 0, " + expression + ", 0, " + arguments[2] + ")"
 			: expression + " = " + arguments[1];
 		line = line.Substring(0, callStart) + replacement + line.Substring(closeIndex + 1);
-		start = replacement.StartsWith(expression) ? callStart : line.IndexOf(expression, callStart + "System.arraycopy(".Length);
+		start = replacement.StartsWith(expression) ? callStart : callStart + ("System.arraycopy(" + arguments[1] + ", 0, ").Length;
 		end = start + expression.Length;
 	}
 
