@@ -47,6 +47,7 @@ internal sealed class ConvertTypeHelper
     private ConvertTypeHelper _elementType;
     private ConvertTypeHelper _indexerElementType;
     private static bool s_resolvingSelfReferencingIndexer;
+    private static readonly HashSet<string> s_typesResolvingIndexer = new HashSet<string>();
 
     public bool NeedsUsageConversion { get; }
     public bool IsPointer { get; }
@@ -618,11 +619,12 @@ internal sealed class ConvertTypeHelper
                 this._elementType = new ConvertTypeHelper(elementTypeName, false, false, elementCategory, false, elementTemplateArguments, elementArrayDimensions);
             }
         }
-        else if (this.HasIndexer && !s_resolvingSelfReferencingIndexer && this._indexers != null)
+        else if (this.HasIndexer && !s_resolvingSelfReferencingIndexer && this._indexers != null && !s_typesResolvingIndexer.Contains(this.TargetTypeName))
         {
             ExpressionHelper.SplitType(this._indexers[0].ReturnType, out string indexerTypeName, out string indexerTemplateArguments, out string indexerArrayDimensions);
             string unqualifiedName = ExpressionHelper.GetUnqualifiedTypeName(indexerTypeName);
             s_resolvingSelfReferencingIndexer = this.TargetTypeName == unqualifiedName || StringHelper.EndsWith(this.TargetTypeName, "." + unqualifiedName);
+            s_typesResolvingIndexer.Add(this.TargetTypeName);
             try
             {
                 TypeCategory indexerCategory = ConversionContext.Current.GetTypeCategory(indexerTypeName);
@@ -631,6 +633,7 @@ internal sealed class ConvertTypeHelper
             finally
             {
                 s_resolvingSelfReferencingIndexer = false;
+                s_typesResolvingIndexer.Remove(this.TargetTypeName);
             }
         }
     }
