@@ -243,7 +243,7 @@ public static partial class _g449
 										line = _g2940._g2985(line, "uint64", "unsigned long long", true, true);
 										line = _g2940._g2985(line, "std::float16_t", "float", true, true);
 										line = _g2940._g2985(line, "std::float32_t", "float", true, true);
-										line = _g2940._g2985(line, "std::float64_t", "float", true, true);
+										line = _g2940._g2985(line, "std::float64_t", "double", true, true);
 										line = _g2940._g2985(line, "std::float128_t", "float", true, true);
 										line = _g2940._g2985(line, "std::bfloat16_t", "float", true, true);
 										line = line.Replace("optional <", "optional<");
