@@ -641,6 +641,9 @@ internal static partial class OperatorConverter
                     return "right_shift_assignment";
                 }
 
+            case _g874.OpFunctorMethod:
+                return MethodCallExpression.FunctorMethodName;
+
             case _g874.OpIndirection:
                 return "indirection";
 
