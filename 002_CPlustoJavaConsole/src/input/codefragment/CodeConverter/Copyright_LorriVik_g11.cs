@@ -159,7 +159,7 @@ static partial class CastConverter
 							}
 							else if (App._g95)
 							{
-								var converted = "(" + targetType + ") if isinstance(" + operand + ", " + targetType + ") else null";
+								var converted = operand + " if isinstance(" + operand + ", " + targetType + ") else null";
 								code = Copyright_LorriVik_g2916._g2918(code, castIndex, closeParen - castIndex + 1, converted);
 
 								code = _g2940._g2983(code, converted + " is not " + _g1017.Copyright_LorriVik_g1046, "isinstance(" + operand + ", " + targetType + ")", false, true);
