@@ -17,6 +17,7 @@ internal static partial class ConversionRunner
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
+			th.GetAwaiter().GetResult();
 		}
 		finally { Globals.IsConverting = false; }
 	}
