@@ -252,6 +252,10 @@ internal static class PreprocessorCode
 				}
 			}
 		}
+		if (willExitMethod)
+		{
+			return false;
+		}
 		Console.WriteLine(ConverterSingle.CompletedMessage);
 		return true;
 	}
@@ -826,7 +830,7 @@ internal static class PreprocessorCode
 			}
 			else if (Options.Conversion.IncludeProjectHeaders || Options.Conversion.QuotedIncludesOnly || filenameWithExt.Length == 0)
 			{
-				if (includedProjectFilenames != null && includedProjectFilenames.Contains(filenameMinusExt.ToUpper()))
+				if (includedProjectFilenames != null && includedProjectFilenames.Contains(specifiedFilenameWithoutExt.ToUpper()))
 				{
 					mightAppearOnMyNewLinesOnly = true;
 				}
