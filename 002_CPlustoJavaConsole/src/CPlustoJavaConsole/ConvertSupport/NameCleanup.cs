@@ -16,7 +16,7 @@ internal static class NameCleanup
 		}
 		if (collapseSpaces)
 		{
-			while (declaration.IndexOf("  ") > -1)
+			while (declaration.IndexOf("  ", System.StringComparison.Ordinal) > -1)
 			{
 				declaration = declaration.Replace("  ", " ");
 			}

@@ -2,7 +2,7 @@ internal static class ParameterFormatter
 {
 	public static void Format(ref string parameters)
 	{
-		while (parameters.IndexOf("  ") > -1)
+		while (parameters.IndexOf("  ", System.StringComparison.Ordinal) > -1)
 		{
 			parameters = parameters.Replace("  ", " ");
 		}
