@@ -106,4 +106,59 @@ public class CommandLineTests : IDisposable
 		Assert.Equal("The C++ source folder specified could not be found." + Environment.NewLine, output.ToString());
 		Assert.False(Directory.Exists(target));
 	}
+
+	[Fact]
+	public void ASingleFileIsPreprocessedBeforeItIsConverted()
+	{
+		string source = WriteFile("src/main.cpp", "#if 0\nint dead;\n#endif\nclass Main\n{\npublic:\n\tint x;\n};\n");
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { source, target }, false);
+
+		string java = File.ReadAllText(Path.Combine(target, "main.java")).Replace("\r\n", "\n");
+		Assert.Contains("//#if false\n//int dead;\n//#endif\npublic class Main", java);
+		Assert.DoesNotContain("static int dead", java);
+	}
+
+	[Fact]
+	public void AnUnfoundIncludeKeptByTheOptionIsNotReportedAsUnconverted()
+	{
+		Copyright_LorriVik_g3191._g3220("keep_unfound_includes", true);
+		WriteFile("src/main.cpp", "#include \"missing.h\"\nclass Main\n{\npublic:\n\tint x;\n};\n");
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { Path.Combine(folder, "src"), target }, false);
+
+		string java = File.ReadAllText(Path.Combine(target, "main.java"));
+		Assert.DoesNotContain("could not be converted", java);
+		Assert.Contains("public class Main", java);
+	}
+
+	[Fact]
+	public void WithProjectHeadersAHeaderPairedWithItsOwnSourceIsOnlyReadByOtherFiles()
+	{
+		WriteFile("src/b.h", "class B\n{\npublic:\n\tint f();\n};\n");
+		WriteFile("src/b.cpp", "#include \"b.h\"\nint B::f()\n{\n\treturn 1;\n}\n");
+		WriteFile("src/a.cpp", "#include \"b.h\"\nclass M\n{\npublic:\n\tint g()\n\t{\n\t\tB b;\n\t\treturn b.f();\n\t}\n};\n");
+		Copyright_LorriVik_g3191._g3220("include_project_headers", true);
+		string target = Path.Combine(folder, "out");
+
+		PreprocessorCode.ConvertFromCommandLine(new[] { Path.Combine(folder, "src"), target }, false);
+
+		string a = File.ReadAllText(Path.Combine(target, "a.java"));
+		Assert.DoesNotContain("class B", a);
+		Assert.Contains("B b = new B();", a);
+	}
+
+	[Fact]
+	public void AFolderWithCPlusPlusCliCodeIsNotReportedAsCompleted()
+	{
+		WriteFile("src/a.cpp", "class A\n{\n};\n");
+		WriteFile("src/b.cpp", "ref class B\n{\n};\n");
+
+		Assert.False(PreprocessorCode.ConvertFolder(Path.Combine(folder, "src"), Path.Combine(folder, "out"), true));
+
+		Assert.Contains("C++/CLI code is not handled by this converter.", output.ToString());
+		Assert.DoesNotContain(JavaCPlusConsole.Messages.Conversion_Completed, output.ToString());
+	}
 }

@@ -160,4 +160,14 @@ public class DeclarationPassTests
 		string java = PipelineTests.ToJava("enum Color { Red, Green };\rvoid f()\r{\r\tint i = Green;\r\tColor c = Red;\r\tint j = c;\r\tj = c;\r}");
 		Assert.Contains("\t\tint i = (Color.Green).getValue();\n\t\tColor c = Color.Red;\n\t\tint j = c.getValue();\n\t\tj = c.getValue();\n", java);
 	}
+
+	[Fact]
+	public void ATypeOfANestedNamespaceIsQualifiedOnceInItsParent()
+	{
+		System.Threading.Tasks.Task<string> conversion = System.Threading.Tasks.Task.Run(() => PipelineTests.ToJava("namespace outer\r{\r\tnamespace inner\r\t{\r\t\tclass Foo\r\t\t{\r\t\tpublic:\r\t\t\tint x;\r\t\t};\r\t}\r\tclass Bar\r\t{\r\tpublic:\r\t\tvoid f()\r\t\t{\r\t\t\tinner::Foo *p = new inner::Foo();\r\t\t}\r\t};\r}\r"));
+		bool finished = conversion.Wait(30000);
+		App.CancelRequested = !finished;
+		Assert.True(finished, "conversion hangs");
+		Assert.Contains("\t\touter.inner.Foo p = new outer.inner.Foo();\n", conversion.Result);
+	}
 }

@@ -119,4 +119,12 @@ public class DeclarationRulesTests
 		ClassModifiers.AddNestedClassModifiers(ref header, "private", true, false);
 		Assert.Equal("\tprivate static class Inner", header);
 	}
+
+	[Fact]
+	public void AnAggregateWithAnArrayMemberIsConstructedWithAJavaArrayAndAShortListConverts()
+	{
+		string java = PipelineTests.ToJava("struct S\r{\r\tint a[3];\r\tint b;\r};\rvoid f()\r{\r\tS s = {1, 2, 3, 4};\r\tS t = {1, 2};\r}\r");
+		Assert.Contains("\t\tS s = new S(new int[] { 1, 2, 3 }, 4);\n", java);
+		Assert.Contains("\t\tS t = new S(new int[] { 1, 2 });\n", java);
+	}
 }

@@ -114,4 +114,11 @@ public class DeclarationTests
 		Assert.Equal("std::map table;", line);
 		Assert.Equal(1, new MethodMapping("Base", "ns::Base", "Base", "<T>", false).TypeParameterCount);
 	}
+
+	[Fact]
+	public void AStaticCharArraySetToALiteralIsStaticFinalOnce()
+	{
+		string java = PipelineTests.ToJava("static char name[] = \"abc\";\rint main()\r{\r\treturn 0;\r}\r");
+		Assert.Contains("\tpublic static final String name = \"abc\";\n", java);
+	}
 }

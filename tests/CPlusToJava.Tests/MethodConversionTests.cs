@@ -137,4 +137,18 @@ public class MethodConversionTests
 		string java = PipelineTests.ToJava("template <typename T>\rclass Stack\r{\rpublic:\r\tvoid push(T x);\r\tint size();\r};\rtemplate <typename T>\rvoid Stack<T>::push(T x)\r{\r\tint a = 1;\r}\rtemplate <typename T>\rint Stack<T>::size()\r{\r\treturn 0;\r}");
 		Assert.Contains("public class Stack<T>\n{\n\tpublic final void push(T x)\n\t{\n\t\tint a = 1;\n\t}\n\n\tpublic final int size()\n\t{\n\t\treturn 0;\n\t}\n}\n", java);
 	}
+
+	[Fact]
+	public void AVoidMainKeepsTheIntTypeOfItsArgumentCount()
+	{
+		string java = PipelineTests.ToJava("void main(int argc, char *argv[])\r{\r\tprintf(\"%d\", argc);\r}\r");
+		Assert.Contains("static void main(int argc, String[] args)\n", java);
+	}
+
+	[Fact]
+	public void EachStaticLocalPointerOfAListKeepsTheBaseType()
+	{
+		string java = PipelineTests.ToJava("class A\r{\rpublic:\r\tvoid f()\r\t{\r\t\tstatic int *p, *q;\r\t\tp = q;\r\t}\r};");
+		Assert.Contains("\tprivate int f_q;\n", java);
+	}
 }

@@ -186,6 +186,13 @@ public class PreprocessorTests
 		Assert.Contains("\tif (x != 0)\n\t{\n\t\tn = 3;\n\t}\n\telse\n\t{\n\t\tn = 4;\n\t}\n", java);
 		Assert.Contains("\tdo\n\t{\n\t\tn--;\n\t} while (n > 0);\n", java);
 	}
+
+	[Fact]
+	public void AnUpperCaseAssertMacroBecomesAJavaAssert()
+	{
+		string java = PipelineTests.ToJava("void f(int x)\r{\r\tASSERT(x > 0);\r}\r");
+		Assert.Contains("\tassert x > 0;\n", java);
+	}
 }
 
 public class TypedefTests

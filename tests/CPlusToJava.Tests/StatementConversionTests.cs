@@ -177,4 +177,19 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("class Pure\r{\rpublic:\r\tvirtual ~Pure() = 0;\r\tvirtual void f() = 0;\r};");
 		Assert.Contains("public interface Pure extends Closeable\n{\n\tpublic void close();\n", java);
 	}
+
+	[Fact]
+	public void TheDeleteArrayHelperCatchesTheIOExceptionOfClose()
+	{
+		string java = PipelineTests.ToJava("class Res\r{\rpublic:\r\t~Res()\r\t{\r\t}\r\tvoid kill()\r\t{\r\t\tRes* many = new Res[3];\r\t\tdelete[] many;\r\t}\r};");
+		Assert.Contains("\t\t\tif (element != null)\n\t\t\t\ttry { element.close(); } catch (java.io.IOException e) { throw new RuntimeException(e); }\n", java);
+	}
+
+	[Fact]
+	public void TheConsoleInputHelperStopsEachReadLoopAtTheEndOfInput()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint n;\r\tstd::cin >> n;\r}\r");
+		Assert.Contains("public final class ConsoleInput", java);
+		Assert.Equal(2, java.Split(new[] { "while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))" }, System.StringSplitOptions.None).Length - 1);
+	}
 }

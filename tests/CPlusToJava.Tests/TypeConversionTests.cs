@@ -181,4 +181,26 @@ public class TypeConversionTests
 		Assert.Contains("\tprivate Point q = new Point(1, 2);\n\tprivate Point r = new Point(1, 2);\n", java);
 		Assert.Contains("\t\tint n = 5;\n\t\tPoint b = new Point(1, 2);\n\t\tPoint d = new Point();\n\t\tPoint c = new Point(3, 4);\n", java);
 	}
+
+	[Fact]
+	public void IndexersReturningEachOthersTypeDoNotRecurseForever()
+	{
+		string java = PipelineTests.ToJava("class B;\rclass A\r{\rpublic:\r\tB operator [](int i)\r\t{\r\t\treturn B();\r\t}\r};\rclass B\r{\rpublic:\r\tA operator [](int i)\r\t{\r\t\treturn A();\r\t}\r};\rvoid F()\r{\r\tA a;\r\tB b = a[1];\r}");
+		Assert.Contains("B b = a.get(1);", java);
+	}
+
+	[Fact]
+	public void Float64TBecomesDouble()
+	{
+		string java = PipelineTests.ToJava("void F()\r{\r\tstd::float64_t x = 1.5;\r}");
+		Assert.Contains("double x = 1.5;", java);
+	}
+
+	[Fact]
+	public void ANestedVectorOfASizeGetsInnerListsOfThatSize()
+	{
+		string java = PipelineTests.ToJava("#include <vector>\rvoid f()\r{\r\tstd::vector<std::vector<int>> grid(3, std::vector<int>(4));\r\tgrid[1][2] = 5;\r}\r");
+		Assert.Contains("VectorHelper.nestedArrayList(3, 4);", java);
+		Assert.Contains("temp.add(initializedArrayList(innerSize, (T)null));", java);
+	}
 }

@@ -309,4 +309,51 @@ public class WindowTests : IDisposable
 		Assert.Equal("_Saved", Options.Common.ConflictRenamingTag);
 		Assert.Equal(new[] { ".cpp", ".hpp" }, Options.Current.SourceExtensions);
 	}
+
+	[Fact]
+	public void WithProjectHeadersAHeaderPairedWithItsOwnSourceIsOnlyReadByOtherFiles()
+	{
+		WriteFile("src/b.h", "class B\n{\npublic:\n\tint f();\n};\n");
+		WriteFile("src/b.cpp", "#include \"b.h\"\nint B::f()\n{\n\treturn 1;\n}\n");
+		WriteFile("src/a.cpp", "#include \"b.h\"\nclass M\n{\npublic:\n\tint g()\n\t{\n\t\tB b;\n\t\treturn b.f();\n\t}\n};\n");
+		Copyright_LorriVik_g3191._g3220("include_project_headers", true);
+		string target = Path.Combine(folder, "out");
+		using (frmMain form = new frmMain())
+		{
+			Common.MainForm = form;
+			Assert.True(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), target, true));
+		}
+		string a = File.ReadAllText(Path.Combine(target, "a.java"));
+		Assert.DoesNotContain("class B", a);
+		Assert.Contains("B b = new B();", a);
+		Assert.Contains("public class B", File.ReadAllText(Path.Combine(target, "b.java")));
+	}
+
+	[Fact]
+	public void AFolderWithCPlusPlusCliCodeIsNotReportedAsConverted()
+	{
+		WriteFile("src/a.cpp", "class A\n{\n};\n");
+		WriteFile("src/b.cpp", "ref class B\n{\n};\n");
+		EventHandler closeMessage = (sender, e) =>
+		{
+			foreach (Form shown in Application.OpenForms.OfType<Form>().Where(f => !(f is frmMain)).ToList())
+			{
+				shown.Close();
+			}
+		};
+		Application.Idle += closeMessage;
+		try
+		{
+			using (frmMain form = new frmMain())
+			{
+				Common.MainForm = form;
+				Assert.False(FolderConversion.ConvertFolder(Path.Combine(folder, "src"), Path.Combine(folder, "out"), true));
+				Assert.False(form.FolderConverted);
+			}
+		}
+		finally
+		{
+			Application.Idle -= closeMessage;
+		}
+	}
 }
