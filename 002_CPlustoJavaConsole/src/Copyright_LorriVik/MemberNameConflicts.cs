@@ -8,7 +8,7 @@ using Copyright_LorriVik.CSClasses.Shared;
 
 namespace Copyright_LorriVik
 {
-    internal static partial class ObleTos
+    internal static partial class MemberNameConflicts
     {
         private static bool IsCurrentTypeName(string name)
         {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Copyright_LorriVik
 {
-    internal static partial class ObleTos
+    internal static partial class MemberNameConflicts
     {
         public static bool _g892(string name, IReadOnlyList<ParameterSymbol> parameters, bool isOverride) => IsMemberNameTaken(name, parameters, isOverride);
         public static void _g893(string memberName, string targetName, out NameConflict conflict, out bool skip) => CheckTypeMemberName(memberName, targetName, out conflict, out skip);
