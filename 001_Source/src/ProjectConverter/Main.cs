@@ -10,14 +10,14 @@ internal static partial class ConversionRunner
 		Globals.IsConverting = true;
 		try
 		{
-			Task th = new Task(handler.Convert);
-			th.Start();
-			while (!th.IsCompleted)
+			Task conversionTask = new Task(handler.Convert);
+			conversionTask.Start();
+			while (!conversionTask.IsCompleted)
 			{
 				Application.DoEvents();
 				Thread.Sleep(10);
 			}
-			th.GetAwaiter().GetResult();
+			conversionTask.GetAwaiter().GetResult();
 		}
 		finally { Globals.IsConverting = false; }
 	}
