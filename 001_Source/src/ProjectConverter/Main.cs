@@ -39,10 +39,10 @@ internal static partial class ConversionRunner
 			if (App.IsAborted)
 				return;
 
-			ConversionHandler th = new ConversionHandler(source, true, "", "", importsFound);
-			RunConversion(th);
+			ConversionHandler handler = new ConversionHandler(source, true, "", "", importsFound);
+			RunConversion(handler);
 
-			String target_code = th.TargetCode;
+			String target_code = handler.TargetCode;
 			if (showResult)
 			{
 				Globals.MainForm.source_code = source;
