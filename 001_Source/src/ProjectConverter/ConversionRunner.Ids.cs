@@ -2,5 +2,5 @@ using System;
 
 internal static partial class ConversionRunner
 {
-	public static void _g3958(String source, String firstOption, String secondOption, Boolean showMessages) => Convert(source, firstOption, secondOption, showMessages);
+	public static void _g3958(String source, String fileName, String sourceFolder, Boolean showMessages) => Convert(source, fileName, sourceFolder, showMessages);
 }

@@ -52,7 +52,7 @@ internal static partial class ConversionRunner
 		finally { ConversionOptions.IsSampleConversion = false; }
 	}
 
-	public static void Convert(String source, String firstOption, String secondOption, Boolean showMessages)
+	public static void Convert(String source, String fileName, String sourceFolder, Boolean showMessages)
 	{
 		if (Globals.IsConverting)
 			return;
@@ -71,13 +71,13 @@ internal static partial class ConversionRunner
 		try
 		{
 			bool importsFound;
-			source = SourcePreprocessor.Preprocess(source, firstOption, secondOption, out importsFound);
+			source = SourcePreprocessor.Preprocess(source, fileName, sourceFolder, out importsFound);
 			if (App.IsAborted)
 				return;
 
 			String outputTarget, errorMessage;
 			Boolean opaqueTypesFound;
-			ConversionEngine.Convert(source, firstOption, secondOption, (ConversionEngine.HandlerRunner)RunConversion, importsFound, out outputTarget, 
+			ConversionEngine.Convert(source, fileName, sourceFolder, (ConversionEngine.HandlerRunner)RunConversion, importsFound, out outputTarget, 
 				out errorMessage, out opaqueTypesFound);
 			if (opaqueTypesFound)
 				Globals.MainForm.ShowWarningLabel();
