@@ -265,7 +265,7 @@ static partial class Common
 			}
 	}
 
-	public static void DisplayHighlightedCode(RichTextBox thisTextbox, string textToDisplay, HashSet<string> assemblyNameSubstitutions, IReadOnlyList<string> assemblyNameSubstitutionPairs, string singleLineCommentCode, CodeLanguage conversionLanguage)
+	public static void DisplayHighlightedCode(RichTextBox thisTextbox, string textToDisplay, HashSet<string> keywords, IReadOnlyList<string> multiLineDirectives, string singleLineCommentCode, CodeLanguage conversionLanguage)
 	{
 		thisTextbox.Visible = false;
 		thisTextbox.Clear();
@@ -368,7 +368,7 @@ static partial class Common
 								List<TextRange> includeFilesOrModuleNamesTextIndexAndLengthList;
 								List<TextRange> preprocessorCodeTextIndexAndLengthList;
 
-								CodeTokenizer.FindHighlightRanges(assemblyNameSubstitutions, currentLine, conversionLanguage, assemblyNameSubstitutionPairs, out keywordTextIndexAndLengthList, out typeTextIndexAndLengthList, out includeFilesOrModuleNamesTextIndexAndLengthList, out preprocessorCodeTextIndexAndLengthList);
+								CodeTokenizer.FindHighlightRanges(keywords, currentLine, conversionLanguage, multiLineDirectives, out keywordTextIndexAndLengthList, out typeTextIndexAndLengthList, out includeFilesOrModuleNamesTextIndexAndLengthList, out preprocessorCodeTextIndexAndLengthList);
 
 								foreach (var keywordTextIndexAndLength in keywordTextIndexAndLengthList)
 								{
@@ -437,7 +437,7 @@ static partial class Common
 						List<TextRange> typeTextIndexAndLengthList;
 						List<TextRange> includeFilesOrModuleNamesTextIndexAndLengthList;
 						List<TextRange> preprocessorCodeTextIndexAndLengthList;
-						CodeTokenizer.FindHighlightRanges(assemblyNameSubstitutions, currentLine, conversionLanguage, assemblyNameSubstitutionPairs, out keywordTextIndexAndLengthList, out typeTextIndexAndLengthList, out includeFilesOrModuleNamesTextIndexAndLengthList, out preprocessorCodeTextIndexAndLengthList);
+						CodeTokenizer.FindHighlightRanges(keywords, currentLine, conversionLanguage, multiLineDirectives, out keywordTextIndexAndLengthList, out typeTextIndexAndLengthList, out includeFilesOrModuleNamesTextIndexAndLengthList, out preprocessorCodeTextIndexAndLengthList);
 						foreach (var keywordTextIndexAndLength in keywordTextIndexAndLengthList)
 						{
 							thisTextbox.Select(keywordTextIndexAndLength.StartIndex + currentLineStartIndex + 1, keywordTextIndexAndLength.Length);
