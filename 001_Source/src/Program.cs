@@ -8,14 +8,14 @@ static class Program
 	{
 		if (args.Length > 0)
 		{
-			ConsoleCommon.InitializeConsoleApp(args, out bool stop, out bool opt);
+			ConsoleCommon.InitializeConsoleApp(args, out bool stop, out bool hasOptionsFile);
 			if (!stop)
 			{
-				if (opt)
+				if (hasOptionsFile)
 				{
 					Options.LoadFile(args[args.Length - 1].Trim());
 				}
-				PreprocessorCode.ConvertFromCommandLine(args, opt);
+				PreprocessorCode.ConvertFromCommandLine(args, hasOptionsFile);
 			}
 			return;
 		}
