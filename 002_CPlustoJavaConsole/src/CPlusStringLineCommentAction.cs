@@ -9,7 +9,7 @@ public static partial class _g449
     public const string RawStringLineJoin = "TangibleTempRawStringStringLiteralLineJoin";
     private const string BraceInitializerTag = "TangibleBraceInitializer";
 
-    private static bool flag;
+    private static bool usesNamespaceStd;
     private static readonly IReadOnlyList<string> SmartPointerTypes;
     private static readonly IReadOnlyList<string> MakeSharedFunctions;
     private static readonly IReadOnlyList<char> OperatorPrecedingChars;
@@ -66,16 +66,16 @@ public static partial class _g449
         return declaredNames.Contains(name);
     }
 
-    internal static void ResetFlag()
+    internal static void ResetUsesNamespaceStd()
     {
-        flag = false;
+        usesNamespaceStd = false;
     }
 
-    internal static bool IsFlagged
+    internal static bool UsesNamespaceStd
     {
         get
         {
-            return flag;
+            return usesNamespaceStd;
         }
     }
 

@@ -53,8 +53,8 @@ public static partial class _g449
 
 	internal static bool Copyright_LorriVik_g456
 	{
-		get => flag;
-		set => flag = value;
+		get => usesNamespaceStd;
+		set => usesNamespaceStd = value;
 	}
 
 	private static IReadOnlyList<string> _g457 => SmartPointerTypes;
