@@ -25,9 +25,9 @@ internal sealed partial class _g4083 : _g897
     Copyright_LorriVik_g3021.Clear();
   }
 
-  public _g4007 _g4085(string name, string typeName, int position, bool flag3, bool flag4, _g583 category, bool flag6, string text7, string text8, bool flag9)
+  public _g4007 _g4085(string name, string typeName, int position, bool isPointer, bool isReference, _g583 category, bool isString, string typeArguments, string typeSuffix, bool isConstant)
   {
-    string newName = Copyright_LorriVik_g2266._g2308(name, flag9);
+    string newName = Copyright_LorriVik_g2266._g2308(name, isConstant);
 
     _g4082 conflict;
     bool clearName;
@@ -42,8 +42,8 @@ internal sealed partial class _g4083 : _g897
       _g4094(name, conflict);
 
     _g4007 variable = new _g4007(name, false, "", "", false, false,
-      typeName, false, flag3, flag4, category,
-      position, flag6, text7, text8, flag9, conflict, convertedName);
+      typeName, false, isPointer, isReference, category,
+      position, isString, typeArguments, typeSuffix, isConstant, conflict, convertedName);
 
     if (_g3055(name))
       _g934._g960(name, Copyright_LorriVik_g3021);
@@ -54,15 +54,15 @@ internal sealed partial class _g4083 : _g897
   }
 
   public _g4007 Copyright_LorriVik_g4086(string name,
-    bool flag1, bool flag2, string className, string typeName, bool flag5,
-    bool flag6, bool flag7, _g583 category, bool flag9, string text10,
-    string text11, int position, bool flag13)
+    bool isPrivate, bool isProtected, string className, string typeName, bool isStatic,
+    bool isPointer, bool isReference, _g583 category, bool isString, string typeArguments,
+    string typeSuffix, int position, bool isStaticConstant)
   {
-    string newName = Copyright_LorriVik_g2266._g2309(name, flag13, flag1);
+    string newName = Copyright_LorriVik_g2266._g2309(name, isStaticConstant, isPrivate);
 
     _g4082 conflict;
     bool clearName;
-    _g889._g895(name, newName, flag1, className, out conflict, out clearName);
+    _g889._g895(name, newName, isPrivate, className, out conflict, out clearName);
     if (clearName)
       newName = "";
 
@@ -77,7 +77,7 @@ internal sealed partial class _g4083 : _g897
       else
         qualifiedClassName = shortClassName;
 
-      flag5 = true;
+      isStatic = true;
     }
     else
     {
@@ -86,18 +86,18 @@ internal sealed partial class _g4083 : _g897
     }
 
     string convertedName = Options._g295._g332(name, newName,
-      flag1, conflict != _g4082.None);
+      isPrivate, conflict != _g4082.None);
 
     _g4007 field = new _g4007(name, true, shortClassName, qualifiedClassName,
-      flag1, flag2, typeName, flag5, flag6,
-      flag7, category, 0, flag9, text10, text11, flag13, conflict, convertedName);
+      isPrivate, isProtected, typeName, isStatic, isPointer,
+      isReference, category, 0, isString, typeArguments, typeSuffix, isStaticConstant, conflict, convertedName);
 
     if (_g2864.TryGetValue(qualifiedClassName, out List<_g4007> classFields))
       classFields.Add(field);
     else
       _g2864.Add(qualifiedClassName, new List<_g4007>() { field });
 
-    if (!flag1 && !flag2)
+    if (!isPrivate && !isProtected)
       if (_g3022.TryGetValue(name, out List<_g4007> namedFields))
         namedFields.Add(field);
       else
@@ -138,32 +138,32 @@ internal sealed partial class _g4083 : _g897
       _g3022.Add(name, new List<_g4007>() { constant });
   }
 
-  public void _g4088(string name, string className, bool flag2, bool flag3,
-    bool flag4, int start, int end, IReadOnlyList<_g3848> parameters, bool flag8,
-    string text9, string text10, string text11, bool flag12, bool flag13,
-    bool flag14, bool flag15, _g583 category, string otherName, bool flag18,
-    bool flag19, bool flag20)
+  public void _g4088(string name, string className, bool isPublic, bool isPrivate,
+    bool isGlobal, int parameterCount, int requiredParameterCount, IReadOnlyList<_g3848> parameters, bool returnsString,
+    string returnType, string returnTypeArguments, string returnTypeArrayBrackets, bool hasReturnValue, bool isDeclspecProperty,
+    bool returnsPointer, bool returnsReference, _g583 category, string otherName, bool isStatic,
+    bool isPrototype, bool isAbstract)
   {
     bool isConstructor = (name == className);
-    if (isConstructor && flag4)
+    if (isConstructor && isGlobal)
       return;
 
-    bool isOverloaded = (!flag2 && !isConstructor && !flag18 && _g889._g892(name, parameters, flag20));
+    bool isOverloaded = (!isPublic && !isConstructor && !isStatic && _g889._g892(name, parameters, isAbstract));
 
     _g4082 conflict;
     string newName;
 
-    if (flag13 || isConstructor)
+    if (isDeclspecProperty || isConstructor)
     {
       newName = "";
       conflict = _g4082.None;
     }
     else
     {
-      newName = Copyright_LorriVik_g2266.Copyright_LorriVik_g2311(name, flag2);
+      newName = Copyright_LorriVik_g2266.Copyright_LorriVik_g2311(name, isPublic);
 
       bool clearName;
-      _g889._g894(name, newName, flag2, isOverloaded, flag18, parameters,
+      _g889._g894(name, newName, isPublic, isOverloaded, isStatic, parameters,
         className, out conflict, out clearName);
       if (clearName)
         newName = "";
@@ -180,7 +180,7 @@ internal sealed partial class _g4083 : _g897
       else
         qualifiedClassName = shortClassName;
 
-      flag4 = true;
+      isGlobal = true;
     }
     else
     {
@@ -188,11 +188,11 @@ internal sealed partial class _g4083 : _g897
       qualifiedClassName = _g3939._g3940._g2774;
     }
 
-    convertedName = Options._g295._g330(name, newName, flag2, conflict != _g4082.None);
+    convertedName = Options._g295._g330(name, newName, isPublic, conflict != _g4082.None);
 
-    _g3959 method = new _g3959(name, shortClassName, qualifiedClassName, flag2, flag3, flag4, start, end,
-      parameters, flag8, text9, text10, text11, flag12, flag13, flag14,
-      flag15, category, conflict, convertedName, isOverloaded, flag18, flag19);
+    _g3959 method = new _g3959(name, shortClassName, qualifiedClassName, isPublic, isPrivate, isGlobal, parameterCount, requiredParameterCount,
+      parameters, returnsString, returnType, returnTypeArguments, returnTypeArrayBrackets, hasReturnValue, isDeclspecProperty, returnsPointer,
+      returnsReference, category, conflict, convertedName, isOverloaded, isStatic, isPrototype);
 
     _g2700.Copyright_LorriVik_g2701(method, _g3023);
 
@@ -200,13 +200,13 @@ internal sealed partial class _g4083 : _g897
       _g3023.Add(qualifiedClassName, new List<_g3959>());
     _g3023[qualifiedClassName].Add(method);
 
-    if (!flag2 && !flag3)
+    if (!isPublic && !isPrivate)
     {
       if (otherName.Length > 0)
       {
-        method = new _g3959(otherName, shortClassName, qualifiedClassName, flag2, flag3, flag4, start, end,
-          parameters, flag8, text9, text10, text11, flag12, flag13, flag14,
-          flag15, category, conflict, convertedName, isOverloaded, flag18, flag19);
+        method = new _g3959(otherName, shortClassName, qualifiedClassName, isPublic, isPrivate, isGlobal, parameterCount, requiredParameterCount,
+          parameters, returnsString, returnType, returnTypeArguments, returnTypeArrayBrackets, hasReturnValue, isDeclspecProperty, returnsPointer,
+          returnsReference, category, conflict, convertedName, isOverloaded, isStatic, isPrototype);
 
         if (!_g3023.ContainsKey(qualifiedClassName))
           _g3023.Add(qualifiedClassName, new List<_g3959>());
