@@ -230,7 +230,7 @@ internal sealed partial class _g4083 : _g897
 
   public void _g3982(ref string line, string className,
     bool isQualified, StringBuilder builder, List<string> lines, ref int index,
-    bool flag6, bool flag7,
+    bool isDeclaration, bool firstPass,
     _g3862 context)
   {
     if (_g3023.Count == 0)
@@ -261,13 +261,13 @@ internal sealed partial class _g4083 : _g897
     if (_g3023.TryGetValue(qualifiedClassName, out List<_g3959> methods))
       foreach (_g3959 method in methods)
         method._g3982(ref line, shortClassName,
-          builder, lines, ref index, flag6,
-          flag7, context);
+          builder, lines, ref index, isDeclaration,
+          firstPass, context);
   }
 
   public void _g3983(ref string line, string className,
     StringBuilder builder, List<string> lines, ref int index,
-    bool flag5, bool flag6,
+    bool isDeclaration, bool firstPass,
     _g3862 context)
   {
     if (_g3023.Count == 0)
@@ -284,13 +284,13 @@ internal sealed partial class _g4083 : _g897
       if (_g3023.TryGetValue(outerClassName, out List<_g3959> methods))
         foreach (_g3959 method in methods)
           method._g3983(ref line, outerClassName, className,
-            builder, lines, ref index, flag5, flag6, context);
+            builder, lines, ref index, isDeclaration, firstPass, context);
     }
   }
 
   public void _g4089(ref string line, string className,
     IReadOnlyList<_g419> bases, StringBuilder builder, List<string> lines, ref int index,
-    bool flag6, bool flag7, _g3862 context)
+    bool isDeclaration, bool firstPass, _g3862 context)
   {
     string qualifiedClassName, shortClassName;
 
@@ -315,11 +315,11 @@ internal sealed partial class _g4083 : _g897
       if (callPosition > -1 && _g3023.TryGetValue(qualifiedClassName, out List<_g3959> methods))
         foreach (_g3959 method in methods)
           if (method._g695._g404 && method._g3984(
-            ref line, callPosition, shortClassName, builder, lines, ref index, flag6, flag7, context))
+            ref line, callPosition, shortClassName, builder, lines, ref index, isDeclaration, firstPass, context))
             break;
     }
 
-    if (!flag7 && _g3024.Count > 0 && bases != null)
+    if (!firstPass && _g3024.Count > 0 && bases != null)
     {
       int basePosition = _g2940.Copyright_LorriVik_g2991(line, _g1017.Copyright_LorriVik_g1061 + "(", 0, true);
       if (basePosition > -1)
@@ -327,11 +327,11 @@ internal sealed partial class _g4083 : _g897
           if (_g3024.TryGetValue(baseClass._g420, out List<_g3959> baseMethods))
             foreach (_g3959 baseMethod in baseMethods)
               if (baseMethod._g695._g404 && baseMethod._g3985(ref line, basePosition, shortClassName, baseClass._g422, builder, lines,
-                ref index, flag6, flag7, context))
+                ref index, isDeclaration, firstPass, context))
                 break;
     }
 
-    if (!flag7)
+    if (!firstPass)
     {
       int position = -1;
       while ((position = _g2940.Copyright_LorriVik_g2991(line,
@@ -363,7 +363,7 @@ internal sealed partial class _g4083 : _g897
                     isMatch = Copyright_LorriVik_g3406._g3509(word, key);
 
                   if (isMatch.Value && method.Copyright_LorriVik_g3986(ref line, normalizedName, wordStart, shortClassName,
-                    builder, lines, ref index, flag6, flag7, context))
+                    builder, lines, ref index, isDeclaration, firstPass, context))
                   {
                     found = true;
                     break;
@@ -381,7 +381,7 @@ internal sealed partial class _g4083 : _g897
 
   public void _g4090(ref string line, string className,
     StringBuilder builder, List<string> lines, ref int index,
-    bool flag5, bool flag6,
+    bool isDeclaration, bool firstPass,
     _g3862 context)
   {
     if (_g3024.Count == 0)
@@ -406,7 +406,7 @@ internal sealed partial class _g4083 : _g897
       if (word.Length != 0 && _g3024.TryGetValue(word, out List<_g3959> methods))
         foreach (_g3959 method in methods)
           if (method._g3968 != _g3939._g3940._g2774 && method.Copyright_LorriVik_g3981(
-            ref line, ref wordStart, shortClassName, builder, lines, ref index, flag5, flag6, context))
+            ref line, ref wordStart, shortClassName, builder, lines, ref index, isDeclaration, firstPass, context))
           {
             dotPosition = wordStart;
             break;
@@ -416,7 +416,7 @@ internal sealed partial class _g4083 : _g897
 
   public void _g4013(ref string line, string className,
     bool isQualified, List<string> lines, ref int index,
-    bool flag5, bool flag6)
+    bool isDeclaration, bool firstPass)
   {
     if (_g2864.Count == 0)
       return;
@@ -444,7 +444,7 @@ internal sealed partial class _g4083 : _g897
 
     if (_g2864.TryGetValue(qualifiedClassName, out List<_g4007> fields))
       foreach (_g4007 field in fields)
-        field._g4013(ref line, shortClassName, lines, ref index, flag5, flag6);
+        field._g4013(ref line, shortClassName, lines, ref index, isDeclaration, firstPass);
   }
 
   public void Copyright_LorriVik_g4091(ref string line, string nestedClassName)
@@ -470,7 +470,7 @@ internal sealed partial class _g4083 : _g897
       }
   }
 
-  public void _g4014(ref string line, string className, List<string> lines, ref int index, bool flag4, bool flag5)
+  public void _g4014(ref string line, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
   {
     if (_g2864.Count == 0)
       return;
@@ -485,17 +485,17 @@ internal sealed partial class _g4083 : _g897
       string outerClassName = qualifiedClassName.Substring(0, lastDot);
       if (_g2864.TryGetValue(outerClassName, out List<_g4007> fields))
         foreach (_g4007 field in fields)
-          field._g4014(ref line, outerClassName, className, lines, ref index, flag4, flag5);
+          field._g4014(ref line, outerClassName, className, lines, ref index, isDeclaration, firstPass);
     }
   }
 
-  public void _g4015(ref string line, List<string> lines, ref int index, bool flag3, bool flag4)
+  public void _g4015(ref string line, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
   {
     foreach (_g4007 variable in Copyright_LorriVik_g3021)
-      variable._g4015(ref line, lines, ref index, flag3, flag4);
+      variable._g4015(ref line, lines, ref index, isDeclaration, firstPass);
   }
 
-  public void _g4092(ref string line, string className, List<string> lines, ref int index, bool flag4, bool flag5)
+  public void _g4092(ref string line, string className, List<string> lines, ref int index, bool isDeclaration, bool firstPass)
   {
     if (_g3022.Count == 0)
       return;
@@ -519,7 +519,7 @@ internal sealed partial class _g4083 : _g897
       if (word.Length != 0 && _g3022.TryGetValue(word, out List<_g4007> fields))
         foreach (_g4007 field in fields)
           if (field._g3968 != _g3939._g3940._g2774 && field.Copyright_LorriVik_g4011(
-            ref line, ref wordStart, shortClassName, lines, ref index, flag4, flag5))
+            ref line, ref wordStart, shortClassName, lines, ref index, isDeclaration, firstPass))
           {
             dotPosition = wordStart;
             break;
