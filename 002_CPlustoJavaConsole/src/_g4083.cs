@@ -527,9 +527,9 @@ internal sealed partial class _g4083 : _g897
     }
   }
 
-  public void _g4093(string text, out string part1, out string part2, out string part3)
+  public void _g4093(string qualifiedName, out string namespaceName, out string className, out string memberName)
   {
-    _g3087(text, out part1, out part2, out part3);
+    _g3087(qualifiedName, out namespaceName, out className, out memberName);
   }
 
   public void _g4094(string name, _g4082 conflict)
