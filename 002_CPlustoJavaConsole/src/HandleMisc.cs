@@ -408,12 +408,12 @@ public static partial class _g449
             int i = index + _g455.Length;
             if (i < result.Length && result.CharAt(i) == '{')
             {
-                int index2 = result.IndexOf('{', i);
-                int index3 = BracketHelper.FindMatchingBracket(result, index2);
-                if (index3 > -1)
+                int openBraceIndex = result.IndexOf('{', i);
+                int closeBraceIndex = BracketHelper.FindMatchingBracket(result, openBraceIndex);
+                if (closeBraceIndex > -1)
                 {
-                    result = result.Insert(index3 + 1, ")");
-                    result = result.Insert(index2, "(");
+                    result = result.Insert(closeBraceIndex + 1, ")");
+                    result = result.Insert(openBraceIndex, "(");
                     result = result.Remove(index, _g455.Length);
                 }
             }
@@ -431,20 +431,20 @@ public static partial class _g449
             {
                 if (result.IndexOf_ORIG("struct", 0, true) > -1)
                     break;
-                int index2 = BracketHelper.FindMatchingBracket(result, index);
-                if (index2 > -1)
+                int closeBraceIndex = BracketHelper.FindMatchingBracket(result, index);
+                if (closeBraceIndex > -1)
                 {
                     if (isAngleBooleanExpression && result.CharAt(index + 1) != '{' && result.Substring(0, index).TrimEnd().EndsWith(">>"))
                     {
                         result = TangibleStringHelper.Replace(result, index, '(');
-                        result = TangibleStringHelper.Replace(result, index2, ')');
+                        result = TangibleStringHelper.Replace(result, closeBraceIndex, ')');
                     }
                     else
                     {
-                        string str2 = ParseHelper.GetStringAtCharacterIndex(result, index, ParseDirection.None);
-                        if (str2.Length <= 0 || !(str2.Contains('.')))
+                        string precedingName = ParseHelper.GetStringAtCharacterIndex(result, index, ParseDirection.None);
+                        if (precedingName.Length <= 0 || !(precedingName.Contains('.')))
                         {
-                            result = result.Insert(index2 + 1, ")");
+                            result = result.Insert(closeBraceIndex + 1, ")");
                             result = result.Insert(index, "(");
                         }
                     }
