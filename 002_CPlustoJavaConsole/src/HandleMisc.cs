@@ -469,20 +469,20 @@ public static partial class _g449
             int i = index + Common.ExplicitPlaceholder.Length;
             if (i < result.Length && result.CharAt(i) != ':')
             {
-                bool flag2;
+                bool replacePlaceholder;
                 if (index == 0)
                 {
-                    flag2 = true;
+                    replacePlaceholder = true;
                 }
                 else
                 {
                     char ch = result.CharAtSafe(index - 1);
                     if (ch != ':' && ch != ',')
-                        flag2 = true;
+                        replacePlaceholder = true;
                     else
-                        flag2 = false;
+                        replacePlaceholder = false;
                 }
-                if (flag2)
+                if (replacePlaceholder)
                     result = TangibleStringHelper.Replace(result, index, Common.ExplicitPlaceholder.Length, objectKeyword);
             }
         }
