@@ -488,7 +488,7 @@ public static partial class _g449
         }
     }
 
-    private static void MoveFlagForDefineMacroToMatchType(System.Collections.Generic.List<string> listCPlus)
+    private static void JoinBackslashContinuedLines(System.Collections.Generic.List<string> listCPlus)
     {
         int i = -1;
         while (i < listCPlus.Count - 1)
@@ -498,17 +498,17 @@ public static partial class _g449
             i++;
             if (listCPlus[i].EndsWith_AtIndex(listCPlus[i].Length - 1, '\\', true))
             {
-                int temp = i;
-                while (temp + 1 < listCPlus.Count && listCPlus[i].EndsWith_AtIndex(listCPlus[i].Length - 1, '\\', true))
+                int continuationIndex = i;
+                while (continuationIndex + 1 < listCPlus.Count && listCPlus[i].EndsWith_AtIndex(listCPlus[i].Length - 1, '\\', true))
                 {
                     int indexOfBackSlash = listCPlus[i].LastIndexOf('\\');
-                    temp++;
+                    continuationIndex++;
                     //if this statement is in a macro that is appended to a string, add a + then append..., else just append
                     if (listCPlus[i].CharAtSafe(indexOfBackSlash - 1) == '"')
-                        listCPlus[i] = listCPlus[i].Substring(0, indexOfBackSlash) + " + " + listCPlus[temp];
+                        listCPlus[i] = listCPlus[i].Substring(0, indexOfBackSlash) + " + " + listCPlus[continuationIndex];
                     else
-                        listCPlus[i] = listCPlus[i].Substring(0, indexOfBackSlash) + listCPlus[temp];
-                    listCPlus[temp] = "ignore";
+                        listCPlus[i] = listCPlus[i].Substring(0, indexOfBackSlash) + listCPlus[continuationIndex];
+                    listCPlus[continuationIndex] = "ignore";
                 }
             }
         }

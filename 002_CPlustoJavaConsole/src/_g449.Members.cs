@@ -108,7 +108,7 @@ public static partial class _g449
 
 	internal static bool _g494(string defineText, string macroName, _g2809 defines, bool processOnly, int conditionalLevel, bool global) => HandleDefineMacro(defineText, macroName, defines, processOnly, conditionalLevel, global);
 
-	private static void _g497(List<string> lines) => MoveFlagForDefineMacroToMatchType(lines);
+	private static void _g497(List<string> lines) => JoinBackslashContinuedLines(lines);
 
 	private static bool _g517(ref string defineValue)
 	{
