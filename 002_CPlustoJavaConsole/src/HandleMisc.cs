@@ -525,17 +525,17 @@ public static partial class _g449
                     return;
                 if (result.CharAt(i + "__identifier".Length) == '(')
                 {
-                    int index2 = result.IndexOf('(', i);
-                    int index3 = BracketHelper.FindMatchingBracket(result, index2);
-                    if (index3 > -1)
+                    int openParenIndex = result.IndexOf('(', i);
+                    int closeParenIndex = BracketHelper.FindMatchingBracket(result, openParenIndex);
+                    if (closeParenIndex > -1)
                     {
-                        string text2 = BracketHelper.GetBracketContents(result, index2, index3);
-                        if (text2.Length > 0 && text2.Split_ORIG(',', false).Length == 1)
+                        string argument = BracketHelper.GetBracketContents(result, openParenIndex, closeParenIndex);
+                        if (argument.Length > 0 && argument.Split_ORIG(',', false).Length == 1)
                         {
-                            result = result.Remove(index3, 1);
-                            result = result.Remove(index2, 1);
+                            result = result.Remove(closeParenIndex, 1);
+                            result = result.Remove(openParenIndex, 1);
                             result = result.Remove(i, "__identifier".Length);
-                            if (HandleLiterals.EndsWithCharLiteral(text2) || HandleLiterals.EndsWithStringLiteral(text2))
+                            if (HandleLiterals.EndsWithCharLiteral(argument) || HandleLiterals.EndsWithStringLiteral(argument))
                                 result = result.Substring(0, i) + "@" + result.Substring(i).TrimStart();
                         }
                     }
