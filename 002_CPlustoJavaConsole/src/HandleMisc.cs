@@ -290,26 +290,26 @@ public static partial class _g449
                             if (result.TrimEnd().EndsWith("}});") || result.TrimEnd().EndsWith("}};"))
                             {
                                 int index = result.LastIndexOf('}');
-                                int index2 = BracketHelper.FindMatchingOpeningBracket(result, index);
-                                if (index2 > 0)
+                                int openBraceIndex = BracketHelper.FindMatchingOpeningBracket(result, index);
+                                if (openBraceIndex > 0)
                                 {
                                     result = result.Remove(index, 1);
-                                    result = result.Remove(index2, 1);
-                                    if (result[index2] == ' ')
-                                        result = result.Remove(index2, 1);
+                                    result = result.Remove(openBraceIndex, 1);
+                                    if (result[openBraceIndex] == ' ')
+                                        result = result.Remove(openBraceIndex, 1);
                                 }
                             }
                             else if (result.TrimEnd().EndsWith(");"))
                             {
-                                int index2 = result.IndexOf('=', index_);
-                                if (index2 > -1 && !BracketHelper.IsWithinBrackets(result, index2, BracketType.Round))
-                                    if (result.Substring(index2 + 1).TrimStart().TrimEnd() == "array<" + parts[0].Trim() + "," + parts[1].Trim() + ">();")
-                                        result = result.Substring(0, index2).TrimEnd() + " = " + HandleLiterals.NewWord + " std::vector<" + parts[0].Trim() + ">(" + parts[1].Trim() + ");";
+                                int equalsIndex = result.IndexOf('=', index_);
+                                if (equalsIndex > -1 && !BracketHelper.IsWithinBrackets(result, equalsIndex, BracketType.Round))
+                                    if (result.Substring(equalsIndex + 1).TrimStart().TrimEnd() == "array<" + parts[0].Trim() + "," + parts[1].Trim() + ">();")
+                                        result = result.Substring(0, equalsIndex).TrimEnd() + " = " + HandleLiterals.NewWord + " std::vector<" + parts[0].Trim() + ">(" + parts[1].Trim() + ");";
                             }
                             else if (!result.TrimEnd().EndsWith("};"))
                             {
-                                int index2 = result.IndexOf('=', index_);
-                                if (index2 == -1 || BracketHelper.IsWithinBrackets(result, index2, BracketType.Round))
+                                int equalsIndex = result.IndexOf('=', index_);
+                                if (equalsIndex == -1 || BracketHelper.IsWithinBrackets(result, equalsIndex, BracketType.Round))
                                     result = result.TrimEnd(';', ' ') + " = " + HandleLiterals.NewWord + " std::vector<" + parts[0].Trim() + ">(" + parts[1].Trim() + ");";
                             }
                         }
