@@ -170,17 +170,17 @@ public static partial class _g449
                     _g168._g169 = line;
                 }
 
-                var numParens = -1;
-                while ((numParens = _g2940.Copyright_LorriVik_g2991(line, "__attribute__", numParens + 1)) > -1)
+                var attributeIndex = -1;
+                while ((attributeIndex = _g2940.Copyright_LorriVik_g2991(line, "__attribute__", attributeIndex + 1)) > -1)
                 {
-                    if (_g2940._g2968(line, numParens + "__attribute__".Length, "(("))
+                    if (_g2940._g2968(line, attributeIndex + "__attribute__".Length, "(("))
                     {
-                        var index1 = line.IndexOf('(', numParens);
-                        int index2 = _g222._g230(line, index1);
-                        if (index2 > -1)
+                        var openParenIndex = line.IndexOf('(', attributeIndex);
+                        int closeParenIndex = _g222._g230(line, openParenIndex);
+                        if (closeParenIndex > -1)
                         {
-                            line = line.Remove(numParens, 1 + index2 - numParens);
-                            if (numParens + 1 > line.Length - 1)
+                            line = line.Remove(attributeIndex, 1 + closeParenIndex - attributeIndex);
+                            if (attributeIndex + 1 > line.Length - 1)
                                 break;
                         }
                     }
