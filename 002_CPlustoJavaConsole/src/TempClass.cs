@@ -102,18 +102,18 @@ internal static class TempClass
         int index = -1;
         while ((index = Utilities.IndexOf(s, '<', index + 1)) > -1)
         {
-            int index1 = Brackets.FindEndPosition(s, index);
-            if (index1 > -1)
+            int closeIndex = Brackets.FindEndPosition(s, index);
+            if (closeIndex > -1)
             {
-                string types = Brackets.GetRangeValue(s, index, index1);
+                string types = Brackets.GetRangeValue(s, index, closeIndex);
                 if (types.Length > 0)
                 {
-                    var types1 = Utilities.SplitOutsideOfBrackets(types, ',', false);
-                    foreach (string type1 in types1)
+                    var typeArguments = Utilities.SplitOutsideOfBrackets(types, ',', false);
+                    foreach (string typeArgument in typeArguments)
                     {
-                        string type2 = TypeParser.GrabStartingType(type1, 0);
-                        if (type2.Length > 0)
-                            TryAddAlias(type2);
+                        string typeName = TypeParser.GrabStartingType(typeArgument, 0);
+                        if (typeName.Length > 0)
+                            TryAddAlias(typeName);
                     }
                 }
             }
@@ -124,13 +124,13 @@ internal static class TempClass
         int index = -1;
         while ((index = Utilities.IndexOfWord(s, HelperMethods.ScopeOperator, index + 1, true)) > -1)
         {
-            int index1 = index + HelperMethods.ScopeOperator.Length;
-            if (index1 < s.Length)
+            int nameStart = index + HelperMethods.ScopeOperator.Length;
+            if (nameStart < s.Length)
             {
-                string generic = TypeParser.GrabStartingType(s, index1);
-                if (generic.Length > 0)
+                string typeName = TypeParser.GrabStartingType(s, nameStart);
+                if (typeName.Length > 0)
                 {
-                    TryAddAlias(generic);
+                    TryAddAlias(typeName);
                 }
             }
         }
