@@ -64,7 +64,7 @@ namespace JavaCPlusConsole
             task = Task_Count;
         }
 
-        internal static bool assigned_because_VB_UDT_can_only_contain_simple_types
+        internal static bool is_message_comment
                 (string line)
         {
             return String_Helper.starts_with(line, Language_Syntax.COMMENT_MARKER + " " + ORIGINAL_LINE_TASK_marker)
