@@ -770,21 +770,21 @@ static partial class C_PLUS_PLUS
                 isUsingDeclaration = true;
             }
 
-            string temp_str = code.Trim().Substring("using".Length).Trim().TrimEnd(';').TrimEnd();
+            string using_target = code.Trim().Substring("using".Length).Trim().TrimEnd(';').TrimEnd();
 
-            if (pending_template_text.Length > 0 && temp_str.IndexOf('(') == -1)
+            if (pending_template_text.Length > 0 && using_target.IndexOf('(') == -1)
             {
                 is_conditional_type_def = true;
                 pending_template_text = "";
                 Conversion_Output.Show_Message(Conversion_Notes.NoEquivalentToCPlusTemplatesAliases);
                 return true;
             }
-            if (temp_str.IndexOf('=') > -1 && temp_str.IndexOf('(') == -1)
+            if (using_target.IndexOf('=') > -1 && using_target.IndexOf('(') == -1)
             {
                 return true;
             }
 
-            if (Adapt_Function_Call_With_Namespace_and_Using_Operators(ref code, temp_str))
+            if (Adapt_Function_Call_With_Namespace_and_Using_Operators(ref code, using_target))
             {
                 is_func_typed_def = true;
                 return true;
@@ -792,14 +792,14 @@ static partial class C_PLUS_PLUS
 
             if (!isUsingDeclaration)
             {
-                Using_Namespaces.Register(temp_str);
+                Using_Namespaces.Register(using_target);
             }
 
             if (isUsingDeclaration && Code_Info.Instance.Current_Base_Classes != null)
             {
                 foreach (VariableReferenceInfo base_class in Code_Info.Instance.Current_Base_Classes)
                 {
-                    if (Name_Utility_Functions.Starts_With(temp_str, base_class.Namespace_Name + "::") || Name_Utility_Functions.Starts_With(temp_str, base_class.ClassName + "::") || (base_class.Namespace_Name_Scope.Length > 0 && (Name_Utility_Functions.Starts_With(temp_str, base_class.Namespace_Name + base_class.Namespace_Name_Scope + "::") || Name_Utility_Functions.Starts_With(temp_str, base_class.ClassName + base_class.Namespace_Name_Scope + "::"))))
+                    if (Name_Utility_Functions.Starts_With(using_target, base_class.Namespace_Name + "::") || Name_Utility_Functions.Starts_With(using_target, base_class.ClassName + "::") || (base_class.Namespace_Name_Scope.Length > 0 && (Name_Utility_Functions.Starts_With(using_target, base_class.Namespace_Name + base_class.Namespace_Name_Scope + "::") || Name_Utility_Functions.Starts_With(using_target, base_class.ClassName + base_class.Namespace_Name_Scope + "::"))))
                     {
                         Conversion_Output.Show_Message(Conversion_Notes.NoEquivalentToUsingDeclarationsWhichOperateOnBaseClassMembers);
                         is_conditional_type_def = true;
@@ -808,7 +808,7 @@ static partial class C_PLUS_PLUS
                 }
             }
 
-            if (temp_str != "std" && !Name_Utility_Functions.Starts_With(temp_str, "std::"))
+            if (using_target != "std" && !Name_Utility_Functions.Starts_With(using_target, "std::"))
             {
                 if (pending_lines.Count > 0)
                 {
@@ -821,23 +821,23 @@ static partial class C_PLUS_PLUS
                 {
                     if (App.From_C_Plus_To_Java)
                     {
-                        header_phrase = "import " + temp_str + ";";
+                        header_phrase = "import " + using_target + ";";
                         java_import_lines.Add(header_phrase);
                     }
                     else if (App.From_C_Plus_To_Python)
                     {
-                        header_phrase = "import " + temp_str;
+                        header_phrase = "import " + using_target;
                     }
                     else if (App.From_C_Plus_To_CS)
                     {
-                        int ix = Name_Utility_Functions.FindWholename(temp_str, "::");
+                        int ix = Name_Utility_Functions.FindWholename(using_target, "::");
                         if (ix > -1)
                         {
-                            string memberName = temp_str.Substring(ix + 2);
+                            string memberName = using_target.Substring(ix + 2);
 
                             if (App.From_C_Plus_To_CS)
                             {
-                                header_phrase = "using " + memberName + " = " + temp_str + ";";
+                                header_phrase = "using " + memberName + " = " + using_target + ";";
                             }
                         }
                         else
@@ -850,16 +850,16 @@ static partial class C_PLUS_PLUS
                 {
                     if (App.From_C_Plus_To_CS)
                     {
-                        header_phrase = "using " + temp_str + ";";
+                        header_phrase = "using " + using_target + ";";
                     }
                     else if (App.From_C_Plus_To_Java)
                     {
-                        header_phrase = "import " + temp_str + ".*;";
+                        header_phrase = "import " + using_target + ".*;";
                         java_import_lines.Add(header_phrase);
                     }
                     else if (App.From_C_Plus_To_Python)
                     {
-                        header_phrase = "from " + temp_str + " import *";
+                        header_phrase = "from " + using_target + " import *";
                     }
                 }
 
