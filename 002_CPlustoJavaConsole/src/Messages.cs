@@ -346,9 +346,9 @@ namespace JavaCPlusConsole
 
             if (message_dictionary[MESSAGE_param].include_original_line)
             {
-                string temp = C_Sharp.ORIGINAL_LINE;
-                CS_Common_Methods.remove_optional_non_breaking_spaces(ref temp);
-                destination.Add(Language_Syntax.COMMENT_MARKER + " " + ORIGINAL_LINE_TASK_marker + temp.Trim());
+                string original_line = C_Sharp.ORIGINAL_LINE;
+                CS_Common_Methods.remove_optional_non_breaking_spaces(ref original_line);
+                destination.Add(Language_Syntax.COMMENT_MARKER + " " + ORIGINAL_LINE_TASK_marker + original_line.Trim());
             }
         }
 
@@ -449,9 +449,9 @@ namespace JavaCPlusConsole
             if (!original_line_added && C_Sharp.ORIGINAL_LINE != null)
             {
                 original_line_added = true;
-                string temp = C_Sharp.ORIGINAL_LINE;
-                CS_Common_Methods.remove_optional_non_breaking_spaces(ref temp);
-                message_texts.Add(ORIGINAL_LINE_TASK_marker + temp.Trim());
+                string original_line = C_Sharp.ORIGINAL_LINE;
+                CS_Common_Methods.remove_optional_non_breaking_spaces(ref original_line);
+                message_texts.Add(ORIGINAL_LINE_TASK_marker + original_line.Trim());
             }
         }
 
@@ -461,9 +461,9 @@ namespace JavaCPlusConsole
                 return;
 
             if (destination.Length > 0) destination.Append(Environment.NewLine);
-            string temp = C_Sharp.ORIGINAL_LINE;
-            CS_Common_Methods.remove_optional_non_breaking_spaces(ref temp);
-            destination.Append(Language_Syntax.COMMENT_MARKER + " " + ORIGINAL_LINE_TASK_marker + temp.Trim());
+            string original_line = C_Sharp.ORIGINAL_LINE;
+            CS_Common_Methods.remove_optional_non_breaking_spaces(ref original_line);
+            destination.Append(Language_Syntax.COMMENT_MARKER + " " + ORIGINAL_LINE_TASK_marker + original_line.Trim());
         }
 
         /// <summary>
