@@ -31,10 +31,10 @@ internal abstract class CSharpConversionNamespace : CSharpToJavaConversion
         return false;
     }
 
-    public void AddClassMissingVariableMustAdd(string newVariableName, bool convert, int field_Method_IndexEntry, int indexEntry, bool usesOperatorNewConversionThatMightBeNull, ConversionType convert1PName0PMNTrueInit1InitBlock2, bool isStatic, bool isSwitchStatement)
+    public void AddClassMissingVariableMustAdd(string newVariableName, bool convert, int field_Method_IndexEntry, int indexEntry, bool usesOperatorNewConversionThatMightBeNull, ConversionType conversionType, bool isStatic, bool isSwitchStatement)
     {
       ClassMissingVariablesMustAdd.Add(new ClassMissingVariable(newVariableName, false, false, convert, field_Method_IndexEntry,
-        indexEntry, isStatic, usesOperatorNewConversionThatMightBeNull, convert1PName0PMNTrueInit1InitBlock2, isSwitchStatement));
+        indexEntry, isStatic, usesOperatorNewConversionThatMightBeNull, conversionType, isSwitchStatement));
     }
 
     public void AddClassMissingMethodMustAdd(string newMethodName, bool usesOperatorNewConversionThatMightBeNull, ConversionType conversionType, bool isStatic)
