@@ -23,9 +23,9 @@ internal abstract class CSharpConversionNamespace : CSharpToJavaConversion
 
     public bool AddClassMissingVariable(string missingVarName)
     {
-        foreach (ClassMissingVariable cmv in ClassMissingVariablesMustAdd)
+        foreach (ClassMissingVariable missingVariable in ClassMissingVariablesMustAdd)
         {
-            if (cmv.OriginalName == missingVarName)
+            if (missingVariable.OriginalName == missingVarName)
                 return true;
         }
         return false;
