@@ -51,9 +51,9 @@ namespace CPlusToJava_Console
                 CrossPlatformReplacementsTree.ResetState();
                 string fileName = System.IO.Path.GetFileName(key);
                 string doc = combinedDocuments[key];
-                string javancd = PerformSemanticActions.GetSemantics(doc, fileSemanticsWithPathKeys);
-                if (javancd.Length > 0)
-                    doc = ConversionConstants.fpOut + "Tangible Process Only Start\r\n" + javancd + "\r\n" + ConversionConstants.fpOut +
+                string moduleImports = PerformSemanticActions.GetSemantics(doc, fileSemanticsWithPathKeys);
+                if (moduleImports.Length > 0)
+                    doc = ConversionConstants.fpOut + "Tangible Process Only Start\r\n" + moduleImports + "\r\n" + ConversionConstants.fpOut +
                           "Tangible Process Only End\r\n" + doc;
                 List<string> lines = new List<string>(DocTransformUtil.SplitLines(doc));
                 bool hasPortingAids = false;
