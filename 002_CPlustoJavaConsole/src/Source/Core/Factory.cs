@@ -27,7 +27,7 @@ internal sealed class Factory : ConvertedElementBase {
         private set;
     }
 
-    private List<Operator> _lstOps;
+    private List<Operator> _operators;
     private Boolean _createCloneOfWithOldNames;
     private Boolean _hasNoReference;
     private String _returnTypeExtra = "";
@@ -108,10 +108,10 @@ internal sealed class Factory : ConvertedElementBase {
             } else {
                 newOperator = new Operator(op);
             }
-            if (_lstOps == null) {
-                _lstOps = new List<Operator>();
+            if (_operators == null) {
+                _operators = new List<Operator>();
             }
-            _lstOps.Add(newOperator);
+            _operators.Add(newOperator);
             if (op == Op.OpLessThan) {
                 HasLessThan = true;
             }
@@ -122,7 +122,7 @@ internal sealed class Factory : ConvertedElementBase {
         hasUnaryOperator = HasUnaryOperator;
         hasIndirection = HasIndirection;
         hasDereference = HasDereference;
-        return _lstOps;
+        return _operators;
     }
 
     public void EmitFunctionSummary(out Boolean createCloneOfWithOldNames, out Boolean hasNoReference, out String returnTypeExtra) {
