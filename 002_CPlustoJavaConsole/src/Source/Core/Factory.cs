@@ -33,8 +33,8 @@ internal sealed class Factory : ConvertedElementBase {
     private String _returnTypeExtra = "";
 
     public Factory(String stringReplacementsId, String originalLocation, CodePreferences csCodePreferences, CodeElementType elementType,
-            List<VisibilityConverter> lstVisibilityConverter, IReadOnlyList<String> originalLines)
-            : base(stringReplacementsId, originalLocation, csCodePreferences, originalLines, elementType, lstVisibilityConverter) {
+            List<VisibilityConverter> visibilityConverters, IReadOnlyList<String> originalLines)
+            : base(stringReplacementsId, originalLocation, csCodePreferences, originalLines, elementType, visibilityConverters) {
     }
 
     public void AnalyzeDeclaration(String line, Boolean hasCreateCloneOf) {
