@@ -29,19 +29,19 @@ internal static class BufferUsing
         }
     }
 
-    public static void GetJaggedArrayDeclaration(ref string newStatement, ref string lvRemoveRet, List<string> statementLines, int index)
+    public static void GetJaggedArrayDeclaration(ref string newStatement, ref string pendingStatement, List<string> statementLines, int index)
     {
-        string noSpaceLvt = lvRemoveRet.RemoveAllWhitespace();
-        if (noSpaceLvt.StartsWithOrdinal("[assembly:") || noSpaceLvt.StartsWithOrdinal("[module:"))
+        string compactPendingStatement = pendingStatement.RemoveAllWhitespace();
+        if (compactPendingStatement.StartsWithOrdinal("[assembly:") || compactPendingStatement.StartsWithOrdinal("[module:"))
         {
-            newStatement = lvRemoveRet.TrimEnd(';');
+            newStatement = pendingStatement.TrimEnd(';');
         }
         else
         {
             int nextLine = CodeConverter.GetNextNonEmptyStatementLineIndex(statementLines, index + 1);
             if (nextLine > -1 && statementLines[nextLine].TestForWordAtIndex(0, '#', true) && !statementLines[nextLine].TestForWordAtIndex(0, "#pragma region", true, true))
-                newStatement = lvRemoveRet;
+                newStatement = pendingStatement;
         }
-        lvRemoveRet = "";
+        pendingStatement = "";
     }
 }
