@@ -478,14 +478,14 @@ internal static class PreprocessorCode
 								prevLine = currLine;
 							}
 
-							bool defNewlinesOnAnotherCopy;
-							DirectiveSplitter.SplitConditional(currLine, fileLines, k, out defNewlinesOnAnotherCopy);
-							if (defNewlinesOnAnotherCopy)
+							bool handled;
+							DirectiveSplitter.SplitConditional(currLine, fileLines, k, out handled);
+							if (handled)
 							{
 								continue;
 							}
-							DirectiveSplitter.SplitDefine(currLine, fileLines, k, out defNewlinesOnAnotherCopy);
-							if (defNewlinesOnAnotherCopy)
+							DirectiveSplitter.SplitDefine(currLine, fileLines, k, out handled);
+							if (handled)
 							{
 								continue;
 							}
