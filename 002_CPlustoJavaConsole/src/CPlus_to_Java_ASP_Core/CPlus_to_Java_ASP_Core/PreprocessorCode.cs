@@ -451,7 +451,7 @@ internal static class PreprocessorCode
 					}
 					else
 					{
-						bool prevFunctDefNewlinesOnAnotherCopy = isLastIfdef;
+						bool wasLastIfdef = isLastIfdef;
 						isLastIfdef = false;
 						bool isErrorDirective = false;
 
@@ -558,14 +558,14 @@ internal static class PreprocessorCode
 									{
 										if (defVal == defName)
 										{
-											preprocessorIfDirectiveToRemove.AddDefine(defName, "", showingCode, numOpenedConditionals, false, prevFunctDefNewlinesOnAnotherCopy);
+											preprocessorIfDirectiveToRemove.AddDefine(defName, "", showingCode, numOpenedConditionals, false, wasLastIfdef);
 										}
 										else
 										{
 											string valSubstr = defVal.Substring(defName.Length).Trim();
 											if (valSubstr.Length > 0)
 											{
-												preprocessorIfDirectiveToRemove.AddDefine(defName, valSubstr, showingCode, numOpenedConditionals, true, prevFunctDefNewlinesOnAnotherCopy);
+												preprocessorIfDirectiveToRemove.AddDefine(defName, valSubstr, showingCode, numOpenedConditionals, true, wasLastIfdef);
 											}
 										}
 									}
