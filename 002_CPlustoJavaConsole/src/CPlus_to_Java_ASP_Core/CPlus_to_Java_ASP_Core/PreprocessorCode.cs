@@ -681,22 +681,22 @@ internal static class PreprocessorCode
 			string includeFileName = HeaderFiles.GetIncludeName(includedFile, out string isPrecompiledHeaderOverrideName);
 			bool isPrecompiledHeaderOverride = !string.IsNullOrEmpty(isPrecompiledHeaderOverrideName);
 
-			bool ptFileOverrideExists = HeaderFiles.TryFindFile(RecentFolders.prevCPlusCPlusDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out string pathForPtOverride);
-			if (!ptFileOverrideExists && includedFileSource.Count > 0)
+			bool includedFileFound = HeaderFiles.TryFindFile(RecentFolders.prevCPlusCPlusDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out string includedFilePath);
+			if (!includedFileFound && includedFileSource.Count > 0)
 			{
-				ptFileOverrideExists = HeaderFiles.TryFindFile(includedFileSource.Peek().DirectoryName, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out pathForPtOverride);
+				includedFileFound = HeaderFiles.TryFindFile(includedFileSource.Peek().DirectoryName, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out includedFilePath);
 			}
-			if (!ptFileOverrideExists)
+			if (!includedFileFound)
 			{
-				ptFileOverrideExists = HeaderFiles.TryFindFile(RecentFolders.prevConvDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out pathForPtOverride);
+				includedFileFound = HeaderFiles.TryFindFile(RecentFolders.prevConvDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out includedFilePath);
 			}
-			if (!ptFileOverrideExists)
+			if (!includedFileFound)
 			{
-				ptFileOverrideExists = HeaderFiles.TryFindFile(RecentFolders.prevHeaderDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out pathForPtOverride);
+				includedFileFound = HeaderFiles.TryFindFile(RecentFolders.prevHeaderDir, includedFile, isPrecompiledHeaderOverride, isPrecompiledHeaderOverrideName, includeFileName, out includedFilePath);
 			}
 
 			// standard header file check # 1
-			if (!ptFileOverrideExists)
+			if (!includedFileFound)
 			{
 				if (includedFile.IndexOf('/') > -1 || includedFile.Contains("\\"))
 				{
@@ -708,27 +708,27 @@ internal static class PreprocessorCode
 					}
 					if (System.IO.File.Exists(includedFile))
 					{
-						pathForPtOverride = includedFile;
-						ptFileOverrideExists = true;
+						includedFilePath = includedFile;
+						includedFileFound = true;
 					}
 				}
 			}
 			// relative includes starting with ".." are resolved against the source folder.
-			if (!ptFileOverrideExists && dirOfCSSource.Length > 0)
+			if (!includedFileFound && dirOfCSSource.Length > 0)
 			{
 				if (TextMatching.StartsWithText(includedFile, ".."))
 				{
 					string newComb = System.IO.Path.GetFullPath(System.IO.Path.Combine(dirOfCSSource, includedFile));
 					if (newComb.Length > 0 && System.IO.File.Exists(newComb))
 					{
-						ptFileOverrideExists = true;
-						pathForPtOverride = newComb;
+						includedFileFound = true;
+						includedFilePath = newComb;
 					}
 				}
 			}
 
 			// standard header file check # 2
-			if (!ptFileOverrideExists)
+			if (!includedFileFound)
 			{
 				foreach (string currIncDir in ProjectSettings.IncludeDirectories)
 				{
@@ -746,54 +746,54 @@ internal static class PreprocessorCode
 							string newComb = System.IO.Path.GetFullPath(System.IO.Path.Combine(dirToSearch, includedFile));
 							if (newComb.Length > 0 && System.IO.File.Exists(newComb))
 							{
-								ptFileOverrideExists = true;
-								pathForPtOverride = newComb;
+								includedFileFound = true;
+								includedFilePath = newComb;
 								break;
 							}
 						}
 
-						if (!ptFileOverrideExists)
+						if (!includedFileFound)
 						{
 							string[] filesFound = System.IO.Directory.GetFiles(dirToSearch, includeFileName, System.IO.SearchOption.AllDirectories);
 							if (filesFound != null && filesFound.Length > 0)
 							{
-								ptFileOverrideExists = true;
-								pathForPtOverride = filesFound[0];
+								includedFileFound = true;
+								includedFilePath = filesFound[0];
 								break;
 							}
 							else
 							{
-								pathForPtOverride = "";
+								includedFilePath = "";
 							}
 						}
 					}
 				}
 			}
 
-			if (!ptFileOverrideExists) // try to find a file whose name starts with the include name
+			if (!includedFileFound) // try to find a file whose name starts with the include name
 			{
-				pathForPtOverride = HeaderFiles.FindFileStartingWith(includeFileName);
+				includedFilePath = HeaderFiles.FindFileStartingWith(includeFileName);
 
-				if (pathForPtOverride.Length > 0)
+				if (includedFilePath.Length > 0)
 				{
-					ptFileOverrideExists = true;
+					includedFileFound = true;
 				}
 			}
-			if (!ptFileOverrideExists && !Options.Conversion.KeepUnfoundIncludes)
+			if (!includedFileFound && !Options.Conversion.KeepUnfoundIncludes)
 			{
 				ConverterSingle.AddMessage(MessageKind.FollowingIncludeDirectiveIgnored);
 				lineContents = Comments.CommentOutLine(lineContents);
 				return;
 			}
 
-			if (!ptFileOverrideExists)
+			if (!includedFileFound)
 			{
 				return;
 			}
 
-			if (ptFileOverrideExists)
+			if (includedFileFound)
 			{
-				if (HeaderFiles.IsStandardHeader(pathForPtOverride))
+				if (HeaderFiles.IsStandardHeader(includedFilePath))
 				{
 					lineContents = "ignore";
 					return;
@@ -801,13 +801,13 @@ internal static class PreprocessorCode
 
 			}
 
-			if (HeaderFiles.IsRecursiveInclude(filenameMinusExt, pathForPtOverride))
+			if (HeaderFiles.IsRecursiveInclude(filenameMinusExt, includedFilePath))
 			{
 				lineContents = "ignore";
 				return;
 			}
 
-            HeaderFiles.RecordInclude(filenameMinusExt, pathForPtOverride.ToUpper());
+            HeaderFiles.RecordInclude(filenameMinusExt, includedFilePath.ToUpper());
 
 			bool convertedAndIncludedWithMyNewLines = false;
 			bool convertedAndIncludedWithOgCapitalization = false;
@@ -853,9 +853,9 @@ internal static class PreprocessorCode
 				HeaderFiles.MarkIncluded(includeFileName);
 			}
 
-			FileInfo newFile = new FileInfo(pathForPtOverride);
+			FileInfo newFile = new FileInfo(includedFilePath);
 			includedFileSource.Push(newFile);
-			FileUtils.ReadFile(pathForPtOverride, out string includedFileContents);
+			FileUtils.ReadFile(includedFilePath, out string includedFileContents);
 			TextPreparation.Prepare(ref includedFileContents);
 			List<string> includedFileLines = new List<string>(StringUtils.SplitLines(includedFileContents));
 			PreprocessorDirectives.RemoveLineContinuations(includedFileLines);
