@@ -809,46 +809,46 @@ internal static class PreprocessorCode
 
             HeaderFiles.RecordInclude(filenameMinusExt, includedFilePath.ToUpper());
 
-			bool convertedAndIncludedWithMyNewLines = false;
-			bool convertedAndIncludedWithOgCapitalization = false;
-			bool mightAppearOnMyNewLinesOnly = false;
+			bool markIncluded = false;
+			bool suspendProcessing = false;
+			bool processOnly = false;
 			if (doingConvFolder)
 			{
 				if (matchingProjectFilename)
 				{
-					convertedAndIncludedWithOgCapitalization = true;
-					convertedAndIncludedWithMyNewLines = true;
+					suspendProcessing = true;
+					markIncluded = true;
 				}
 			}
 			else if (HeaderFiles.IsProcessOnly(includeFileName))
 			{
-				mightAppearOnMyNewLinesOnly = true;
+				processOnly = true;
 			}
 			else if (matchingProjectFilename || isLastIfdef)
 			{
-				convertedAndIncludedWithMyNewLines = true;
+				markIncluded = true;
 			}
 			else if (Options.Conversion.IncludeProjectHeaders || Options.Conversion.QuotedIncludesOnly || filenameWithExt.Length == 0)
 			{
 				if (includedProjectFilenames != null && includedProjectFilenames.Contains(specifiedFilenameWithoutExt.ToUpper()))
 				{
-					mightAppearOnMyNewLinesOnly = true;
+					processOnly = true;
 				}
 				else if (HeaderFiles.WasIncluded(includeFileName))
 				{
-					mightAppearOnMyNewLinesOnly = true;
+					processOnly = true;
 				}
 				else
 				{
-					convertedAndIncludedWithMyNewLines = true;
+					markIncluded = true;
 				}
 			}
 			else
 			{
-				mightAppearOnMyNewLinesOnly = true;
+				processOnly = true;
 			}
 
-			if (convertedAndIncludedWithMyNewLines)
+			if (markIncluded)
 			{
 				HeaderFiles.MarkIncluded(includeFileName);
 			}
@@ -861,18 +861,18 @@ internal static class PreprocessorCode
 			PreprocessorDirectives.RemoveLineContinuations(includedFileLines);
 
 			int numToAdd = 0;
-			if (mightAppearOnMyNewLinesOnly)
+			if (processOnly)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Process Only Start");
 			}
-			else if (convertedAndIncludedWithOgCapitalization)
+			else if (suspendProcessing)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Process Only Suspend Start");
 			}
 
-			if (Options.Conversion.MarkOriginalFiles && !mightAppearOnMyNewLinesOnly)
+			if (Options.Conversion.MarkOriginalFiles && !processOnly)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Original File Option Start:" + includedFile);
@@ -885,12 +885,12 @@ internal static class PreprocessorCode
 				newConverted.Insert(fileIndex + numToAdd, includedFileLines[p]);
 			}
 
-			if (mightAppearOnMyNewLinesOnly)
+			if (processOnly)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Process Only End");
 			}
-			else if (convertedAndIncludedWithOgCapitalization)
+			else if (suspendProcessing)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Process Only Suspend End");
@@ -899,7 +899,7 @@ internal static class PreprocessorCode
 			numToAdd++;
 			newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Header File End");
 
-			if (Options.Conversion.MarkOriginalFiles && !mightAppearOnMyNewLinesOnly)
+			if (Options.Conversion.MarkOriginalFiles && !processOnly)
 			{
 				numToAdd++;
 				newConverted.Insert(fileIndex + numToAdd, Comments.Prefix + "Tangible Original File Option End:" + includedFile);
