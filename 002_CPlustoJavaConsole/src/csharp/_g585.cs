@@ -3738,30 +3738,30 @@ internal static partial class DeclarationAnalysis
             }
         }
 
-        string convertedBeginDeclaration;
-        string convertedEndDeclaration;
-        string convertedBeginEndContainer;
-        bool convertedEndContainerPluralIfFalse, convertedBeginContainerPluralIfFalse;
-        IteratorLoops.Analyze(part1, true, false, out convertedBeginDeclaration,
-            out convertedEndDeclaration, out convertedBeginEndContainer, out
-            convertedEndContainerPluralIfFalse, out convertedBeginContainerPluralIfFalse);
+        string iteratorName;
+        string iteratorTypeName;
+        string iteratorInitializer;
+        bool isConstIterator, isPointer;
+        IteratorLoops.Analyze(part1, true, false, out iteratorName,
+            out iteratorTypeName, out iteratorInitializer, out
+            isConstIterator, out isPointer);
 
-        if (convertedBeginDeclaration.Length == 0 || convertedEndDeclaration.Length == 0)
+        if (iteratorName.Length == 0 || iteratorTypeName.Length == 0)
             return false;
 
         string iteratorType, locationOfIterator, iteratorTypeArguments;
-        DeclarationParser.ParseGenericType(convertedEndDeclaration, out iteratorType, out locationOfIterator,
+        DeclarationParser.ParseGenericType(iteratorTypeName, out iteratorType, out locationOfIterator,
             out iteratorTypeArguments);
 
         string convertedContainer = "";
-        if (StringExt.StartsWithText(convertedBeginEndContainer, "std::begin(") ||
-            StringExt.StartsWithText(convertedBeginEndContainer, "begin("))
+        if (StringExt.StartsWithText(iteratorInitializer, "std::begin(") ||
+            StringExt.StartsWithText(iteratorInitializer, "begin("))
         {
-            int openParenIndex = convertedBeginEndContainer.IndexOf('(');
-            int closeParenIndex = Brackets.FindClosing(convertedBeginEndContainer, openParenIndex);
+            int openParenIndex = iteratorInitializer.IndexOf('(');
+            int closeParenIndex = Brackets.FindClosing(iteratorInitializer, openParenIndex);
             if (closeParenIndex > -1)
             {
-                convertedContainer = Brackets.GetContents(convertedBeginEndContainer, openParenIndex, closeParenIndex);
+                convertedContainer = Brackets.GetContents(iteratorInitializer, openParenIndex, closeParenIndex);
 
                 line = TextUtil.ReplaceExpression(line, "std::begin(" + convertedContainer + ")", convertedContainer + ".begin()", false, true);
                 line = TextUtil.ReplaceExpression(line, "begin(" + convertedContainer + ")", convertedContainer + ".begin()", false, true);
@@ -3771,14 +3771,14 @@ internal static partial class DeclarationAnalysis
                 line = TextUtil.ReplaceExpression(line, "end(" + convertedContainer + ")", convertedContainer + ".end()", false, true);
             }
         }
-        else if (StringExt.StartsWithText(convertedBeginEndContainer, "std::cbegin(") || StringExt.StartsWithText(
-            convertedBeginEndContainer, "cbegin("))
+        else if (StringExt.StartsWithText(iteratorInitializer, "std::cbegin(") || StringExt.StartsWithText(
+            iteratorInitializer, "cbegin("))
         {
-            int openParenIndex = convertedBeginEndContainer.IndexOf('(');
-            int closeParenIndex = Brackets.FindClosing(convertedBeginEndContainer, openParenIndex);
+            int openParenIndex = iteratorInitializer.IndexOf('(');
+            int closeParenIndex = Brackets.FindClosing(iteratorInitializer, openParenIndex);
             if (closeParenIndex > -1)
             {
-                convertedContainer = Brackets.GetContents(convertedBeginEndContainer, openParenIndex, closeParenIndex);
+                convertedContainer = Brackets.GetContents(iteratorInitializer, openParenIndex, closeParenIndex);
 
                 line = TextUtil.ReplaceExpression(line, "std::cbegin(" + convertedContainer + ")", convertedContainer + ".begin()", false, true);
                 line = TextUtil.ReplaceExpression(line, "cbegin(" + convertedContainer + ")", convertedContainer + ".begin()", false, true);
@@ -3788,16 +3788,16 @@ internal static partial class DeclarationAnalysis
                 line = TextUtil.ReplaceExpression(line, "cend(" + convertedContainer + ")", convertedContainer + ".end()", false, true);
             }
         }
-        else if (StringExt.StartsWithText(convertedBeginEndContainer, "std::rbegin(") ||
-            StringExt.StartsWithText(convertedBeginEndContainer, "rbegin("))
+        else if (StringExt.StartsWithText(iteratorInitializer, "std::rbegin(") ||
+            StringExt.StartsWithText(iteratorInitializer, "rbegin("))
         {
             if (App.TargetIsCSharp)
             {
-                int openParenIndex = convertedBeginEndContainer.IndexOf('(');
-                int closeParenIndex = Brackets.FindClosing(convertedBeginEndContainer, openParenIndex);
+                int openParenIndex = iteratorInitializer.IndexOf('(');
+                int closeParenIndex = Brackets.FindClosing(iteratorInitializer, openParenIndex);
                 if (closeParenIndex > -1)
                 {
-                    convertedContainer = Brackets.GetContents(convertedBeginEndContainer, openParenIndex, closeParenIndex);
+                    convertedContainer = Brackets.GetContents(iteratorInitializer, openParenIndex, closeParenIndex);
 
                     line = TextUtil.ReplaceExpression(line, "std::rbegin(" + convertedContainer + ")", convertedContainer + ".rbegin()",
                         false, true);
@@ -3813,22 +3813,22 @@ internal static partial class DeclarationAnalysis
                 return false;
             }
         }
-        else if (StringExt.EndsWithText(convertedBeginEndContainer, ".begin()"))
+        else if (StringExt.EndsWithText(iteratorInitializer, ".begin()"))
         {
-            convertedContainer = convertedBeginEndContainer.Substring(0, 
-                convertedBeginEndContainer.Length - ".begin()".Length);
+            convertedContainer = iteratorInitializer.Substring(0, 
+                iteratorInitializer.Length - ".begin()".Length);
         }
-        else if (StringExt.EndsWithText(convertedBeginEndContainer, ".cbegin()"))
+        else if (StringExt.EndsWithText(iteratorInitializer, ".cbegin()"))
         {
-            convertedContainer = convertedBeginEndContainer.Substring(0, 
-                convertedBeginEndContainer.Length - ".cbegin()".Length);
+            convertedContainer = iteratorInitializer.Substring(0, 
+                iteratorInitializer.Length - ".cbegin()".Length);
         }
-        else if (StringExt.EndsWithText(convertedBeginEndContainer, ".rbegin()"))
+        else if (StringExt.EndsWithText(iteratorInitializer, ".rbegin()"))
         {
             if (App.TargetIsCSharp)
             {
-                convertedContainer = convertedBeginEndContainer.Substring(0, 
-                    convertedBeginEndContainer.Length - ".rbegin()".Length);
+                convertedContainer = iteratorInitializer.Substring(0, 
+                    iteratorInitializer.Length - ".rbegin()".Length);
             }
             else
             {
@@ -3854,14 +3854,14 @@ internal static partial class DeclarationAnalysis
 
         int loopIndex;
         if (iteratorType == StlTypes.GetIteratorName(StlContainer.STLVector) && iteratorTypeArguments.Length > 0 && 
-            !LineSearch.FindLine(lines, "*" + convertedBeginDeclaration, index + 1, false, true, out loopIndex, "", false))
+            !LineSearch.FindLine(lines, "*" + iteratorName, index + 1, false, true, out loopIndex, "", false))
         {
             converted = true;
 
             convertedLine = TextUtil.GetIndentation(line) + "for (" +
-            TemplateArguments.Format(iteratorTypeArguments) + " " + convertedBeginDeclaration + " : " + convertedContainer + ")";
+            TemplateArguments.Format(iteratorTypeArguments) + " " + iteratorName + " : " + convertedContainer + ")";
 
-            TypeRegistry.Instance.AddVariable(convertedBeginDeclaration, iteratorType, lineIndex + 1, convertedEndContainerPluralIfFalse, false,
+            TypeRegistry.Instance.AddVariable(iteratorName, iteratorType, lineIndex + 1, isConstIterator, false,
                 TypeCategory.ClassicUserDefinedType, false, iteratorTypeArguments, locationOfIterator, false);
 
             return true;
