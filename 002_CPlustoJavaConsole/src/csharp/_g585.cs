@@ -1480,19 +1480,19 @@ internal static partial class DeclarationAnalysis
     {
         qualifier = "";
         int index = StringExt.IndexOfText(line, search);
-        string expressionFirstTryBeforeSearch = Identifiers.GetQualifiedNameStartingAt(line.Substring(index + search.Length).TrimStart(new char[] {
+        string qualifiedName = Identifiers.GetQualifiedNameStartingAt(line.Substring(index + search.Length).TrimStart(new char[] {
             '*', ' ', '&', '[', ']', ',' }), 0);
 
-        if (expressionFirstTryBeforeSearch.Contains("::"))
+        if (qualifiedName.Contains("::"))
         {
-            int separatorIndex = StringExt.LastIndexOfText(expressionFirstTryBeforeSearch, "::");
-            qualifier = expressionFirstTryBeforeSearch.Substring(0, separatorIndex);
+            int separatorIndex = StringExt.LastIndexOfText(qualifiedName, "::");
+            qualifier = qualifiedName.Substring(0, separatorIndex);
 
-            return expressionFirstTryBeforeSearch.Substring(separatorIndex + 2);
+            return qualifiedName.Substring(separatorIndex + 2);
         }
         else
         {
-            return expressionFirstTryBeforeSearch;
+            return qualifiedName;
         }
     }
 
