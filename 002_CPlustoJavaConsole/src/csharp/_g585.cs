@@ -1243,10 +1243,10 @@ internal static partial class DeclarationAnalysis
                 if (StringExt.StartsWithChar(variableTrimmed, '['))
                     AttributeText.Remove(ref variableTrimmed);
 
-                string identifer = Identifiers.GetIdentifierStartingAt(variableTrimmed, 0);
+                string identifier = Identifiers.GetIdentifierStartingAt(variableTrimmed, 0);
 
                 if (isUnscopedEnum)
-                    EnumConstants.Register(enumName, identifer, 
+                    EnumConstants.Register(enumName, identifier, 
                         conversion);
 
                 string combinedConversion;
@@ -1255,7 +1255,7 @@ internal static partial class DeclarationAnalysis
                 else
                     combinedConversion = enumName;
 
-                TypeRegistry.Instance.AddEnumConstant(identifer, enumName, combinedConversion);
+                TypeRegistry.Instance.AddEnumConstant(identifier, enumName, combinedConversion);
             }
         }
     }
