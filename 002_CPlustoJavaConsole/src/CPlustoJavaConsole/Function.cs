@@ -110,8 +110,8 @@ internal static partial class Function
 
                     sCode = sCode.Remove(closeIndex, 1); // remove ')'
 
-                    int index22 = sCode.LastIndexOfWord(Function.tempArray, newIndex - 1);
-                    sCode = sCode.Remove(index22, (Function.tempArray + "(").Length); // remove 'TangibleTempNullArray('
+                    int tempArrayIndex = sCode.LastIndexOfWord(Function.tempArray, newIndex - 1);
+                    sCode = sCode.Remove(tempArrayIndex, (Function.tempArray + "(").Length); // remove 'TangibleTempNullArray('
                 }
                 else if (numStars == 0)
                 {
