@@ -164,13 +164,13 @@ internal static partial class Function
 
         if (rhs.Length > 0)
         {
-            int index_ = rhs.IndexOf('=');
-            if (index_ > -1 && index_ + 1 < rhs.Length)
+            int equalsIndex = rhs.IndexOf('=');
+            if (equalsIndex > -1 && equalsIndex + 1 < rhs.Length)
             {
                 string obj;
-                if (rhs.GetCharAtOrAfter(index_ + 1) == '{')
+                if (rhs.GetCharAtOrAfter(equalsIndex + 1) == '{')
                 {
-                    int initOpenBrace = rhs.IndexOf('{', index_ + 1);
+                    int initOpenBrace = rhs.IndexOf('{', equalsIndex + 1);
                     int initCloseBrace = Utility.GetCloseBraceOrBracketIndex(rhs, initOpenBrace);
                     if (initCloseBrace > -1)
                     {
@@ -187,12 +187,12 @@ internal static partial class Function
                     }
                 }
 
-                obj = rhs.Substring(index_ + 1).GetNextWord(0);
+                obj = rhs.Substring(equalsIndex + 1).GetNextWord(0);
                 if (obj.Length > 0)
                 {
                     if (obj == Names.tempNewKeyword)
                     {
-                        int indexOf = rhs.IndexOfWholeWord(Names.tempNewKeyword, index_ + 1) + Names.tempNewKeyword.Length;
+                        int indexOf = rhs.IndexOfWholeWord(Names.tempNewKeyword, equalsIndex + 1) + Names.tempNewKeyword.Length;
                         string generatedType = rhs.Substring(indexOf).TrimStart();
                         if (generatedType.StartsWithOrdinal(lhs + "[") || generatedType.StartsWithOrdinal(lhs + " ["))
                         {
@@ -204,7 +204,7 @@ internal static partial class Function
                     }
                     else
                     {
-                        string csFullType = CodeConverter.JavaToCSharpTypeConvertMethodCallIfMemberAccessLastIsMethod(rhs, index_, Using.None).Trim();
+                        string csFullType = CodeConverter.JavaToCSharpTypeConvertMethodCallIfMemberAccessLastIsMethod(rhs, equalsIndex, Using.None).Trim();
                         if (Roslyn.Utility.IsArray(csFullType))
                         {
                             extraEmptyBracketPairsNeeded = 1;
@@ -243,15 +243,15 @@ internal static partial class Function
                                     return false;
                                 if (line.GetCharAtOrAfter(thisCloseBrace + 1) == '=')
                                 {
-                                    int index_2 = line.IndexOf('=', thisCloseBrace + 1);
-                                    if (line.TestForWordAtIndex(index_2, "= " + Names.tempNewKeyword, false, true) || line.TestForWordAtIndex(index_2, "=" + Names.tempNewKeyword, false, true))
+                                    int equalsIndex = line.IndexOf('=', thisCloseBrace + 1);
+                                    if (line.TestForWordAtIndex(equalsIndex, "= " + Names.tempNewKeyword, false, true) || line.TestForWordAtIndex(equalsIndex, "=" + Names.tempNewKeyword, false, true))
                                     {
-                                        int indexOf = line.IndexOfWholeWord(Names.tempNewKeyword, index_2 + 1) + Names.tempNewKeyword.Length;
+                                        int indexOf = line.IndexOfWholeWord(Names.tempNewKeyword, equalsIndex + 1) + Names.tempNewKeyword.Length;
                                         string generatedType = line.Substring(indexOf).GetNextWord(0);
                                         if (generatedType.Length > 0)
                                         {
-                                            int indexOf_2 = line.IndexOfWholeWord(generatedType, indexOf);
-                                            char nextChar = line.GetCharAtOrAfter(indexOf_2 + generatedType.Length);
+                                            int generatedTypeIndex = line.IndexOfWholeWord(generatedType, indexOf);
+                                            char nextChar = line.GetCharAtOrAfter(generatedTypeIndex + generatedType.Length);
                                             if (nextChar == '[' || nextChar == '*')
                                                 continue;
                                         }
