@@ -272,13 +272,13 @@ internal static partial class CRetokenizer
 		{
 			if (Tools.StartsWith(result, 0, "package ", true, true))
 			{
-				int ledger = result.IndexOf(';');
-				if (ledger > -1)
+				int semicolonIndex = result.IndexOf(';');
+				if (semicolonIndex > -1)
 				{
-					string packageAndImportSection = result.Substring(0, ledger + 1);
-					if (ledger + 1 < result.Length)
+					string packageAndImportSection = result.Substring(0, semicolonIndex + 1);
+					if (semicolonIndex + 1 < result.Length)
 					{
-						return packageAndImportSection + "\r\n\r\n" + Options.Output.packageString + result.Substring(ledger + 1).TrimStart(new char[]{});
+						return packageAndImportSection + "\r\n\r\n" + Options.Output.packageString + result.Substring(semicolonIndex + 1).TrimStart(new char[]{});
 					}
 					return packageAndImportSection + "\r\n\r\n" + Options.Output.packageString;
 				}
