@@ -1245,10 +1245,10 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
                 isInitializerList = true;
                 initializerListCode = BracketMethods.GetBracketContents(fullLineOfCode, 0);
 
-                string nounToUse = StlTypeMapping.GetReplacement(StlContainer.STLVector);
+                string vectorTypeName = StlTypeMapping.GetReplacement(StlContainer.STLVector);
 
-                code = code.Replace("std::initializer_list", nounToUse);
-                selectedExpression = nounToUse;
+                code = code.Replace("std::initializer_list", vectorTypeName);
+                selectedExpression = vectorTypeName;
 
                 return true;
             }
