@@ -171,14 +171,14 @@ public sealed partial class CPlusTypedef
 
                 if (functionalForm && _newType.EndsWith('*') && str.SubstrEquals(0, _newType, true, true))
                 {
-                    int funcK = str.IndexOfOrdinal(_newType);
-                    string funcV = str.Substring(funcK + _newType.Length);
-                    if (funcV.IndexOf('(') == -1)
+                    int typeStart = str.IndexOfOrdinal(_newType);
+                    string declarators = str.Substring(typeStart + _newType.Length);
+                    if (declarators.IndexOf('(') == -1)
                     {
-                        string[] funcParts = funcV.SplitAtTopLevel(',', false);
+                        string[] funcParts = declarators.SplitAtTopLevel(',', false);
                         if (funcParts.Length > 1)
                         {
-                            StringBuilder funcSB = new StringBuilder(str.Substring(0, funcK + _newType.Length).TrimEnd() + " " + funcParts[0].Trim());
+                            StringBuilder funcSB = new StringBuilder(str.Substring(0, typeStart + _newType.Length).TrimEnd() + " " + funcParts[0].Trim());
                             for (int l = 1; l < funcParts.Length; l++)
                             {
                                 funcSB.Append(", ");
