@@ -402,7 +402,7 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
 
             int lastCloseParenthesisIndex = code.LastIndexOf(')');
             if (lastCloseParenthesisIndex > -1)
-                RemoveMethodModifersIfFollowingCloseParenthesis(ref code, lastCloseParenthesisIndex);
+                RemoveMethodModifiersIfFollowingCloseParenthesis(ref code, lastCloseParenthesisIndex);
 
             RemoveCallingConventionModifiers(ref code);
             RemoveUnavailableMethodModifiers(ref code, methodName, isDeclaration, !isMethodHeader, out _);
@@ -953,7 +953,7 @@ namespace CPlusProgramConversionCSharp.CSharpConverter
             }
         }
 
-        private static void RemoveMethodModifersIfFollowingCloseParenthesis(ref string code, int closeParenthesisIndex)
+        private static void RemoveMethodModifiersIfFollowingCloseParenthesis(ref string code, int closeParenthesisIndex)
         {
             bool hasSealedModifier = StringHelperMethods.IndexOf(code, " " + LanguageKeywords.SealedKeyword, 0, true) > closeParenthesisIndex;
             bool hasFinalModifier = !hasSealedModifier && StringHelperMethods.IndexOf(code, " " + LanguageKeywords.FinalKeyword, 0, true) > closeParenthesisIndex;
