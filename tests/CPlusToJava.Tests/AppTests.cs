@@ -44,4 +44,12 @@ public class AppTests
 	{
 		Assert.Contains("id=\"misc-options\"", File.ReadAllText(App.HelpFilePath));
 	}
+
+	[Fact]
+	public void AnUpdateCheckWhoseSupportPageCannotBeDownloadedReportsNoNetworkConnection()
+	{
+		ProductSupport.RetrieveLatestBuildDate();
+		Assert.True(ProductSupport.NoNetworkConnection);
+		Assert.Equal("<not available>", ProductSupport.RemoteBuildDateString);
+	}
 }

@@ -82,10 +82,10 @@ public static class ProductSupport
                         
                     }
                 }
-                else
-                {
-                    _noNetworkConnection = true;
-                }
+            }
+            else
+            {
+                _noNetworkConnection = true;
             }
             Log.Information("- RetrieveLatestBuildDate");
         }
