@@ -79,7 +79,7 @@ public class MethodTests
 		FunctionalInterfaceGenerator.Clear();
 
 		Assert.Equal(3, declarations.Count);
-		string prefix = "package " + App.HelperClassPackageName + ";\r\n\r\n@FunctionalInterface\r\n";
+		string prefix = "\r\n@FunctionalInterface\r\n";
 		Assert.Equal(prefix + "public interface Action0Param\r\n{\r\n\tvoid invoke();\r\n}", declarations[0]);
 		Assert.Equal(prefix + "public interface Action2Param<T1, T2>\r\n{\r\n\tvoid invoke(T1 t1, T2 t2);\r\n}", declarations[1]);
 		Assert.Equal(prefix + "public interface Func1Param<T, TResult>\r\n{\r\n\tTResult invoke(T t);\r\n}", declarations[2]);

@@ -31,6 +31,15 @@ public class StatementConversionTests
 	}
 
 	[Fact]
+	public void GetlineReadsEachLineThroughTheConsoleInputHelper()
+	{
+		string java = PipelineTests.ToJava("#include <iostream>\r#include <string>\rvoid f()\r{\r\tstd::string a;\r\tstd::getline(std::cin, a);\r\tstd::getline(std::cin, a);\r}\r");
+		Assert.Contains("\ta = ConsoleInput.readLine();\n\ta = ConsoleInput.readLine();\n", java);
+		Assert.Contains("public static String readLine()", java);
+		Assert.DoesNotContain("Scanner", java);
+	}
+
+	[Fact]
 	public void NumericConditionsBecomeComparisons()
 	{
 		string java = PipelineTests.ToJava("void f()\r{\r\tint n = 3;\r\tdouble d = 1.0;\r\tchar c = 'a';\r\tbool b = true;\r\twhile (n)\r\t\tn--;\r\tif (d && b)\r\t\tn = 0;\r\tif (c)\r\t\tn = 1;\r\tif (!n)\r\t\tn = 3;\r}");
@@ -190,6 +199,7 @@ public class StatementConversionTests
 	{
 		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint n;\r\tstd::cin >> n;\r}\r");
 		Assert.Contains("public final class ConsoleInput", java);
+		Assert.DoesNotContain("package ", java);
 		Assert.Equal(2, java.Split(new[] { "while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))" }, System.StringSplitOptions.None).Length - 1);
 	}
 }

@@ -32,7 +32,7 @@ internal static class FunctionalInterfaceGenerator
     {
         get
         {
-            string prefix = $@"package {App.HelperClassPackageName};{"\r\n"}";
+            string prefix = App.HelperClassPackageName.Length > 0 ? $@"package {App.HelperClassPackageName};{"\r\n"}" : "";
             var declarations = new System.Collections.Generic.List<string>();
 
             foreach (int parameterCount in actionParameterCounts)

@@ -123,7 +123,7 @@ internal static partial class Arrays
 				return "";
 			}
 
-			string program = "package " + App.HelperClassPackageName + ";";
+			string program = App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";" : "";
 			program += "\r\n";
 			program += "\r\n// ----------------------------------------------------------------------------------------";
 			program += "\r\n// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Code Converters, Inc.";

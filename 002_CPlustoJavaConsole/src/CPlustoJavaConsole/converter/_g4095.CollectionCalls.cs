@@ -93,7 +93,12 @@ internal static partial class _g4095
 
 	internal static void Copyright_LorriVik_g4111(ref string line)
 	{
-		line = Regex.Replace(line, @"\b(?:std::)?getline\s*\(\s*(?:std::)?cin\s*,\s*(?<v>[^(),]+?)\s*\)", match => match.Groups["v"].Value + " = new java.util.Scanner(System.in).nextLine()");
+		string converted = Regex.Replace(line, @"\b(?:std::)?getline\s*\(\s*(?:std::)?cin\s*,\s*(?<v>[^(),]+?)\s*\)", match => match.Groups["v"].Value + " = " + HelperClasses.ConsoleInputClassName + ".readLine()");
+		if (converted != line)
+		{
+			line = converted;
+			_g3817._g3825(Copyright_LorriVik_g3816.ConsoleInput);
+		}
 	}
 
 	internal static void _g4112(ref string line)

@@ -38,7 +38,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
@@ -88,7 +88,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
@@ -221,7 +221,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
@@ -267,6 +267,25 @@ internal static class HelperClasses
 				"		}\r" +
 				"\r" +
 				"		goodLastRead = input.length() > 0;\r" +
+				"		return input;\r" +
+				"	}\r" +
+				"\r" +
+				"	public static String readLine()\r" +
+				"	{\r" +
+				"		String input = \"\";\r" +
+				"		try\r" +
+				"		{\r" +
+				"		int nextRead;\r" +
+				"		while ((nextRead = System.in.read()) != -1 && nextRead != '\\n')\r" +
+				"		{\r" +
+				"			if (nextRead != '\\r')\r" +
+				"				input += (char)nextRead;\r" +
+				"		}\r" +
+				"		}\r" +
+				"		catch (java.io.IOException e)\r" +
+				"		{\r" +
+				"		}\r" +
+				"\r" +
 				"		return input;\r" +
 				"	}\r" +
 				"\r" +
@@ -366,7 +385,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
@@ -443,7 +462,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
@@ -508,7 +527,7 @@ internal static class HelperClasses
 	{
 		get
 		{
-			return "package " + App.HelperClassPackageName + ";\r" +
+			return (App.HelperClassPackageName.Length > 0 ? "package " + App.HelperClassPackageName + ";\r" : "") +
 				"\r" +
 				"// ----------------------------------------------------------------------------------------\r" +
 				"// Copyright © " + CopyrightInfo.CopyrightYearRange(App.ProductName) + " Contoso Converters Ltd.\r" +
