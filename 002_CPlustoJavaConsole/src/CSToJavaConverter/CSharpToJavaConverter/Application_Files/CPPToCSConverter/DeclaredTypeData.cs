@@ -11,8 +11,8 @@ namespace CPlusToJavaConsole
 
         public DeclaredTypeData(string typeText, bool isArray)
         {
-            this.SetType(typeText);
             this.IsArray = isArray;
+            this.SetType(typeText);
         }
 
         public void SubstituteTypeArguments(System.Collections.Generic.IReadOnlyList<string> templateArguments, System.Collections.Generic.IReadOnlyList<string> templateParameters)
