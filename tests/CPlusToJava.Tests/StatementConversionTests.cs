@@ -200,6 +200,7 @@ public class StatementConversionTests
 		string java = PipelineTests.ToJava("#include <iostream>\rvoid f()\r{\r\tint n;\r\tstd::cin >> n;\r}\r");
 		Assert.Contains("public final class ConsoleInput", java);
 		Assert.DoesNotContain("package ", java);
-		Assert.Equal(2, java.Split(new[] { "while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))" }, System.StringSplitOptions.None).Length - 1);
+		Assert.Equal(2, java.Split(new[] { "(nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))" }, System.StringSplitOptions.None).Length - 1);
+		Assert.Contains("\t\tif (nextChar != '\\uffff')\r\t\t\tinput += nextChar;\r\r\t\t// accumulate characters until white space is reached:\r\t\twhile (nextChar != '\\uffff' && (nextRead", java);
 	}
 }

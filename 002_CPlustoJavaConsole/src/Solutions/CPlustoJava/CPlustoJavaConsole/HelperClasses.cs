@@ -254,10 +254,11 @@ internal static class HelperClasses
 				"			}\r" +
 				"		}\r" +
 				"		// the first non white space character:\r" +
-				"		input += nextChar;\r" +
+				"		if (nextChar != '\\uffff')\r" +
+				"			input += nextChar;\r" +
 				"\r" +
 				"		// accumulate characters until white space is reached:\r" +
-				"		while ((nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))\r" +
+				"		while (nextChar != '\\uffff' && (nextRead = System.in.read()) != -1 && !Character.isWhitespace(nextChar = (char)nextRead))\r" +
 				"		{\r" +
 				"			input += nextChar;\r" +
 				"		}\r" +
